@@ -1,0 +1,11 @@
+using DataSetFT=Remuneraciones.DataSetFT;
+
+namespace Remuneraciones.BusinessObjects
+{
+	public class RlsSucursal:RlsSucursalCRUD
+	{
+		public RlsSucursal()
+		{
+		}
+	}
+}

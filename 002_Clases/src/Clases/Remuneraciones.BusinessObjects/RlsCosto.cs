@@ -1,0 +1,37 @@
+using System;
+using System.Data.SqlClient;
+
+namespace Remuneraciones.BusinessObjects
+{
+    public class RlsCosto : RlsCostoCRUD
+    {
+        #region RlsCosto Constructor
+
+        public RlsCosto()
+		{
+		}
+
+		#endregion
+
+        public Remuneraciones.DataSetFT.DSCosto LoadBrowse(string idEmrpesa, int Ano)
+        {
+            SqlConnection _conn = null;
+            try
+            {
+                _conn = Municipalidad.Utils.UtilsDB.GetConnection(Utils.GetAnoConnection(Ano));
+                Remuneraciones.DataAccess.Costo ad_Costo = new Remuneraciones.DataAccess.Costo(_conn);
+                return ad_Costo.SelectBrowse(idEmrpesa);
+            }
+            catch (Exception expr_ExceptionTest)
+            {
+                throw expr_ExceptionTest;
+            }
+            finally
+            {
+                if (_conn != null)
+                    _conn.Dispose();
+
+            }
+        }
+    }
+}

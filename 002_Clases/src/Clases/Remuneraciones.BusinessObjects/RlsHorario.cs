@@ -1,0 +1,40 @@
+using System;
+using System.Data.SqlClient;
+
+namespace Remuneraciones.BusinessObjects
+{
+    public class RlsHorario
+    {
+        #region RlsHorario Constructor
+
+        public RlsHorario()
+		{
+		}
+
+		#endregion
+    	
+    	#region LoadByID
+    	public Remuneraciones.DataSetFT.DSHorarios LoadByID(string idSindicato, string idEmpresa, int Mes, int Ano)
+    	{
+			SqlConnection _conn = null;
+			
+			try
+			{
+                _conn = Municipalidad.Utils.UtilsDB.GetConnection(Utils.GetAnoConnection(Ano));
+                Remuneraciones.DataAccess.Horarios ad_Horario = new Remuneraciones.DataAccess.Horarios(_conn);
+                return ad_Horario.GetHorarios(idSindicato, idEmpresa, Mes);
+			}
+			catch (Exception expr_ExceptionTest)
+			{	
+				throw expr_ExceptionTest;
+			}
+			finally
+			{
+				if (_conn != null)
+					_conn.Dispose();
+				
+			}
+    	}
+    	#endregion
+    }
+}

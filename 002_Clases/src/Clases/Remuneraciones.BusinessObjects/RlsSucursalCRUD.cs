@@ -1,0 +1,66 @@
+using System;
+using System.Data.SqlClient;
+
+/// <summary>
+/// This file can be edited to customize the behaviour(business). 
+/// </summary>
+namespace Remuneraciones.BusinessObjects
+{
+    public abstract class RlsSucursalCRUD
+    {
+
+        #region RlsSucursalCRUD Constructor
+
+        private Municipalidad.Utils.SglAuditoria _sglAuditoria;
+
+        public RlsSucursalCRUD() { }
+
+        public RlsSucursalCRUD(Municipalidad.Utils.SglAuditoria sglAuditoria)
+        {
+            _sglAuditoria = sglAuditoria;
+        }
+
+        #endregion
+        public Remuneraciones.DataSetFT.DSSucursal LoadAll(int Ano)
+        {
+            SqlConnection _conn = null;
+            try
+            {
+                _conn = Municipalidad.Utils.UtilsDB.GetConnection(Utils.GetAnoConnection(Ano));
+                Remuneraciones.DataAccess.Sucursal ad_sucursal = new Remuneraciones.DataAccess.Sucursal(_conn);
+                return ad_sucursal.SelectAll();
+            }
+            catch (Exception expr_ExceptionTest)
+            {
+                throw expr_ExceptionTest;
+            }
+            finally
+            {
+                if (_conn != null)
+                    _conn.Dispose();
+
+            }
+        }
+
+        public Remuneraciones.DataSetFT.DSSucursal LoadBrowse(string idEmpresa, int Mes, int Ano)
+        {
+            SqlConnection _conn = null;
+            try
+            {
+                _conn = Municipalidad.Utils.UtilsDB.GetConnection(Utils.GetAnoConnection(Ano));
+                Remuneraciones.DataAccess.Sucursal ad_sucursal = new Remuneraciones.DataAccess.Sucursal(_conn);
+                return ad_sucursal.SelectBrowse(idEmpresa, Mes);
+            }
+            catch (Exception expr_ExceptionTest)
+            {
+                throw expr_ExceptionTest;
+            }
+            finally
+            {
+                if (_conn != null)
+                    _conn.Dispose();
+
+            }
+        }
+    }
+}

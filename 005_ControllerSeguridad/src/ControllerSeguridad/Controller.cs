@@ -1,0 +1,212 @@
+using System;
+using System.Collections;
+using Municipalidad.Utils;
+using Seguridad.BusinessObjects;
+using Seguridad.DataSetFT;
+using Seguridad.SingleObjects;
+
+namespace Seguridad.EventsController
+{
+    public abstract class ControllerCRUD
+    {
+        protected ControllerCRUD()
+        {
+        }
+        public DSAuditoria GetAuditoriaAll()
+        {
+            RlsAuditoria wRlsAuditoria = new RlsAuditoria();
+            DSAuditoria wDS = wRlsAuditoria.LoadAll();
+            return wDS;
+        }
+        public DSAuditoria GetAuditoria(int idAuditoria)
+        {
+            DSAuditoria wDS = new RlsAuditoria().LoadByID(idAuditoria);
+            return wDS;
+        }
+        public int AddAuditoria(int idSistema, int idUsuario, DateTime fecha, int idRegistro, string descripcion, string accion, string codigoRegistro)
+        {
+            SglAuditoria wSgl = new SglAuditoria(idSistema, idUsuario, fecha, idRegistro, descripcion, accion, codigoRegistro);
+            RlsAuditoria wRls = new RlsAuditoria();
+            return wRls.Add(wSgl);
+        }
+        public void SaveAuditoria(int idAuditoria, int idSistema, int idUsuario, DateTime fecha, int idRegistro, string descripcion, string accion, string codigoRegistro)
+        {
+            SglAuditoria wSgl = new SglAuditoria(idAuditoria, idSistema, idUsuario, fecha, idRegistro, descripcion, accion, codigoRegistro);
+            RlsAuditoria wRls = new RlsAuditoria();
+            wRls.Save(wSgl);
+        }
+        public void DeleteAuditoria(int idAuditoria)
+        {
+            RlsAuditoria wRls = new RlsAuditoria();
+            wRls.Delete(idAuditoria);
+        }
+        public DSUsuarioWeb GetUsuarioWebAll()
+        {
+            RlsUsuarioWeb wRlsUsuarioWeb = new RlsUsuarioWeb();
+            DSUsuarioWeb wDS = wRlsUsuarioWeb.LoadAll();
+            return wDS;
+        }
+        public DSUsuarioWeb GetUsuarioWeb(int idUsuarioWeb)
+        {
+            DSUsuarioWeb wDS = new RlsUsuarioWeb().LoadByID(idUsuarioWeb);
+            return wDS;
+        }
+        public int AddUsuarioWeb(string rut, string dV, string nombre, string paterno, string materno, string mail, int tipoUsuario, bool habilitada, bool cambiarPasswordInicio, string contrasena, string saltHash, int idSistema, ArrayList wLista)
+        {
+            SglUsuarioWeb wSgl = new SglUsuarioWeb(rut, dV, nombre, paterno, materno, mail, tipoUsuario, habilitada, cambiarPasswordInicio, contrasena, saltHash);
+            RlsUsuarioWeb wRls = new RlsUsuarioWeb();
+            wSgl.idUsuarioWeb = Int32.MinValue;
+            int wResult = wRls.Add(wSgl, idSistema, wLista);
+            return wResult;
+        }
+        public void SaveUsuarioWeb(int idUsuarioWeb, string rut, string dV, string nombre, string paterno, string materno, string mail, int tipoUsuario, bool habilitada, bool cambiarPasswordInicio, ArrayList wList)
+        {
+            SglUsuarioWeb wSgl = new SglUsuarioWeb(idUsuarioWeb, rut, dV, nombre, paterno, materno, mail, tipoUsuario, habilitada, cambiarPasswordInicio);
+            RlsUsuarioWeb wRls = new RlsUsuarioWeb();
+            wRls.Save(wSgl, (int)Controller.Sistemas.ExpertaGSH, wList);
+        }
+        public void DeleteUsuarioWeb(int idUsuarioWeb)
+        {
+            RlsUsuarioWeb wRls = new RlsUsuarioWeb();
+            wRls.Delete(idUsuarioWeb);
+        }
+        public DSModuloWeb GetModuloWebAll()
+        {
+            RlsModuloWeb wRlsModuloWeb = new RlsModuloWeb();
+            DSModuloWeb wDS = wRlsModuloWeb.LoadAll();
+            return wDS;
+        }
+        public DSModuloWeb GetModuloWeb(int idModuloWeb)
+        {
+            DSModuloWeb wDS = new RlsModuloWeb().LoadByID(idModuloWeb);
+            return wDS;
+        }
+        public int AddModuloWeb(int idSistema, string link, string nombreDisplay, int nivel, int idNivelAnterior, bool enableInAdmin, bool enableInUser)
+        {
+            SglModuloWeb wSgl = new SglModuloWeb(idSistema, link, nombreDisplay, nivel, idNivelAnterior, enableInAdmin, enableInUser);
+            RlsModuloWeb wRls = new RlsModuloWeb();
+            return wRls.Add(wSgl);
+        }
+        public void SaveModuloWeb(int idModuloWeb, int idSistema, string link, string nombreDisplay, int nivel, int idNivelAnterior, bool enableInAdmin, bool enableInUser)
+        {
+            SglModuloWeb wSgl = new SglModuloWeb(idModuloWeb, idSistema, link, nombreDisplay, nivel, idNivelAnterior, enableInAdmin, enableInUser);
+            RlsModuloWeb wRls = new RlsModuloWeb();
+            wRls.Save(wSgl);
+        }
+        public void DeleteModuloWeb(int idModuloWeb)
+        {
+            RlsModuloWeb wRls = new RlsModuloWeb();
+            wRls.Delete(idModuloWeb);
+        }
+    }
+
+    public class Controller : ControllerCRUD
+    {
+        #region Campos
+        static private Controller _instance = null;
+        #endregion
+        #region Constructor
+        private Controller()
+        {
+        }
+        #endregion
+        public enum Meses
+        {
+            Enero = 0,
+            Febrero = 1,
+            Marzo = 2,
+            Abril = 3,
+            Mayo = 4,
+            Junio = 5,
+            Julio = 6,
+            Agosto = 7,
+            Septiembre = 8,
+            Octubre = 9,
+            Noviembre = 10,
+            Diciembre = 11
+        }
+
+        public enum Sistemas
+        {
+            ExpertaGSH = 2
+        }
+
+        public static Controller GetInstance()
+        {
+            if (_instance == null)
+                _instance = new Controller();
+            return _instance;   
+        }
+        public DSEmpresas GetEmpresas(int idSistema, int idUsuario, Boolean Exist)
+        {
+            RlsEmrpesa rlsEmpresa = new RlsEmrpesa();
+            return rlsEmpresa.LoadEmpresasAll(idSistema, idUsuario, Exist);
+        }
+        public DSEmpresas GetEmpresas(int idSistema)
+        {
+            RlsEmrpesa rlsEmpresa = new RlsEmrpesa();
+            return rlsEmpresa.LoadEmpresasAll(idSistema);
+        }
+        public DSEmpresaAno GetEmpresasAno(String idEmpresa, Sistemas idSistema)
+        {
+            RlsEmrpesa rlsEmpresa = new RlsEmrpesa();
+            return rlsEmpresa.LoadEmpresasAno(idEmpresa, (int)idSistema);
+        }
+        public void UsuarioEmpresaSave(int idUsuarioWeb, int idSistema, ArrayList ArrayEmpresa)
+        {
+            RlsUsuarioWeb wUsuario = new RlsUsuarioWeb();
+            wUsuario.UsuarioEmpresaSave(idUsuarioWeb,idSistema, ArrayEmpresa);
+        }
+        public void UsuarioSucursalSave(int idUsuarioWeb, ArrayList ArraySucursal)
+        {
+            RlsUsuarioWeb wUsuario = new RlsUsuarioWeb();
+            wUsuario.UsuarioSucursalSave(idUsuarioWeb, ArraySucursal);
+        }
+        public void UsuarioChangePassword(int idUsuario, string Password, string SaltHash)
+        {
+            RlsUsuarioWeb wUsuario = new RlsUsuarioWeb();
+            wUsuario.ChangePassword(idUsuario, Password, SaltHash);
+        }
+        public DSUsuarioWeb UsuarioFilter(string Rut, string Nombre, string Paterno, string Materno)
+        {
+            DSUsuarioWeb wUsuario = new RlsUsuarioWeb().Filter(Rut, Nombre, Paterno, Materno);
+            return wUsuario;
+        }
+        public DSUsuarioByEmpresaAndTrabajador LoadUsuarioByEmrpesaAndTrabajador(int RutEmpresa, string Usuario, Sistemas idSistema)
+        {
+            DSUsuarioByEmpresaAndTrabajador wUsuario = new RlsUsuarioWeb().LoadUsuarioByEmrpesaAndTrabajador(RutEmpresa, Usuario, (int)idSistema);
+            return wUsuario;
+        }
+        public DSUsuarioWeb LoadUsuarioByTrabajador(string Usuario)
+        {
+            DSUsuarioWeb wUsuario = new RlsUsuarioWeb().LoadUsuarioByTrabajador(Usuario);
+            return wUsuario;
+        }
+        public DSSucursal GetUsuarioSucursal(string idEmpresa, int idUsuario, int idSistema)
+        {
+            DSSucursal wUsuario = new RlsUsuarioWeb().LoadUsuarioSucursal(idEmpresa, idUsuario, idSistema);
+            return wUsuario;
+        }
+        public DSPermisosByUsuarioAndSistema GetPermisos(int idSistema, int idUsuario)
+        {
+            DSPermisosByUsuarioAndSistema wPermisos = new RlsPermisos().LoadPermisos(idSistema, idUsuario);
+            return wPermisos;
+        }
+        public DSPermisosByUsuarioAndSistema GetPermisos(int idSistema, int idUsuario, string idSucursal)
+        {
+            DSPermisosByUsuarioAndSistema wPermisos = new RlsPermisos().LoadPermisos(idSistema, idUsuario, idSucursal);
+            return wPermisos;
+        }
+        public void SavePermisos(int idUsuarioWeb, int idSistema, ArrayList ArrayEmpresa, ArrayList ArraySucursal, DSPermisos wPermisos)
+        {
+            RlsUsuarioWeb wUsuario = new RlsUsuarioWeb();
+
+            wUsuario.UsuarioPermisosSave(idUsuarioWeb, idSistema, ArrayEmpresa, ArraySucursal, wPermisos);
+        }
+        public DSSucursal GetSucursal(String idEmpresa, Sistemas idSistema)
+        {
+            RlsSucursal rlsSucursal = new RlsSucursal();
+            return rlsSucursal.LoadSucursalAll(idEmpresa, (int)idSistema);
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Remuneraciones.DataModel
+{
+	public partial class Schema{
+		public struct Afp
+		{
+			public const string SP_SELECT_BY_PK = "uSp_FindAfp";
+		}
+
+
+	}
+}

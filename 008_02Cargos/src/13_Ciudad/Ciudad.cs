@@ -1,0 +1,10 @@
+namespace Remuneraciones.DataModel
+{
+	public partial class Schema{
+		public struct Ciudad
+		{			
+			public const string SP_SELECT_BY_PK = "uSp_FindCiudad";	
+
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace Remuneraciones.DataModel
+{
+	public partial class Schema{
+		public struct Isapre
+		{			
+			public const string SP_SELECT_BY_PK = "uSp_FindIsapre";	
+		}
+	}
+}

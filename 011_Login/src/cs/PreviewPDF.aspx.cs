@@ -1,0 +1,40 @@
+using System;
+using Municipalidad.Utils;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+namespace Login.Remuneracion
+{
+	public class PreviewPDF : System.Web.UI.Page
+	{
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			Remuneraciones.Utils.UtilsRem.CreateResponse(Response, Server.MapPath(Request.QueryString["FileName"].ToString()));
+		}
+
+		#region Código generado por el Diseñador de Web Forms
+		/// <summary>
+		/// Método necesario para admitir el Diseñador. No se puede modificar
+		/// el contenido de este método con el editor de código.
+		/// </summary>
+		protected override void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: esta llamada es exigida por el Diseñador de Web Forms ASP.NET.
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// Método necesario para admitir el Diseñador. No se puede modificar
+		/// el contenido de este método con el editor de código.
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+		#endregion
+	}
+}
