@@ -11,11 +11,11 @@ namespace Remuneraciones.BusinessObjects
 
         #region RlsCargosCRUD Constructor
 
-        private Municipalidad.Utils.SglAuditoria _sglAuditoria;
+        private Seguridad.SingleObjects.SglAuditoria _sglAuditoria;
 
         public RlsCargosCRUD() { }
 
-        public RlsCargosCRUD(Municipalidad.Utils.SglAuditoria sglAuditoria)
+        public RlsCargosCRUD(Seguridad.SingleObjects.SglAuditoria sglAuditoria)
         {
             _sglAuditoria = sglAuditoria;
         }

@@ -11,11 +11,11 @@ namespace Remuneraciones.BusinessObjects
 
         #region RlsCostoCRUD Constructor
 
-        private Municipalidad.Utils.SglAuditoria _sglAuditoria;
+        private Seguridad.SingleObjects.SglAuditoria _sglAuditoria;
 
         public RlsCostoCRUD() { }
 
-        public RlsCostoCRUD(Municipalidad.Utils.SglAuditoria sglAuditoria)
+        public RlsCostoCRUD(Seguridad.SingleObjects.SglAuditoria sglAuditoria)
         {
             _sglAuditoria = sglAuditoria;
         }

@@ -11,11 +11,11 @@ namespace Remuneraciones.BusinessObjects
 
         #region RlsSucursalCRUD Constructor
 
-        private Municipalidad.Utils.SglAuditoria _sglAuditoria;
+        private Seguridad.SingleObjects.SglAuditoria _sglAuditoria;
 
         public RlsSucursalCRUD() { }
 
-        public RlsSucursalCRUD(Municipalidad.Utils.SglAuditoria sglAuditoria)
+        public RlsSucursalCRUD(Seguridad.SingleObjects.SglAuditoria sglAuditoria)
         {
             _sglAuditoria = sglAuditoria;
         }

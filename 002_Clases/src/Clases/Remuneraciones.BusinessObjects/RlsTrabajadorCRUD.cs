@@ -11,11 +11,11 @@ namespace Remuneraciones.BusinessObjects
 
         #region RlsTrabajadorCRUD Constructor
 
-        private Municipalidad.Utils.SglAuditoria _sglAuditoria;
+        private Seguridad.SingleObjects.SglAuditoria _sglAuditoria;
 
         public RlsTrabajadorCRUD() { }
 
-        public RlsTrabajadorCRUD(Municipalidad.Utils.SglAuditoria sglAuditoria)
+        public RlsTrabajadorCRUD(Seguridad.SingleObjects.SglAuditoria sglAuditoria)
         {
             _sglAuditoria = sglAuditoria;
         }

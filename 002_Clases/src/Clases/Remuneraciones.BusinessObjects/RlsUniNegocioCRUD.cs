@@ -11,11 +11,11 @@ namespace Remuneraciones.BusinessObjects
 
         #region RlsUniNegocioCRUD Constructor
 
-        private Municipalidad.Utils.SglAuditoria _sglAuditoria;
+        private Seguridad.SingleObjects.SglAuditoria _sglAuditoria;
 
         public RlsUniNegocioCRUD() { }
 
-        public RlsUniNegocioCRUD(Municipalidad.Utils.SglAuditoria sglAuditoria)
+        public RlsUniNegocioCRUD(Seguridad.SingleObjects.SglAuditoria sglAuditoria)
         {
             _sglAuditoria = sglAuditoria;
         }
