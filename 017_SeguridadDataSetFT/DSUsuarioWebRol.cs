@@ -1,0 +1,16 @@
+namespace Seguridad.DataSetFT
+{
+	public partial class DSUsuarioWeb
+	{
+		#region Roles
+		/// <summary>
+		/// Tipos de usuario (UsuarioWeb.TipoUsuario): 2 elige sucursal al entrar, 3 no ve el filtro de administrador.
+		/// </summary>
+		public enum DSUsuarioRowRolEnum
+		{
+			TrabajadorDatosPersonales = 2,
+			Administrador = 3
+		}
+		#endregion
+	}
+}
