@@ -128,7 +128,9 @@ namespace Seguridad.EventsController
 
         public enum Sistemas
         {
-            ExpertaGSH = 2
+            ExpertaGSH = 2,
+            Remuneraciones = 2,
+            AsistenciaP = 2
         }
 
         public static Controller GetInstance()
