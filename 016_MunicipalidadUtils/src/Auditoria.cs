@@ -45,6 +45,7 @@ namespace Municipalidad.Utils
 		public int Insert(SglAuditoria auditoria)
 		{
 			int result;
+			if (auditoria == null) return int.MinValue;
 			try
 			{
 				result = UtilsDB.ExecuteNonQueryReturn(_connection, CommandType.StoredProcedure,

@@ -76,7 +76,8 @@ namespace Municipalidad.Utils
 			SqlCommand cmd = new SqlCommand(commandText, connection, transaction);
 			cmd.CommandType = commandType;
 			if (commandParameters != null)
-				cmd.Parameters.AddRange(commandParameters);
+				foreach (SqlParameter prm in commandParameters)
+					if (prm != null) cmd.Parameters.Add(prm);
 			return cmd;
 		}
 
