@@ -261,6 +261,13 @@ create function uSp_ExisteAnoEmpresa(idSistema int, idCodEmpresa varchar, Ano in
     returns table ("Ano" int) language sql as $$
     select Ano from EmpresaAno where idSistema = $1 and idCodEmpresa = $2 and ($3 = 0 or Ano = $3) order by Ano $$;
 
+-- Remuneraciones.DataAccess.Empresa.SelectGeneral: la empresa con cada uno de sus anos en el sistema.
+create function uSp_BuscaEmpresa(Codigo varchar, idSistema int)
+    returns table ("Rut" int, "Digito" varchar, "Logo" varchar, "Ano" int) language sql as $$
+    select e.Rut, e.DV, e.Logo, a.Ano from Empresa e
+    join EmpresaAno a on a.idCodEmpresa = e.idCodEmpresa and a.idSistema = $2
+    where e.idCodEmpresa = $1 order by a.Ano $$;
+
 create function wSp_SucursalWebAll(idCodEmpresa varchar, idSistema int)
     returns table ("idSucursalWeb" int, "idSucursal" varchar, "Nombre" varchar) language sql as $$
     select idSucursalWeb, idSucursal, Nombre from SucursalWeb where idCodEmpresa = $1 and idSistema = $2 order by idSucursal $$;
