@@ -532,3 +532,12 @@ create function uSp_TrabajadorDelete(IdNumero varchar, mes int, idTrabajador var
     delete from Trabajador where IdNumero = $1 and Mes = $2 and IdTrabajador = $3;
     select 0 $$;
 --endregion
+
+--region DATOS INICIALES
+-- La empresa 001 de la base Seguridad con su mes 1 cerrado y abierto para internet (sin cifras de sueldos).
+insert into Ciudad (Cod_Ciudad, NomCiudad) values ('01', 'San Andrés');
+insert into Comuna (Cod_Comuna, NomComuna, Cod_Ciudad) values ('101', 'San Andrés', '01');
+insert into Empresa (IdNumero, Mes, RazonSocial, Giro, Direccion, Numero, Comuna, Cerrado, AbiertoInternet)
+values ('001', 1, 'Ilustre Municipalidad de San Andrés', 'Administración municipal', 'Plaza de Armas', '100', '101', true, true);
+insert into Sucursal (IdNumero, Mes, idSucursal, Nombre) values ('001', 1, '001', 'Edificio Consistorial');
+--endregion
