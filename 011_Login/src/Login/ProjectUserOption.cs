@@ -10,8 +10,8 @@ using Municipalidad.Utils;
 
 namespace Login.UILogin
 {
-	using ControllerSeguridad = Seguridad.EventsController;
-	using Seguridad = Seguridad.DataSetFT;
+	using ControllerSeguridad = global::Seguridad.EventsController;
+	using Seguridad = global::Seguridad.DataSetFT;
 
 	internal sealed class Projecto
 	{

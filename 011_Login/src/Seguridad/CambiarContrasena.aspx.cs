@@ -1,5 +1,4 @@
 using System;
-using Seguridad.Utils;
 using Seguridad;
 using Seguridad.EventsController;
 using System.Web;
@@ -60,19 +59,19 @@ public class CambiarContrasena : System.Web.UI.Page
 		{
 			if(txtContrasena.Text.Trim().Length==0)
 			{
-                msg.ShowMessage(global::Seguridad.UISeguridad.Projecto.MessageNull("Contraseña"), "focusContrasena", true);
+                msg.ShowMessage(global::Login.UILogin.Projecto.MessageNull("Contraseña"), "focusContrasena", true);
 				return;
 			}
             if (txtConfirmar.Text.Trim().Length == 0)
             {
-                msg.ShowMessage(global::Seguridad.UISeguridad.Projecto.MessageNull("Confirmar"), "focusConfirmar", true);
+                msg.ShowMessage(global::Login.UILogin.Projecto.MessageNull("Confirmar"), "focusConfirmar", true);
                 return;
             }
 			
 			try
 			{
-				string Salt = global::Seguridad.UISeguridad.Projecto.CreateSalt(5);
-				string HashedPass = global::Seguridad.UISeguridad.Projecto.CreatePasswordHash(txtContrasena.Text, Salt);
+				string Salt = global::Login.UILogin.Projecto.CreateSalt(5);
+				string HashedPass = global::Login.UILogin.Projecto.CreatePasswordHash(txtContrasena.Text, Salt);
 				_controller.UsuarioChangePassword(int.Parse(Request.QueryString["idUsuario"]),HashedPass,Salt);
 			}
 			catch(Municipalidad.Utils.SqlErrorException ex)

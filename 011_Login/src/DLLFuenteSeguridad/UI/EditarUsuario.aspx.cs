@@ -204,9 +204,9 @@ namespace Login.Seguridad
 				{
 					try 
 					{
-						String salt = global::Seguridad.UISeguridad.Projecto.CreateSalt(5);
+						String salt = global::Login.UILogin.Projecto.CreateSalt(5);
 
-						String hashedContrasena = global::Seguridad.UISeguridad.Projecto.CreatePasswordHash(this.txtContrasena.Text, salt);
+						String hashedContrasena = global::Login.UILogin.Projecto.CreatePasswordHash(this.txtContrasena.Text, salt);
 
 						_controller.AddUsuarioWeb(this.txtRut.Text, this.txtDV.Text, this.txtNombre.Text, this.txtApellidoPaterno.Text, this.txtApellidoMaterno.Text, this.txtMail.Text, int.Parse(this.cboTipo.SelectedValue.ToString()), this.chkHabilitada.Checked, this.chkCambiarAlIniciar.Checked, hashedContrasena,salt,2, empList );
 					} 
