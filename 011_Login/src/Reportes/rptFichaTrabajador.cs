@@ -75,7 +75,7 @@ namespace DrateRix.Reportes
 		{
 			//Se obtienen los datos del trabajador
 
-			EventsController.Controller oController = EventsController.Controller.GetInstance();
+			Controller oController = Controller.GetInstance();
 			
 			DSTrabajador.TrabajadorRow rowTrabajador = (DSTrabajador.TrabajadorRow) _dataSourceTrabajador.Tables[0].Rows[0];
 			DSComuna dsComuna = oController.GetComuna(rowTrabajador.IdComuna);

@@ -2,7 +2,6 @@ using System;
 using System.Web.UI.WebControls;
 using System.Web.UI;
 using System.Web;
-using ControllerRemuneraciones;
 using System.Data.SqlClient;
 using DrateRix.Reportes;
 

@@ -9,7 +9,6 @@ using System.Web.UI.WebControls.WebParts ;
 using System.Web.UI.HtmlControls ;
 using Remuneraciones.EventsController;
 using Remuneraciones.DataSetFT ;
-using Solveza.Web.Helper ;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System.Data.OleDb;

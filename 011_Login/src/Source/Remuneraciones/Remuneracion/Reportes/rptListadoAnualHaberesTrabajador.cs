@@ -7,8 +7,6 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 
 using Remuneraciones.EventsController;
-using Remuneraciones.Controller.Reportes;
-using Remuneraciones.Controller;
 using Remuneraciones.DataSetFT;
 
 namespace Login.Remuneracion.Reportes
