@@ -35,5 +35,29 @@ fi
 #endregion
 
 #region Sitio
-
+# fastcgi-mono-server4 serves 011_Login/web behind nginx on 127.0.0.1:$PORT; aiosmtpd keeps the mails
+# sent to 127.0.0.1:25 as a Maildir in $CORREO. Running again restarts the site and keeps the mail server.
+SITIO=$(pwd)/011_Login/web
+FCGIPORT=$((PORT + 1))
+TEMP=/tmp/gestionsueldos-sitio-$PORT
+CORREO=/tmp/gestionsueldos-correo
+mkdir -p "$TEMP" "$SITIO/Remuneracion/Reportes"
+chmod 777 "$TEMP" "$SITIO/Remuneracion/Reportes"
+if [ -f "$TEMP/nginx.pid" ]; then kill "$(cat "$TEMP/nginx.pid")" 2>/dev/null || true; fi
+if [ -f "$TEMP/fastcgi.pid" ]; then kill "$(cat "$TEMP/fastcgi.pid")" 2>/dev/null || true; fi
+for i in $(seq 30); do ss -ltn | grep -q "127.0.0.1:\($PORT\|$FCGIPORT\) " || break; sleep 1; done
+nohup fastcgi-mono-server4 /applications=/:"$SITIO"/ /socket=tcp:127.0.0.1:$FCGIPORT < /dev/null > "$TEMP/fastcgi.log" 2>&1 &
+echo $! > "$TEMP/fastcgi.pid"
+sed -e "s|@PORT@|$PORT|g" -e "s|@FCGIPORT@|$FCGIPORT|g" -e "s|@SITE@|$SITIO|g" -e "s|@TEMP@|$TEMP|g" \
+    011_Login/nginx.conf > "$TEMP/nginx.conf"
+nginx -c "$TEMP/nginx.conf" -p "$TEMP"
+if ! ss -ltn | grep -q "127.0.0.1:25 "; then
+    mkdir -p "$CORREO"
+    nohup /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:25 -c aiosmtpd.handlers.Mailbox "$CORREO" < /dev/null > "$TEMP/correo.log" 2>&1 &
+fi
+for i in $(seq 120); do
+    [ "$(curl -s -o /dev/null -w '%{http_code}' http://127.0.0.1:$PORT/Login.aspx)" = 200 ] && break
+    sleep 1
+done
+echo "Sitio: http://127.0.0.1:$PORT/Login.aspx"
 #endregion
