@@ -144,6 +144,7 @@ namespace Remuneraciones.Utils
 			Response.AddHeader("Content-disposition", "inline;filename=Prueba.xls");
 			Response.Write(sb.ToString());
 			Response.Flush();
+			Response.SuppressContent = true;
 			try 
 			{
 				Response.End();

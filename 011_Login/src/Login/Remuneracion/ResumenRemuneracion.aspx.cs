@@ -7,8 +7,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Configuration;
-using Infragistics.WebUI.UltraWebGrid;
-using Infragistics.WebUI.WebDataInput;
 using AspNetMsgBox;
 using System.Resources;
 using Solveza.Web.Controls;
