@@ -16,6 +16,8 @@ namespace SqlServer
 		private const string PostgreSql = "Host=/var/run/postgresql;Username=postgres";
 		/// <summary>"base.funcion" -> "setof" or the type the function returns (pg_proc).</summary>
 		private static readonly ConcurrentDictionary<string, string> Retornos = new ConcurrentDictionary<string, string>();
+		/// <summary>"base.funcion" -> its result columns declared with the domain tinyint (sent as TINYINT).</summary>
+		private static readonly ConcurrentDictionary<string, HashSet<string>> Bytes = new ConcurrentDictionary<string, HashSet<string>>();
 		private readonly TcpClient _cliente;
 		private readonly CanalTds _canal;
 		private NpgsqlConnection _pg;
@@ -112,7 +114,7 @@ namespace SqlServer
 			string argumentos = string.Join(", ", prms.Select((p, i) => "\"" + p.Nombre.TrimStart('@').ToLowerInvariant() + "\" => $" + (i + 1)));
 			string retorno = Retorno(funcion);
 			if (retorno != "void" && retorno != "smallint" && retorno != "integer" && retorno != "bigint")
-				return Consulta("select * from " + funcion + "(" + argumentos + ")", prms.Select(p => p.Valor).ToList(), 0xFE);
+				return Consulta("select * from " + funcion + "(" + argumentos + ")", prms.Select(p => p.Valor).ToList(), 0xFE, ColumnasByte(funcion));
 
 			// a function returning an integer answers with the return status; a void one with nothing
 			RespuestaTds r = new RespuestaTds();
@@ -126,7 +128,7 @@ namespace SqlServer
 		}
 
 		/// <summary>Every result of the statement as a result set, then the final DONE (or DONEPROC).</summary>
-		private RespuestaTds Consulta(string sql, List<NpgsqlParameter> prms, byte fin)
+		private RespuestaTds Consulta(string sql, List<NpgsqlParameter> prms, byte fin, HashSet<string> bytes = null)
 		{
 			RespuestaTds r = new RespuestaTds();
 			using (NpgsqlCommand cmd = Comando(sql, prms))
@@ -134,7 +136,7 @@ namespace SqlServer
 			{
 				do
 				{
-					if (dr.FieldCount > 0) r.Done(fin == 0xFE ? (byte)0xFF : fin, 0x0011, r.Resultado(dr));	// more, count
+					if (dr.FieldCount > 0) r.Done(fin == 0xFE ? (byte)0xFF : fin, 0x0011, r.Resultado(dr, bytes));	// more, count
 				} while (dr.NextResult());
 				r.Done(fin, (ushort)(dr.RecordsAffected >= 0 ? 0x0010 : 0), Math.Max(dr.RecordsAffected, 0));
 			}
@@ -160,6 +162,27 @@ namespace SqlServer
 			}
 			if (retorno != null) Retornos[clave] = retorno;
 			return retorno;
+		}
+
+		/// <summary>PostgreSQL has no tinyint: the columns a function declares with the domain tinyint (RETURNS TABLE or
+		/// the relation of RETURNS SETOF) go out as TINYINT, which SqlDataReader.GetByte reads.</summary>
+		private HashSet<string> ColumnasByte(string funcion)
+		{
+			return Bytes.GetOrAdd(_base + "." + funcion, clave =>
+			{
+				HashSet<string> columnas = new HashSet<string>();
+				using (NpgsqlCommand cmd = new NpgsqlCommand(
+					"select a.n from pg_proc p, unnest(p.proargnames, p.proallargtypes, p.proargmodes::text[]) a(n, t, m) " +
+					"where p.proname = $1 and a.m = 't' and a.t = to_regtype('tinyint') union " +
+					"select a.attname from pg_proc p join pg_type y on y.oid = p.prorettype join pg_attribute a on a.attrelid = y.typrelid " +
+					"where p.proname = $1 and a.atttypid = to_regtype('tinyint')", _pg, _tx))
+				{
+					cmd.Parameters.Add(new NpgsqlParameter { Value = funcion });
+					using (NpgsqlDataReader dr = cmd.ExecuteReader())
+						while (dr.Read()) columnas.Add(dr.GetString(0));
+				}
+				return columnas;
+			});
 		}
 		#endregion
 

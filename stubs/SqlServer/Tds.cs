@@ -120,7 +120,7 @@ namespace SqlServer
 
 		#region Resultados
 		/// <summary>COLMETADATA and one ROW per row of the reader's current result; answers the row count.</summary>
-		public long Resultado(DbDataReader dr)
+		public long Resultado(DbDataReader dr, HashSet<string> bytes = null)
 		{
 			List<object[]> filas = new List<object[]>();
 			while (dr.Read())
@@ -135,9 +135,9 @@ namespace SqlServer
 			_w.Write((byte)0x81); _w.Write((ushort)dr.FieldCount);
 			for (int i = 0; i < dr.FieldCount; i++)
 			{
-				Type t = tipos[i] = dr.GetFieldType(i);
+				Type t = tipos[i] = bytes != null && bytes.Contains(dr.GetName(i)) ? typeof(byte) : dr.GetFieldType(i);
 				_w.Write(0); _w.Write((ushort)0x0001);	// user type, nullable
-				if (t == typeof(short) || t == typeof(int) || t == typeof(long)) { _w.Write((byte)0x26); _w.Write((byte)Tamano(t)); }
+				if (t == typeof(byte) || t == typeof(short) || t == typeof(int) || t == typeof(long)) { _w.Write((byte)0x26); _w.Write((byte)Tamano(t)); }
 				else if (t == typeof(bool)) { _w.Write((byte)0x68); _w.Write((byte)1); }
 				else if (t == typeof(float) || t == typeof(double)) { _w.Write((byte)0x6D); _w.Write((byte)Tamano(t)); }
 				else if (t == typeof(DateTime) || t == typeof(DateOnly)) { tipos[i] = typeof(DateTime); _w.Write((byte)0x6F); _w.Write((byte)8); }
@@ -181,6 +181,7 @@ namespace SqlServer
 				_w.Write((ushort)b.Length); _w.Write(b);
 			}
 			else if (v == null) _w.Write((byte)0);
+			else if (t == typeof(byte)) { _w.Write((byte)1); _w.Write(Convert.ToByte(v)); }
 			else if (t == typeof(short)) { _w.Write((byte)2); _w.Write((short)v); }
 			else if (t == typeof(int)) { _w.Write((byte)4); _w.Write((int)v); }
 			else if (t == typeof(long)) { _w.Write((byte)8); _w.Write((long)v); }
@@ -206,7 +207,7 @@ namespace SqlServer
 			}
 		}
 
-		private static int Tamano(Type t) => t == typeof(short) ? 2 : t == typeof(int) || t == typeof(float) ? 4 : 8;
+		private static int Tamano(Type t) => t == typeof(byte) ? 1 : t == typeof(short) ? 2 : t == typeof(int) || t == typeof(float) ? 4 : 8;
 
 		private static string Texto(object v) => v is DBNull ? null : Convert.ToString(v, CultureInfo.InvariantCulture);
 		#endregion
