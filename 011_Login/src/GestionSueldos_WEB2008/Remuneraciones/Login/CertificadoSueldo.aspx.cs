@@ -26,6 +26,7 @@ namespace DrateRix
         private string _idEmpresa;
         private string Usuario;
         protected ButtonSolveza btnMostrar;
+        protected ButtonSolveza btnMostrarExcel;
         private int _mes;
         protected DropDownList cboMesIni;
         protected DropDownList cboMesFin;
@@ -97,6 +98,7 @@ namespace DrateRix
 		private void InitializeComponent()
 		{    
 			this.btnMostrar.Click += new System.EventHandler(this.btnMostrar_Click);
+			this.btnMostrarExcel.Click += new System.EventHandler(this.btnMostrarExcel_Click);
             this.btnVolver.Click += new System.EventHandler(this.btnVolver_Click);
 			this.Load += new System.EventHandler(this.Page_Load);
 		}
@@ -177,6 +179,8 @@ namespace DrateRix
             }
             else
                 throw new Exception("No se ha podido traer la información de la empresa para el mes");
+            dSCertificadosSueldo.Certificados.Columns.Remove("RentasExentas");
+            dSCertificadosSueldo.Certificados.Columns.Remove("RentasExentasAct");
             foreach (DSCertificadosSueldo.CertificadosRow dr in dSCertificadosSueldo.Certificados.Rows)
             {
                 DSCertificadosSueldoExcel.CertificadosRow newRow = dSCertificadosSueldoExcel.Certificados.NewCertificadosRow();

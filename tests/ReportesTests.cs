@@ -1,0 +1,195 @@
+using System;
+using System.Configuration;
+using System.Data.SqlClient;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading;
+using DrateRix.Reportes;
+using Login.Remuneracion.Reportes;
+using Municipalidad.Utils;
+using Remuneraciones.DataSetFT;
+using Remuneraciones.EventsController;
+using UglyToad.PdfPig;
+using Xunit;
+
+namespace Tests
+{
+    // Empresa R08 de rem2026 (enero) y de Seguridad: trabajadores 1001 a 1040 de la unidad 01, centro 01 los 20
+    // primeros y 02 los demas; el trabajador n gana de sueldo 300.000 + 1.000 n y recibe 269.000 + 1.000 n liquido.
+    public class DatosReportes : IDisposable
+    {
+        public DatosReportes()
+        {
+            Dispose();
+            DatosListados.Sql(@"
+insert into Ciudad (Cod_Ciudad, NomCiudad) values ('R8', 'Villa Ocho');
+insert into Comuna (Cod_Comuna, NomComuna, Cod_Ciudad) values ('R08', 'Comuna Ocho', 'R8');
+insert into Empresa (IdNumero, Mes, RazonSocial, Giro, Direccion, Numero, Comuna, Representante, RutRepresentante, DVRepresentante,
+    TextoPieLiquidacion, Cerrado, AbiertoInternet) values
+    ('R08', 1, 'Servicios Ocho Ltda', 'Aseo', 'Calle Ocho', '8', 'R08', 'Rosa Ruiz', '12345678', '5', 'Recibo de @EMP @LIQ', true, true);
+insert into UnidadNegocio (IdNumero, IdUnidad, Nombre) values ('R08', '01', 'Operaciones');
+insert into CentroCosto (IdNumero, idCentro, Nombre) values ('R08', '01', 'Bodega'), ('R08', '02', 'Ventas');
+insert into Cargos (IdNumero, Mes, idCargo, Nombre) values ('R08', 1, 'K1', 'Bodeguero');
+insert into Afp (Mes, idAfp, Nombre, Abreviado, Dependiente) values (1, 'R8', 'AFP Ocho', 'AO', 10);
+insert into Isapre (Mes, IdIsapre, Nombre) values (1, 'R8', 'Isapre Ocho');
+insert into Haber (IdNumero, IdHaber, Nombre) values ('R08', '101', 'Sueldo base');
+insert into Trabajador (IdNumero, Mes, IdTrabajador, idSucursal, IdUnidad, idCentro, idCargo, idAfp, IdIsapre, Nombre, Paterno,
+    Rut, Dv, Sexo, FecIng, SueldoBase, ModoSueldo, MontoSueldo, TipoContrato, CalculoSueldo)
+    select 'R08', 1, (1000 + i)::varchar, 'S1', '01', case when i <= 20 then '01' else '02' end, 'K1', 'R8', 'R8', 'Nombre' || i,
+        'Apellido', 1000 + i, '0', true, '2020-03-01', 300000 + 1000 * i, 1, 0, 1, true from generate_series(1, 40) i;
+insert into Liquida (IdNumero, Mes, IdTrabajador, DiasTrabajados, SueldoBase, TopeRenta, TotalRenta, TotalAfectaImpuesto, TotalHaberes,
+    CotizacionAfp, CotizacionSalud, TotalDescuento, Liquido)
+    select 'R08', 1, (1000 + i)::varchar, 30, 300000 + 1000 * i, 300000 + 1000 * i, 300000 + 1000 * i, 249000 + 1000 * i,
+        320000 + 1000 * i, 30000, 21000, 51000, 269000 + 1000 * i from generate_series(1, 40) i;
+insert into LiquidaDetalle (IdNumero, Mes, IdTrabajador, Tipo, Linea, IdHaber, Concepto, Cantidad, Unidad, Valor, Total)
+    select 'R08', 1, (1000 + i)::varchar, 'H', 1, '101', 'SUELDO BASE', 30, 'Dias', 300000 + 1000 * i, 300000 + 1000 * i
+    from generate_series(1, 40) i;
+insert into VacacionesSaldo (IdNumero, IdTrabajador, Periodo, DiasHabiles, DiasProgreso) values
+    ('R08', '1001', 2026, 15, 1), ('R08', '1001', 2025, 5, 0), ('R08', '1002', 2026, 10, 0);
+insert into Vacaciones (IdNumero, IdTrabajador, Fecha_desde, Fecha_hasta, Cant_dias) values ('R08', '1001', '2026-01-05', '2026-01-09', 5);");
+            Sql("Seguridad", "insert into Empresa (idCodEmpresa, idSistema, Rut, DV, Logo) values ('R08', 2, 76111222, '4', 'Servicios Ocho');" +
+                "insert into EmpresaAno (idCodEmpresa, idSistema, Ano) values ('R08', 2, 2026);");
+        }
+
+        public static void Sql(string conexion, string sql)
+        {
+            using (SqlConnection cn = new SqlConnection(ConfigurationManager.ConnectionStrings[conexion].ConnectionString))
+            {
+                cn.Open();
+                new SqlCommand(sql, cn).ExecuteNonQuery();
+            }
+        }
+
+        public void Dispose()
+        {
+            DatosListados.Sql(string.Concat(new[] { "Empresa", "UnidadNegocio", "CentroCosto", "Cargos", "Haber", "Trabajador", "Liquida",
+                "LiquidaDetalle", "Vacaciones", "VacacionesSaldo" }.Select(t => "delete from " + t + " where IdNumero = 'R08';")) +
+                "delete from Afp where idAfp = 'R8'; delete from Isapre where IdIsapre = 'R8'; delete from Comuna where Cod_Comuna = 'R08';" +
+                "delete from Ciudad where Cod_Ciudad = 'R8';");
+            Sql("Seguridad", "delete from EmpresaAno where idCodEmpresa = 'R08'; delete from Empresa where idCodEmpresa = 'R08';");
+        }
+    }
+
+    // Cada reporte llamado como lo llama su pagina escribe un PDF con la empresa, los trabajadores elegidos y sus totales.
+    public class ReportesTests : IClassFixture<DatosReportes>
+    {
+        const int Ano = 2026;
+        const string Emp = "R08";
+        static readonly Controller c = Controller.GetInstance();
+        readonly DSEmpresa dsEmp = c.GetEmpresa(Emp, 1, Ano);
+        readonly DSEmpresaGeneral dsGral = c.GetEmpresaGeneral(Emp, 2);
+
+        // Escribe el PDF (con la cultura chilena del sitio) y devuelve el texto de cada pagina, sin espacios
+        static string[] Pdf(Action<string> crear)
+        {
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("es-CL");
+            string archivo = Path.GetTempFileName();
+            crear(archivo);
+            try
+            {
+                using (PdfDocument doc = PdfDocument.Open(archivo))
+                    return doc.GetPages().Select(p => Plano(p.Text)).ToArray();
+            }
+            finally
+            {
+                File.Delete(archivo);
+            }
+        }
+
+        static string Plano(string texto)
+        {
+            return Regex.Replace(texto, @"\s", "");
+        }
+
+        static int Liquido(int n) { return 269000 + 1000 * n; }
+
+        [Fact]
+        public void LiquidacionDeCadaTrabajadorConSuLiquidoEnPalabras()
+        {
+            string[] paginas = Pdf(f => new rptLiquidacion { Ano = Ano, Mes = "Enero", TextoPie = "", FileOut = f, DataSourceEmpresa = dsEmp,
+                DataSourceEmpresaGeneral = dsGral, DataSource = c.GetListadoLiquidaciones(Emp, 1, "", "", "1001", "1002", "", "", "", "", Ano) }.CreateReport());
+
+            Assert.Equal(2, paginas.Length);
+            for (int n = 1; n <= 2; n++)
+            {
+                Assert.Contains("ServiciosOchoLtda", paginas[n - 1]);
+                Assert.Contains("Nombre" + n + "Apellido", paginas[n - 1]);
+                Assert.Contains(Plano("SON : " + UtilsTools.NumPalabra(Liquido(n)) + " PESOS"), paginas[n - 1]);
+            }
+            Assert.DoesNotContain("Nombre3Apellido", string.Concat(paginas));
+        }
+
+        [Fact]
+        public void LibroConTotalesYSuEncabezadoEnCadaPagina()
+        {
+            DSLibroRemuneraciones ds = c.GetListadoLibroRemuneracion(Emp, 1, "", "", "", "", "", "", 1, "", "", Ano);
+            string[] paginas = Pdf(f => new rptLibroRemuneracion { FileOut = f, Mes = "Enero", Ano = Ano, DataSourceEmpresa = dsEmp,
+                DataSourceEmpresaGeneral = dsGral, DataSource = ds, UserName = "admin" }.CreateReport(false));
+
+            Assert.Equal(40, ds.LibroRemuneracion.Count);
+            Assert.True(paginas.Length >= 2);
+            Assert.All(paginas, p => Assert.Contains("LIBRODEREMUNERACIONES", p));
+            Assert.All(paginas, p => Assert.Contains("TOT.IMPON", p));
+            Assert.Contains("Página:2", paginas[1]);
+            string total = Enumerable.Range(1, 40).Sum(n => (long)Liquido(n)).ToString("##,0");
+            Assert.Contains("40Persona(s)", paginas.Last());
+            Assert.Contains(total, paginas.Last());
+        }
+
+        [Fact]
+        public void ResumenesDeLosTrabajadoresElegidos()
+        {
+            string[] rem = Pdf(f => new rptResumenRemuneracion { FileOut = f, Ano = Ano, Mes = "Enero", DataSourceEmpresa = dsEmp, DataSourceEmpresaGeneral = dsGral,
+                DataSource = c.GetListadoResumenRemuneracion(Emp, 1, "", "", "1001", "1010", "", "", 1, "", "", Ano), UserName = "admin" }.CreateReport());
+            string[] prev = Pdf(f => new rptResumenPrevisional { FileOut = f, Ano = Ano, Mes = "Enero", DataSourceEmpresa = dsEmp, DataSourceEmpresaGeneral = dsGral,
+                DataSource = c.GetListadoResumenPrevisional(Emp, 1, "", "", "1001", "1010", "", "", 1, "", "", Ano), UserName = "admin" }.CreateReport());
+
+            Assert.Contains("ServiciosOchoLtda", rem[0]);
+            Assert.Contains("LIQUIDOAPAGAR" + Enumerable.Range(1, 10).Sum(Liquido).ToString("##,0"), rem[0]);
+            Assert.Contains("ServiciosOchoLtda", prev[0]);
+            Assert.Contains("TOTALA.F.P.10", prev[0]);
+            Assert.Contains((10 * 30000).ToString("#,##0"), prev[0]);
+            Assert.Contains("TOTALISAPRE10", prev[0]);
+        }
+
+        [Fact]
+        public void HaberesAnualesPorMesYPorTrabajador()
+        {
+            string[] porMes = Pdf(f => new rptListadoAnualHaberes { FileOut = f, DataSourceEmpresa = dsEmp, DataSourceEmpresaGeneral = dsGral, Ano = Ano,
+                DataSource = c.GetListadoAnualHaberPorMes(Emp, "1001", "1003", "101", "101", 1, 12, Ano), UserName = "admin" }.CreateReport());
+            string[] porTrabajador = Pdf(f => new rptListadoAnualHaberesTrabajador { FileOut = f, DataSourceEmpresa = dsEmp, DataSourceEmpresaGeneral = dsGral,
+                Ano = Ano, DataSource = c.GetListadoAnualHaberPorTrabajador(Emp, "1001", "1003", "101", "101", 1, 12, Ano), UserName = "admin" }.CreateReport());
+
+            string total = (301000 + 302000 + 303000).ToString("##,0");
+            Assert.Contains("EMPRESA:ServiciosOchoLtda", porMes[0]);
+            Assert.Contains("TOTALHABER:" + total, porMes[0]);
+            Assert.Contains("TOTALGENERAL" + total, porMes[0]);
+            Assert.Contains("EMPRESA:ServiciosOchoLtda", porTrabajador[0]);
+            Assert.Contains("NOMBRE:Nombre2Apellido", porTrabajador[0]);
+            Assert.Contains("TOTALTRABAJADOR:" + 302000.ToString("##,0"), porTrabajador[0]);
+            Assert.Contains("TOTALGENERAL" + total, porTrabajador[0]);
+            Assert.DoesNotContain("Nombre4Apellido", porTrabajador[0]);
+        }
+
+        [Fact]
+        public void VacacionesPendientesYSuProvision()
+        {
+            int mes = c.LastMonthActive(Emp, Ano);
+            string[] pendientes = Pdf(f => new rptListadoVacacionesPendientes { FileOut = f, DataSourceEmpresa = dsEmp, DataSourceEmpresaGeneral = dsGral,
+                DataSource = c.GetListadoVacacionesPendientes(Emp, mes, "", "", "1001", "1002", "", "", "", "", 1, DateTime.Now, Ano), UserName = "admin" }.CreateReport(Ano));
+            DSListadoProvisionVacaciones ds = c.GetListadoProvisionVacaciones(Emp, mes, "", "", "1001", "1002", "", "", "", "", 1, DateTime.Now, new DateTime(2026, 3, 2), Ano);
+            string[] provision = Pdf(f => new rptListadoProvisionVacaciones { FileOut = f, DataSourceEmpresa = dsEmp, DataSourceEmpresaGeneral = dsGral,
+                DataSource = ds, UserName = "admin" }.CreateReport("02-03-2026"));
+
+            Assert.Contains("ServiciosOchoLtda", pendientes[0]);
+            Assert.Contains("Nombre1Apellido", pendientes[0]);
+            Assert.Contains("Nombre2Apellido", pendientes[0]);
+            Assert.Contains("TOTALGENERAL" + string.Concat(new[] { 5.0, 0, 5, 26, 31 }.Select(d => d.ToString("N"))), pendientes[0]);
+            Assert.Contains("Nombre2Apellido", provision[0]);
+            Assert.Contains("TOTALGENERAL", provision[0]);
+            Assert.Contains((301000 + 302000).ToString("##,0") + ((double)ds.ListadoProvisionVacaciones.Compute("SUM(TotalProvision)", "")).ToString("##,0"), provision[0]);
+        }
+    }
+}
