@@ -10,13 +10,6 @@ using System.Configuration;
 using System.Web.Mail;
 using Solveza.Web.Controls;
 using AspNetMsgBox;
-using Y2.Assertions.Web.UI;
-using Y2.Assertions.Core;
-using Y2.Assertions;
-using Y2.Assertions.Util;
-using Y2.Trace.Core;
-using Y2.EventHandler;
-using Remuneraciones.UIProceso;
 using Seguridad.DataSetFT;
 using Remuneraciones.DataSetFT;
 
