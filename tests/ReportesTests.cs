@@ -155,6 +155,27 @@ insert into Vacaciones (IdNumero, IdTrabajador, Fecha_desde, Fecha_hasta, Cant_d
         }
 
         [Fact]
+        public void CertificadosDeSueldoYDeAntiguedad()
+        {
+            string[] sueldos = Pdf(f => new rptCertificadoSueldos { FileOut = f, DataSourceEmpresa = dsEmp, DataSourceEmpresaGeneral = dsGral, Ano = Ano,
+                DataSource = c.GetCertificadoSueldo(Emp, 1001, 1002, 1, 12, Ano), UserName = "admin" }.CreateReport());
+            DSTrabajador trabajador = c.GetTrabajador(Emp, 1, "1003", Ano);
+            string[] antiguedad = Pdf(f => new rptCertificadoAntiguedad { FileOut = f, DataSourceEmpresa = dsEmp, DataSourceEmpresaGeneral = dsGral,
+                DataSource = c.GetTrabajadorBrowse(Emp, 1, "01", "01", Ano), DataSourceTrabajador = trabajador, Fecha = new DateTime(2026, 3, 2), Ano = Ano }.CreateReport());
+
+            Assert.Equal(2, sueldos.Length);
+            for (int n = 1; n <= 2; n++)
+            {
+                Assert.Contains("ServiciosOchoLtda,Certificaqueelseñor" + "Nombre" + n + "Apellido", sueldos[n - 1]);
+                Assert.Contains("TOTAL" + (249000 + 1000 * n).ToString("##,0"), sueldos[n - 1]);
+                Assert.Contains("RosaRuiz12.345.678-5", sueldos[n - 1]);
+            }
+            Assert.Contains("certificaqueelSr.Nombre3Apellido", antiguedad[0]);
+            Assert.Contains("desempeñandosecomoBodeguero", antiguedad[0]);
+            Assert.Contains("de$303.000.-mensual", antiguedad[0]);
+        }
+
+        [Fact]
         public void HaberesAnualesPorMesYPorTrabajador()
         {
             string[] porMes = Pdf(f => new rptListadoAnualHaberes { FileOut = f, DataSourceEmpresa = dsEmp, DataSourceEmpresaGeneral = dsGral, Ano = Ano,
@@ -190,6 +211,21 @@ insert into Vacaciones (IdNumero, IdTrabajador, Fecha_desde, Fecha_hasta, Cant_d
             Assert.Contains("Nombre2Apellido", provision[0]);
             Assert.Contains("TOTALGENERAL", provision[0]);
             Assert.Contains((301000 + 302000).ToString("##,0") + ((double)ds.ListadoProvisionVacaciones.Compute("SUM(TotalProvision)", "")).ToString("##,0"), provision[0]);
+        }
+
+        [Fact]
+        public void ImpuestoUnicoDelAnoYFichaDelTrabajador()
+        {
+            string[] impuesto = Pdf(f => new rptImpuestoUnico { FileOut = f, DataSourceEmpresa = dsEmp, DataSourceEmpresaGeneral = dsGral, Ano = Ano,
+                DataSource = c.GetListadoImpuestoUnico(Emp, "1001", "1040", Ano), UserName = "admin" }.CreateReport());
+            string[] ficha = Pdf(f => new rptFichaTrabajador { FileOut = f, DataSourceEmpresa = dsEmp, DataSourceEmpresaGeneral = dsGral, Ano = Ano,
+                DataSourceTrabajador = c.GetTrabajador(Emp, 1, "1001", Ano) }.CreateReport());
+
+            Assert.Contains("EMPRESA:ServiciosOchoLtda", impuesto[0]);
+            Assert.Contains("Totales" + 10780000.ToString("##,0"), impuesto[0]);
+            Assert.Contains("FICHADELTRABAJADOR", ficha[0]);
+            Assert.Contains("NombreCompletoNombre1Apellido", ficha[0]);
+            Assert.Contains("CargoK1Bodeguero", ficha[0]);
         }
     }
 }
