@@ -80,20 +80,23 @@ insert into Vacaciones (IdNumero, IdTrabajador, Fecha_desde, Fecha_hasta, Cant_d
         static readonly Controller c = Controller.GetInstance();
         readonly DSEmpresa dsEmp = c.GetEmpresa(Emp, 1, Ano);
         readonly DSEmpresaGeneral dsGral = c.GetEmpresaGeneral(Emp, 2);
+        static readonly CultureInfo CL = new CultureInfo("es-CL");
 
         // Escribe el PDF (con la cultura chilena del sitio) y devuelve el texto de cada pagina, sin espacios
         static string[] Pdf(Action<string> crear)
         {
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("es-CL");
+            CultureInfo cultura = Thread.CurrentThread.CurrentCulture;
             string archivo = Path.GetTempFileName();
-            crear(archivo);
             try
             {
+                Thread.CurrentThread.CurrentCulture = CL;
+                crear(archivo);
                 using (PdfDocument doc = PdfDocument.Open(archivo))
                     return doc.GetPages().Select(p => Plano(p.Text)).ToArray();
             }
             finally
             {
+                Thread.CurrentThread.CurrentCulture = cultura;
                 File.Delete(archivo);
             }
         }
@@ -133,7 +136,7 @@ insert into Vacaciones (IdNumero, IdTrabajador, Fecha_desde, Fecha_hasta, Cant_d
             Assert.All(paginas, p => Assert.Contains("LIBRODEREMUNERACIONES", p));
             Assert.All(paginas, p => Assert.Contains("TOT.IMPON", p));
             Assert.Contains("Página:2", paginas[1]);
-            string total = Enumerable.Range(1, 40).Sum(n => (long)Liquido(n)).ToString("##,0");
+            string total = Enumerable.Range(1, 40).Sum(n => (long)Liquido(n)).ToString("##,0", CL);
             Assert.Contains("40Persona(s)", paginas.Last());
             Assert.Contains(total, paginas.Last());
         }
@@ -147,10 +150,10 @@ insert into Vacaciones (IdNumero, IdTrabajador, Fecha_desde, Fecha_hasta, Cant_d
                 DataSource = c.GetListadoResumenPrevisional(Emp, 1, "", "", "1001", "1010", "", "", 1, "", "", Ano), UserName = "admin" }.CreateReport());
 
             Assert.Contains("ServiciosOchoLtda", rem[0]);
-            Assert.Contains("LIQUIDOAPAGAR" + Enumerable.Range(1, 10).Sum(Liquido).ToString("##,0"), rem[0]);
+            Assert.Contains("LIQUIDOAPAGAR" + Enumerable.Range(1, 10).Sum(Liquido).ToString("##,0", CL), rem[0]);
             Assert.Contains("ServiciosOchoLtda", prev[0]);
             Assert.Contains("TOTALA.F.P.10", prev[0]);
-            Assert.Contains((10 * 30000).ToString("#,##0"), prev[0]);
+            Assert.Contains((10 * 30000).ToString("#,##0", CL), prev[0]);
             Assert.Contains("TOTALISAPRE10", prev[0]);
         }
 
@@ -167,7 +170,7 @@ insert into Vacaciones (IdNumero, IdTrabajador, Fecha_desde, Fecha_hasta, Cant_d
             for (int n = 1; n <= 2; n++)
             {
                 Assert.Contains("ServiciosOchoLtda,Certificaqueelseñor" + "Nombre" + n + "Apellido", sueldos[n - 1]);
-                Assert.Contains("TOTAL" + (249000 + 1000 * n).ToString("##,0"), sueldos[n - 1]);
+                Assert.Contains("TOTAL" + (249000 + 1000 * n).ToString("##,0", CL), sueldos[n - 1]);
                 Assert.Contains("RosaRuiz12.345.678-5", sueldos[n - 1]);
             }
             Assert.Contains("certificaqueelSr.Nombre3Apellido", antiguedad[0]);
@@ -183,13 +186,13 @@ insert into Vacaciones (IdNumero, IdTrabajador, Fecha_desde, Fecha_hasta, Cant_d
             string[] porTrabajador = Pdf(f => new rptListadoAnualHaberesTrabajador { FileOut = f, DataSourceEmpresa = dsEmp, DataSourceEmpresaGeneral = dsGral,
                 Ano = Ano, DataSource = c.GetListadoAnualHaberPorTrabajador(Emp, "1001", "1003", "101", "101", 1, 12, Ano), UserName = "admin" }.CreateReport());
 
-            string total = (301000 + 302000 + 303000).ToString("##,0");
+            string total = (301000 + 302000 + 303000).ToString("##,0", CL);
             Assert.Contains("EMPRESA:ServiciosOchoLtda", porMes[0]);
             Assert.Contains("TOTALHABER:" + total, porMes[0]);
             Assert.Contains("TOTALGENERAL" + total, porMes[0]);
             Assert.Contains("EMPRESA:ServiciosOchoLtda", porTrabajador[0]);
             Assert.Contains("NOMBRE:Nombre2Apellido", porTrabajador[0]);
-            Assert.Contains("TOTALTRABAJADOR:" + 302000.ToString("##,0"), porTrabajador[0]);
+            Assert.Contains("TOTALTRABAJADOR:" + 302000.ToString("##,0", CL), porTrabajador[0]);
             Assert.Contains("TOTALGENERAL" + total, porTrabajador[0]);
             Assert.DoesNotContain("Nombre4Apellido", porTrabajador[0]);
         }
@@ -207,10 +210,10 @@ insert into Vacaciones (IdNumero, IdTrabajador, Fecha_desde, Fecha_hasta, Cant_d
             Assert.Contains("ServiciosOchoLtda", pendientes[0]);
             Assert.Contains("Nombre1Apellido", pendientes[0]);
             Assert.Contains("Nombre2Apellido", pendientes[0]);
-            Assert.Contains("TOTALGENERAL" + string.Concat(new[] { 5.0, 0, 5, 26, 31 }.Select(d => d.ToString("N"))), pendientes[0]);
+            Assert.Contains("TOTALGENERAL" + string.Concat(new[] { 5.0, 0, 5, 26, 31 }.Select(d => d.ToString("N", CL))), pendientes[0]);
             Assert.Contains("Nombre2Apellido", provision[0]);
             Assert.Contains("TOTALGENERAL", provision[0]);
-            Assert.Contains((301000 + 302000).ToString("##,0") + ((double)ds.ListadoProvisionVacaciones.Compute("SUM(TotalProvision)", "")).ToString("##,0"), provision[0]);
+            Assert.Contains((301000 + 302000).ToString("##,0", CL) + ((double)ds.ListadoProvisionVacaciones.Compute("SUM(TotalProvision)", "")).ToString("##,0", CL), provision[0]);
         }
 
         [Fact]
@@ -222,7 +225,7 @@ insert into Vacaciones (IdNumero, IdTrabajador, Fecha_desde, Fecha_hasta, Cant_d
                 DataSourceTrabajador = c.GetTrabajador(Emp, 1, "1001", Ano) }.CreateReport());
 
             Assert.Contains("EMPRESA:ServiciosOchoLtda", impuesto[0]);
-            Assert.Contains("Totales" + 10780000.ToString("##,0"), impuesto[0]);
+            Assert.Contains("Totales" + 10780000.ToString("##,0", CL), impuesto[0]);
             Assert.Contains("FICHADELTRABAJADOR", ficha[0]);
             Assert.Contains("NombreCompletoNombre1Apellido", ficha[0]);
             Assert.Contains("CargoK1Bodeguero", ficha[0]);
