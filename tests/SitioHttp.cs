@@ -15,6 +15,7 @@ namespace Tests
         readonly CookieContainer cookies = new CookieContainer();
         public Uri Url;
         public string Html;
+        public byte[] Bytes;
         public HttpStatusCode Estado;
         public List<string> Redirecciones = new List<string>();
 
@@ -68,8 +69,8 @@ namespace Tests
                     if (destino == null)
                     {
                         Url = url;
-                        using (var r = new StreamReader(respuesta.GetResponseStream(), Encoding.UTF8))
-                            return Html = r.ReadToEnd();
+                        using (var m = new MemoryStream()) { respuesta.GetResponseStream().CopyTo(m); Bytes = m.ToArray(); }
+                        return Html = Encoding.UTF8.GetString(Bytes);
                     }
                     Redirecciones.Add(destino);
                     url = new Uri(url, destino);
