@@ -100,5 +100,17 @@ insert into Trabajador (IdNumero, Mes, IdTrabajador, idSucursal, Nombre, Paterno
             Assert.Equal("C", c.GetTrabajadorByRut(Emp, 1, 10000001, Ano));
             Assert.Empty(c.GetTrabajadorByRutDS(Emp, 1, 99, Ano).Trabajador.Rows);
         }
+
+        [Fact]
+        public void UnTrabajadorSeAgregaSinAuditoria()
+        {
+            DateTime n = DateTime.MinValue, f = new DateTime(2021, 5, 3);
+            c.AddTrabajador(Emp, 1, "D", "K1", 0, "S1", "", "", "", "", "C1", "U1", "", "Dora", "Cuatro", "", 40000004, "4", "", "", "", 0, false,
+                n, n, n, "", "", false, 0, 1, true, "", false, n, f, n, n, 0, 0, 0, 0, false, 0, 0, 0, 0, 0, 0, 1, 0, 450000, 0, 0, 0, 0, 0, 0, 0,
+                false, 0, 0, false, true, 0, 0, false, "", 0, 0, true, "", null, "", "", "");
+            DSTrabajador.TrabajadorRow t = c.GetTrabajador(Emp, 1, "D", Ano).Trabajador[0];
+            Assert.Equal("Dora Cuatro 40000004 450000", t.Nombre + " " + t.Paterno + " " + t.Rut + " " + t.SueldoBase);
+            Assert.Equal(f, t.FecIng);
+        }
     }
 }

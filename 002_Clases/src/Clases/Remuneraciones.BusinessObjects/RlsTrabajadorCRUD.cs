@@ -112,7 +112,7 @@ namespace Remuneraciones.BusinessObjects
 						else						
 						{
 							retValue = ad_Trabajador.Insert(sglTrabajador);
-						    _sglAuditoria.idRegistro = retValue;
+						    if (_sglAuditoria != null) _sglAuditoria.idRegistro = retValue;
 						}
         
 						//Grabando la auditoria
