@@ -46,15 +46,6 @@ delete from Haber where IdNumero = '001' and IdHaber in ('801', '802');" + strin
     {
         const string Correo = "/tmp/gestionsueldos-correo/new";
 
-        static SitioHttp Pagina(string pagina)
-        {
-            var sitio = new SitioHttp();
-            sitio.Ingresar("69123456", "8", "15234567", "4", "Sueldos2026");
-            sitio.PostBack("btnEntrar$ctl01", "lstSucursal", "001");
-            sitio.Get("Remuneracion/" + pagina);
-            return sitio;
-        }
-
         static string Valor(string html, string campo)
         {
             return Regex.Match(html, "value=\"([^\"]*)\"[^>]*name=\"" + campo + "\"").Groups[1].Value;
@@ -76,7 +67,7 @@ delete from Haber where IdNumero = '001' and IdHaber in ('801', '802');" + strin
         [InlineData("ListadoAnualHaberes.aspx", "btnMostrarExcel", "802BonoEnero130000", "Sueldo", Ano, "2026", "cboMesIni", "1", "cboMesFin", "12", "txtTrabajadorIni", "9201", "txtTrabajadorFin", "9202", "cboHaberIni", "802", "cboHaberFin", "802", "cboTipo", "2")]
         public void CadaReporteTraeLoQueTomoSuFiltroYNadaMas(string pagina, string boton, string esta, string noEsta, params string[] campos)
         {
-            var sitio = Pagina(pagina);
+            var sitio = SitioHttp.Pagina(pagina);
             sitio.PostBack(boton + "$ctl01", campos);
             string texto;
             if (boton == "btnMostrar")
@@ -96,7 +87,7 @@ delete from Haber where IdNumero = '001' and IdHaber in ('801', '802');" + strin
         [Fact]
         public void LaConsultaDeVacacionesMuestraLosDiasDelTrabajadorEnDetalleYResumidos()
         {
-            var sitio = Pagina("ConsultaVacaciones.aspx");
+            var sitio = SitioHttp.Pagina("ConsultaVacaciones.aspx");
             sitio.PostBack("btnMostrar$ctl01", "cboMesIni", "1", "txtTrabajadorIni", "9201");
             Assert.Matches("<td>12-01-2026[^<]*</td><td>16-01-2026[^<]*</td><td>5</td>", sitio.Html);
             Assert.Equal("Total Días 5 ", Valor(sitio.Html, "lblTotal") + " " + Valor(sitio.Html, "lblTotalDiasHabiles") + " " + Valor(sitio.Html, "lblTotalDiasProgresivos"));
@@ -111,7 +102,7 @@ delete from Haber where IdNumero = '001' and IdHaber in ('801', '802');" + strin
         public void LaSolicitudPrevisionalEnviaUnCorreoConLaEmpresaElUsuarioYElTextoYNoSinAsunto()
         {
             string texto = "Solicito el cambio de AFP " + Guid.NewGuid();
-            var sitio = Pagina("SolicitudPrevisional.aspx");
+            var sitio = SitioHttp.Pagina("SolicitudPrevisional.aspx");
             sitio.PostBack("btnMostrar$ctl01", "txtAsunto", "", "txtCuerpo", texto);
             Assert.Contains("MsgBoxTextoMensaje=\"El asunto no puede quedar vacío\"", sitio.Html);
 

@@ -44,19 +44,10 @@ delete from Afp where idAfp in ('9A', '9C');" + string.Concat(new[] { "Trabajado
     {
         const string MesNoAbierto = "El mes debe estar cerrado y abierto para internet antes de ver esta información";
 
-        static SitioHttp Pagina(string pagina)
-        {
-            var sitio = new SitioHttp();
-            sitio.Ingresar("69123456", "8", "15234567", "4", "Sueldos2026");
-            sitio.PostBack("btnEntrar$ctl01", "lstSucursal", "001");
-            sitio.Get("Remuneracion/" + pagina);
-            return sitio;
-        }
-
         // Mostrar (o Excel) con el mes y año dados y un rango del filtro; los demas rangos quedan abiertos.
         static SitioHttp Mostrar(string pagina, string boton, string mes, string campo, string ini, string fin)
         {
-            var sitio = Pagina(pagina);
+            var sitio = SitioHttp.Pagina(pagina);
             sitio.PostBack(boton + "$ctl01", "FiltroMesAno1$cboMes", mes, "FiltroMesAno1$cboAno", "2026",
                 "FiltroAdmin1$txt" + campo + "Ini", ini, "FiltroAdmin1$txt" + campo + "Fin", fin);
             return sitio;
@@ -99,7 +90,7 @@ delete from Afp where idAfp in ('9A', '9C');" + string.Concat(new[] { "Trabajado
         [Fact]
         public void LaBusquedaListaLosTrabajadoresDeLasSucursalesYFiltraPorNombre()
         {
-            var sitio = Pagina("Busqueda.aspx?TypeBusqueda=TrabajadorIni&Ano=2026&SucursalIni=001&SucursalFin=001");
+            var sitio = SitioHttp.Pagina("Busqueda.aspx?TypeBusqueda=TrabajadorIni&Ano=2026&SucursalIni=001&SucursalFin=001");
             string html = WebUtility.HtmlDecode(sitio.Html);
             Assert.Contains("SelectItem('TrabajadorIni','9101', 'Pamela')", html);
             Assert.Contains("SelectItem('TrabajadorIni','9102', 'Renato')", html);

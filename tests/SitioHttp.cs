@@ -44,6 +44,16 @@ namespace Tests
                 "txtRutTrabajador", rut, "txtDVTrabajador", dv, "txtPassword", contrasena);
         }
 
+        // El administrador del seed con la sucursal 001 elegida, en la pagina dada de Remuneracion/.
+        public static SitioHttp Pagina(string pagina)
+        {
+            var sitio = new SitioHttp();
+            sitio.Ingresar("69123456", "8", "15234567", "4", "Sueldos2026");
+            sitio.PostBack("btnEntrar$ctl01", "lstSucursal", "001");
+            sitio.Get("Remuneracion/" + pagina);
+            return sitio;
+        }
+
         string Pedir(Uri url, string cuerpo)
         {
             Redirecciones.Clear();
