@@ -82,9 +82,12 @@ delete from Afp where idAfp in ('9A', '9C');" + string.Concat(new[] { "Trabajado
         [Fact]
         public void UnMesNoAbiertoParaInternetMuestraElAviso()
         {
-            var sitio = Mostrar("Liquidaciones.aspx", "btnMostrar", "2", "Sucursal", "", "");
-            Assert.Equal("/Remuneracion/Liquidaciones.aspx", sitio.Url.AbsolutePath);
-            Assert.Contains("MsgBoxTextoMensaje=\"" + MesNoAbierto + "\"", sitio.Html);
+            foreach (string pagina in new[] { "Liquidaciones.aspx", "ResumenRemuneracion.aspx", "ResumenPrevisional.aspx" })
+            {
+                var sitio = Mostrar(pagina, "btnMostrar", "2", "Sucursal", "", "");
+                Assert.Equal("/Remuneracion/" + pagina, sitio.Url.AbsolutePath);
+                Assert.Contains("MsgBoxTextoMensaje=\"" + MesNoAbierto + "\"", sitio.Html);
+            }
         }
 
         [Fact]
