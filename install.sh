@@ -2,7 +2,7 @@
 # Installs what the build, the tests and the start need; does nothing where all is there.
 set -e
 cd "$(dirname "$0")"
-PAQUETES="mono-devel postgresql nginx-light mono-fastcgi-server4 python3-aiosmtpd fonts-dejavu-core"
+PAQUETES="mono-devel postgresql nginx-light mono-fastcgi-server4 python3-aiosmtpd fonts-dejavu-core fonts-liberation"
 FALTAN=""
 for p in $PAQUETES; do
     dpkg-query -W -f='${Status}' "$p" 2>/dev/null | grep -q "ok installed" || FALTAN="$FALTAN $p"

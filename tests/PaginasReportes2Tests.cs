@@ -53,13 +53,14 @@ delete from Haber where IdNumero = '001' and IdHaber in ('801', '802');" + strin
 
         const string Ano = "FiltroAno1$cboAno", Ini = "FiltroAdmin1$txtTrabajadorIni", Fin = "FiltroAdmin1$txtTrabajadorFin";
 
-        // El PDF (su texto) o la planilla (sus celdas, sin el formulario de la pagina), sin espacios, puntos ni comas.
+        // El PDF (sus lineas, separadas por |: un valor cortado en su celda queda en dos) o la planilla (sus celdas, sin el
+        // formulario de la pagina), sin espacios, puntos ni comas.
         [Theory]
         [InlineData("CertificadoSueldos.aspx", "btnMostrar", "CertificaqueelseñorHugoVera|TOTAL600000", "Irene", Ano, "2026", "cboMesIni", "1", "cboMesFin", "12", "txtTrabajadorInicial", "9201", "txtTrabajadorFinal", "9201")]
         [InlineData("CertificadoSueldos.aspx", "btnMostrarExcel", "Enero920111HugoVera", "Irene", Ano, "2026", "cboMesIni", "1", "cboMesFin", "12", "txtTrabajadorInicial", "9201", "txtTrabajadorFinal", "9201")]
         [InlineData("CertificadoAntiguedad.aspx", "btnMostrar", "laSraIreneZamora|el01-09-2019|$900000-mensual|2demarzode2026", "Hugo", "txtTrabajadorIni", "9202", "dtpFecha", "2026-03-02")]
-        [InlineData("ListadoVacacionesPendientes.aspx", "btnMostrar", "9201-1HugoVera", "Irene", Ini, "9201", Fin, "9201")]
-        [InlineData("ListadoProvisionVacaciones.aspx", "btnMostrar", "9202-2IreneZamora|02-03-2026|10004001400900000420000", "Hugo", Ini, "9202", Fin, "9202", "dtpFecha", "2026-03-02")]
+        [InlineData("ListadoVacacionesPendientes.aspx", "btnMostrar", "9201-1HugoVera01-06-2015", "Irene", Ini, "9201", Fin, "9201")]
+        [InlineData("ListadoProvisionVacaciones.aspx", "btnMostrar", "9202-2IreneZamora01-09-2019|02-03-2026|10004001400900000420000", "Hugo", Ini, "9202", Fin, "9202", "dtpFecha", "2026-03-02")]
         [InlineData("ListadoProvisionVacaciones.aspx", "btnMostrarExcel", "92022IreneZamora|900000420000", "Hugo", Ini, "9202", Fin, "9202", "dtpFecha", "2026-03-02")]
         [InlineData("ListadoAnualHaberes.aspx", "btnMostrar", "NOMBRE:HugoVera|TOTALGENERAL650000", "Irene", Ano, "2026", "cboMesIni", "1", "cboMesFin", "12", "txtTrabajadorIni", "9201", "txtTrabajadorFin", "9201", "cboHaberIni", "801", "cboHaberFin", "802", "cboTipo", "1")]
         [InlineData("ListadoAnualHaberes.aspx", "btnMostrarExcel", "801Sueldobase9201HugoVeraEnero600000|802Bono9201HugoVeraEnero50000", "Irene", Ano, "2026", "cboMesIni", "1", "cboMesFin", "12", "txtTrabajadorIni", "9201", "txtTrabajadorFin", "9201", "cboHaberIni", "801", "cboHaberFin", "802", "cboTipo", "1")]
@@ -72,7 +73,8 @@ delete from Haber where IdNumero = '001' and IdHaber in ('801', '802');" + strin
             string texto;
             if (boton == "btnMostrar")
                 using (PdfDocument doc = PdfDocument.Open(sitio.Bytes))
-                    texto = string.Concat(doc.GetPages().Select(p => p.Text));
+                    texto = string.Join("|", doc.GetPages().SelectMany(p => p.GetWords().GroupBy(w => Math.Round(w.Letters[0].StartBaseLine.Y))
+                        .Select(l => string.Concat(l.OrderBy(w => w.BoundingBox.Left).Select(w => w.Text)))));
             else
             {
                 Assert.DoesNotContain("<form", sitio.Html);

@@ -1,6 +1,6 @@
 // Stands in for iTextSharp (the PDF library): Font, FontFactory, BaseFont, Phrase and Color as the
-// reports call them. Fonts are written through PDFsharp; every family and font file resolves to
-// Debian's DejaVu fonts (fonts-dejavu-core).
+// reports call them. Fonts are written through PDFsharp; every family resolves to Debian's Liberation
+// fonts (fonts-liberation), made with the widths of Helvetica/Arial, Times and Courier; a font file is used as it is.
 using System;
 using System.IO;
 using PdfSharp.Drawing;
@@ -131,25 +131,25 @@ namespace iTextSharp.text.pdf
 	}
 
 	/// <summary>
-	/// Resuelve para PDFsharp cada familia en las fuentes DejaVu de Debian: Helvetica, Verdana y
-	/// las demás en DejaVu Sans, Times en DejaVu Serif, Courier en DejaVu Sans Mono; un archivo
-	/// .ttf se usa tal cual.
+	/// Resuelve para PDFsharp cada familia en las fuentes Liberation de Debian, de los mismos anchos:
+	/// Helvetica, Arial y las demás en Liberation Sans, Times en Liberation Serif, Courier en
+	/// Liberation Mono; un archivo .ttf se usa tal cual.
 	/// </summary>
 	internal class ResolvedorFuentes : IFontResolver
 	{
-		private const string DIRECTORIO = "/usr/share/fonts/truetype/dejavu/";
+		private const string DIRECTORIO = "/usr/share/fonts/truetype/liberation/";
 
 		public FontResolverInfo ResolveTypeface(string familyName, bool bold, bool italic)
 		{
 			if (File.Exists(familyName))
 				return new FontResolverInfo(familyName);
 			string familia = familyName.ToLower();
-			string archivo = "DejaVuSans";
+			string archivo = "LiberationSans";
 			if (familia.Contains("courier"))
-				archivo = "DejaVuSansMono";
+				archivo = "LiberationMono";
 			else if (familia.Contains("times"))
-				archivo = "DejaVuSerif";
-			return new FontResolverInfo(DIRECTORIO + archivo + (bold ? "-Bold" : "") + ".ttf");
+				archivo = "LiberationSerif";
+			return new FontResolverInfo(DIRECTORIO + archivo + (bold ? "-Bold" : "-Regular") + ".ttf");
 		}
 
 		public byte[] GetFont(string faceName)
