@@ -38,7 +38,10 @@ insert into Cargos (IdNumero, Mes, idCargo, Nombre) values ('T06', 1, 'K1', 'Jef
 insert into Trabajador (IdNumero, Mes, IdTrabajador, idSucursal, Nombre, Paterno, Rut, Dv, EstadoCivil, Error, Activo, MontoSueldo, FecIng) values
     ('T06', 1, 'A', 'S1', 'Ana', 'Uno', 30000003, '1', 2, 0, true, 1.5, '2020-03-01'),
     ('T06', 1, 'B', 'S2', 'Bea', 'Dos', 20000002, '2', null, 1, false, null, null),
-    ('T06', 1, 'C', 'S3', 'Ciro', 'Tres', 10000001, '3', null, 0, true, null, null);");
+    ('T06', 1, 'C', 'S3', 'Ciro', 'Tres', 10000001, '3', null, 0, true, null, null);
+insert into Afp (Mes, idAfp, Nombre, Abreviado) values (1, 'T6', 'Enero', 'E'), (2, 'T6', 'Febrero', 'F');
+insert into Isapre (Mes, IdIsapre, Nombre) values (1, 'T6', 'Enero'), (2, 'T6', 'Febrero');
+insert into InstitucionAPV (Mes, idInstitucion, Nombre) values (1, 'T6', 'Enero'), (2, 'T6', 'Febrero');");
             Sql("Seguridad", "insert into Empresa (idCodEmpresa, idSistema, Rut, DV, Logo) values ('T06', 2, 76543210, '3', 'Prueba');" +
                 "insert into EmpresaAno (idCodEmpresa, idSistema, Ano) values ('T06', 2, 2026), ('T06', 2, 2025);");
         }
@@ -46,7 +49,8 @@ insert into Trabajador (IdNumero, Mes, IdTrabajador, idSucursal, Nombre, Paterno
         public void Dispose()
         {
             Sql("Remuneraciones", string.Concat(new[] { "Empresa", "Sucursal", "UnidadNegocio", "CentroCosto", "Cargos", "Trabajador" }
-                .Select(t => "delete from " + t + " where IdNumero = 'T06';")));
+                .Select(t => "delete from " + t + " where IdNumero = 'T06';")) +
+                "delete from Afp where idAfp = 'T6'; delete from Isapre where IdIsapre = 'T6'; delete from InstitucionAPV where idInstitucion = 'T6';");
             Sql("Seguridad", "delete from EmpresaAno where idCodEmpresa = 'T06'; delete from Empresa where idCodEmpresa = 'T06';");
         }
 
@@ -111,6 +115,27 @@ insert into Trabajador (IdNumero, Mes, IdTrabajador, idSucursal, Nombre, Paterno
             DSTrabajador.TrabajadorRow t = c.GetTrabajador(Emp, 1, "D", Ano).Trabajador[0];
             Assert.Equal("Dora Cuatro 40000004 450000", t.Nombre + " " + t.Paterno + " " + t.Rut + " " + t.SueldoBase);
             Assert.Equal(f, t.FecIng);
+        }
+
+        [Fact]
+        public void LecturasDentroDeUnaTransaccionYLasInstitucionesDelMesPedido()
+        {
+            using (SqlConnection cn = new SqlConnection(ConfigurationManager.ConnectionStrings["Remuneraciones"].ConnectionString))
+            {
+                cn.Open();
+                SqlTransaction tr = cn.BeginTransaction();
+                Assert.Equal("Prueba", new Remuneraciones.DataAccess.Empresa(tr).SelectBrowse(Emp, 1).Empresa[0].RazonSocial);
+                Assert.Equal(3, new Remuneraciones.DataAccess.Sucursal(tr).SelectBrowse(Emp, 1).Sucursal.Count);
+                Assert.Equal(2, new Remuneraciones.DataAccess.UniNegocio(tr).SelectBrowse(Emp).UniNegocio.Count);
+                Assert.Equal(2, new Remuneraciones.DataAccess.Costo(tr).SelectBrowse(Emp).Costo.Count);
+                Assert.Equal("Jefe", new Remuneraciones.DataAccess.Cargos(tr).SelectBrowse(Emp, 1).Cargos[0].Nombre);
+                Assert.Equal(3, new Remuneraciones.DataAccess.Trabajador(tr).SelectBrowse(Emp, 1, "", "").TrabajadorBrowse.Count);
+                Assert.Empty(new Remuneraciones.DataAccess.Listados(tr).ListadoLiquidaciones(Emp, 1, "", "", "", "", "", "", "", "", Ano).Liquidaciones);
+                tr.Rollback();
+            }
+            Assert.Equal("Febrero", c.GetAfp("T6", 2, Ano).Afp[0].Nombre);
+            Assert.Equal("Febrero", c.GetIsapre("T6", 2, Ano).Isapre[0].Nombre);
+            Assert.Equal("Febrero", c.GetApv("T6", 2, Ano).InstitucionAPV[0].Nombre);
         }
     }
 }

@@ -31,10 +31,16 @@ namespace Municipalidad.Utils
 		#region Ejecucion
 		public static DataSet ExecuteDataset(SqlConnection connection, CommandType commandType, string commandText, params SqlParameter[] commandParameters)
 		{
+			return ExecuteDataset(connection, null, commandType, commandText, commandParameters);
+		}
+
+		// Con la transaccion, si la hay, en vez de la conexion
+		public static DataSet ExecuteDataset(SqlConnection connection, SqlTransaction transaction, CommandType commandType, string commandText, params SqlParameter[] commandParameters)
+		{
 			DataSet ds = new DataSet();
 			try
 			{
-				SqlDataAdapter da = new SqlDataAdapter(CreateCommand(connection, null, commandType, commandText, commandParameters));
+				SqlDataAdapter da = new SqlDataAdapter(CreateCommand(connection, transaction, commandType, commandText, commandParameters));
 				da.Fill(ds);
 			}
 			catch(SqlException ex) { throw new SqlErrorException(ex); }
@@ -43,9 +49,14 @@ namespace Municipalidad.Utils
 
 		public static SqlDataReader ExecuteDataReader(SqlConnection connection, CommandType commandType, string commandText, params SqlParameter[] commandParameters)
 		{
+			return ExecuteDataReader(connection, null, commandType, commandText, commandParameters);
+		}
+
+		public static SqlDataReader ExecuteDataReader(SqlConnection connection, SqlTransaction transaction, CommandType commandType, string commandText, params SqlParameter[] commandParameters)
+		{
 			try
 			{
-				return CreateCommand(connection, null, commandType, commandText, commandParameters).ExecuteReader();
+				return CreateCommand(connection, transaction, commandType, commandText, commandParameters).ExecuteReader();
 			}
 			catch(SqlException ex) { throw new SqlErrorException(ex); }
 		}
@@ -64,6 +75,11 @@ namespace Municipalidad.Utils
 			return ExecuteReturn(CreateCommand(connection, null, commandType, commandText, commandParameters));
 		}
 
+		public static int ExecuteNonQueryReturn(SqlConnection connection, SqlTransaction transaction, CommandType commandType, string commandText, params SqlParameter[] commandParameters)
+		{
+			return ExecuteReturn(CreateCommand(connection, transaction, commandType, commandText, commandParameters));
+		}
+
 		public static int ExecuteNonQueryReturn(SqlTransaction transaction, CommandType commandType, string commandText, params SqlParameter[] commandParameters)
 		{
 			return ExecuteReturn(CreateCommand(transaction.Connection, transaction, commandType, commandText, commandParameters));
@@ -73,7 +89,7 @@ namespace Municipalidad.Utils
 		#region Metodos privados
 		private static SqlCommand CreateCommand(SqlConnection connection, SqlTransaction transaction, CommandType commandType, string commandText, SqlParameter[] commandParameters)
 		{
-			SqlCommand cmd = new SqlCommand(commandText, connection, transaction);
+			SqlCommand cmd = new SqlCommand(commandText, (transaction == null) ? connection : transaction.Connection, transaction);
 			cmd.CommandType = commandType;
 			if (commandParameters != null)
 				foreach (SqlParameter prm in commandParameters)

@@ -20,7 +20,7 @@ namespace Remuneraciones.DataAccess
 			System.Data.SqlClient.SqlDataReader dr;
 			try
 			{
-				dr = Municipalidad.Utils.UtilsDB.ExecuteDataReader(_connection, System.Data.CommandType.StoredProcedure, "uSp_CargosSelectAll");
+				dr = Municipalidad.Utils.UtilsDB.ExecuteDataReader(_connection, _transaction, System.Data.CommandType.StoredProcedure, "uSp_CargosSelectAll");
 			}
 			catch(System.Exception exc)
 			{
@@ -34,7 +34,7 @@ namespace Remuneraciones.DataAccess
 			System.Data.SqlClient.SqlDataReader dr;
 			try
 			{
-				dr = Municipalidad.Utils.UtilsDB.ExecuteDataReader(_connection, System.Data.CommandType.StoredProcedure, "uSp_FindCargos", 
+				dr = Municipalidad.Utils.UtilsDB.ExecuteDataReader(_connection, _transaction, System.Data.CommandType.StoredProcedure, "uSp_FindCargos", 
 					Municipalidad.Utils.UtilsDB.MP("@idNumero", System.Data.SqlDbType.VarChar, 3, (idNumero == "" ? null : idNumero)),
 					Municipalidad.Utils.UtilsDB.MP("@idCargo", System.Data.SqlDbType.VarChar, 3, (idCargo == "" ? null : idCargo)),
 					Municipalidad.Utils.UtilsDB.MP("@Mes", System.Data.SqlDbType.Int, 0, (Mes == int.MinValue ? null : (int?)Mes)));

@@ -20,7 +20,7 @@ namespace Remuneraciones.DataAccess
 			System.Data.SqlClient.SqlDataReader dr;
 			try
 			{
-				dr = Municipalidad.Utils.UtilsDB.ExecuteDataReader(_connection, System.Data.CommandType.StoredProcedure, "uSp_CostoSelectAll");
+				dr = Municipalidad.Utils.UtilsDB.ExecuteDataReader(_connection, _transaction, System.Data.CommandType.StoredProcedure, "uSp_CostoSelectAll");
 			}
 			catch(System.Exception exc)
 			{
@@ -34,7 +34,7 @@ namespace Remuneraciones.DataAccess
 			System.Data.SqlClient.SqlDataReader dr;
 			try
 			{
-				dr = Municipalidad.Utils.UtilsDB.ExecuteDataReader(_connection, System.Data.CommandType.StoredProcedure, "uSp_CostoSelectByPK", 
+				dr = Municipalidad.Utils.UtilsDB.ExecuteDataReader(_connection, _transaction, System.Data.CommandType.StoredProcedure, "uSp_CostoSelectByPK", 
 					Municipalidad.Utils.UtilsDB.MP("@idIdentity", System.Data.SqlDbType.Int, 0, (idIdentity == int.MinValue ? null : (int?)idIdentity)));
 			}
 			catch(System.Exception exc)

@@ -20,7 +20,7 @@ namespace Remuneraciones.DataAccess
 			System.Data.SqlClient.SqlDataReader dr;
 			try
 			{
-				dr = Municipalidad.Utils.UtilsDB.ExecuteDataReader(_connection, System.Data.CommandType.StoredProcedure, "uSp_SucursalSelectAll");
+				dr = Municipalidad.Utils.UtilsDB.ExecuteDataReader(_connection, _transaction, System.Data.CommandType.StoredProcedure, "uSp_SucursalSelectAll");
 			}
 			catch(System.Exception exc)
 			{
@@ -34,7 +34,7 @@ namespace Remuneraciones.DataAccess
 			System.Data.SqlClient.SqlDataReader dr;
 			try
 			{
-				dr = Municipalidad.Utils.UtilsDB.ExecuteDataReader(_connection, System.Data.CommandType.StoredProcedure, "uSp_SucursalSelectByPK", 
+				dr = Municipalidad.Utils.UtilsDB.ExecuteDataReader(_connection, _transaction, System.Data.CommandType.StoredProcedure, "uSp_SucursalSelectByPK", 
 					Municipalidad.Utils.UtilsDB.MP("@idIdentity", System.Data.SqlDbType.Int, 0, (idIdentity == int.MinValue ? null : (int?)idIdentity)));
 			}
 			catch(System.Exception exc)

@@ -20,7 +20,7 @@ namespace Remuneraciones.DataAccess
             DataSet set;
             try
             {
-                set = Municipalidad.Utils.UtilsDB.ExecuteDataset(this._connection, CommandType.StoredProcedure, "uSp_FindAfp", new SqlParameter[] { Municipalidad.Utils.UtilsDB.MP("@Mes", SqlDbType.Int, 0, 1), Municipalidad.Utils.UtilsDB.MP("@idAfp", SqlDbType.Char, 4, (idAfp == "") ? null : idAfp) });
+                set = Municipalidad.Utils.UtilsDB.ExecuteDataset(this._connection, CommandType.StoredProcedure, "uSp_FindAfp", new SqlParameter[] { Municipalidad.Utils.UtilsDB.MP("@Mes", SqlDbType.Int, 0, Mes), Municipalidad.Utils.UtilsDB.MP("@idAfp", SqlDbType.Char, 4, (idAfp == "") ? null : idAfp) });
             }
             catch (Exception exception)
             {

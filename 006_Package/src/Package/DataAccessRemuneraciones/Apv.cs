@@ -20,7 +20,7 @@ namespace Remuneraciones.DataAccess
             DataSet set;
             try
             {
-                set = Municipalidad.Utils.UtilsDB.ExecuteDataset(this._connection, CommandType.StoredProcedure, "uSp_FindApv", new SqlParameter[] { Municipalidad.Utils.UtilsDB.MP("@idInstitucion", SqlDbType.Char, 4, (idApv == "") ? null : idApv), Municipalidad.Utils.UtilsDB.MP("@Mes", SqlDbType.Int, 0, 1) });
+                set = Municipalidad.Utils.UtilsDB.ExecuteDataset(this._connection, CommandType.StoredProcedure, "uSp_FindApv", new SqlParameter[] { Municipalidad.Utils.UtilsDB.MP("@idInstitucion", SqlDbType.Char, 4, (idApv == "") ? null : idApv), Municipalidad.Utils.UtilsDB.MP("@Mes", SqlDbType.Int, 0, Mes) });
             }
             catch (Exception exception)
             {

@@ -27,7 +27,7 @@ namespace Remuneraciones.DataAccess
             DataSet set;
             try
             {
-                set = Municipalidad.Utils.UtilsDB.ExecuteDataset(this._connection, CommandType.StoredProcedure, "uSp_BrowseCargos", new SqlParameter[] { Municipalidad.Utils.UtilsDB.MP("@OrderBy", SqlDbType.Int, 0, 1), Municipalidad.Utils.UtilsDB.MP("@idNumero", SqlDbType.VarChar, 3, (idEmpresa == "") ? null : idEmpresa), Municipalidad.Utils.UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes == int.MinValue) ? null : (object)Mes) });
+                set = Municipalidad.Utils.UtilsDB.ExecuteDataset(this._connection, this._transaction, CommandType.StoredProcedure, "uSp_BrowseCargos", new SqlParameter[] { Municipalidad.Utils.UtilsDB.MP("@OrderBy", SqlDbType.Int, 0, 1), Municipalidad.Utils.UtilsDB.MP("@idNumero", SqlDbType.VarChar, 3, (idEmpresa == "") ? null : idEmpresa), Municipalidad.Utils.UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes == int.MinValue) ? null : (object)Mes) });
             }
             catch (Exception exception)
             {

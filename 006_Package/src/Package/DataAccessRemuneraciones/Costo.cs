@@ -27,7 +27,7 @@ namespace Remuneraciones.DataAccess
             SqlDataReader dr;
             try
             {
-                dr = Municipalidad.Utils.UtilsDB.ExecuteDataReader(this._connection, CommandType.StoredProcedure, "uSp_BrowseCosto", new SqlParameter[] { Municipalidad.Utils.UtilsDB.MP("@OrderBy", SqlDbType.Int, 0, 1), Municipalidad.Utils.UtilsDB.MP("@idNumero", SqlDbType.VarChar, 3, (idEmpresa == "") ? null : idEmpresa) });
+                dr = Municipalidad.Utils.UtilsDB.ExecuteDataReader(this._connection, this._transaction, CommandType.StoredProcedure, "uSp_BrowseCosto", new SqlParameter[] { Municipalidad.Utils.UtilsDB.MP("@OrderBy", SqlDbType.Int, 0, 1), Municipalidad.Utils.UtilsDB.MP("@idNumero", SqlDbType.VarChar, 3, (idEmpresa == "") ? null : idEmpresa) });
             }
             catch (Exception exception)
             {

@@ -26,7 +26,7 @@ namespace Remuneraciones.DataAccess
             DataSet set;
             try
             {
-                set = Municipalidad.Utils.UtilsDB.ExecuteDataset(this._connection, CommandType.StoredProcedure, "uSp_FindEmpresa", new SqlParameter[] { Municipalidad.Utils.UtilsDB.MP("@idNumero", SqlDbType.Char, 3, (idEmpresa == "") ? null : idEmpresa), Municipalidad.Utils.UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes == int.MinValue) ? null : (object)Mes) });
+                set = Municipalidad.Utils.UtilsDB.ExecuteDataset(this._connection, this._transaction, CommandType.StoredProcedure, "uSp_FindEmpresa", new SqlParameter[] { Municipalidad.Utils.UtilsDB.MP("@idNumero", SqlDbType.Char, 3, (idEmpresa == "") ? null : idEmpresa), Municipalidad.Utils.UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes == int.MinValue) ? null : (object)Mes) });
             }
             catch (Exception exception)
             {
@@ -40,7 +40,7 @@ namespace Remuneraciones.DataAccess
             DataSet set;
             try
             {
-                set = Municipalidad.Utils.UtilsDB.ExecuteDataset(this._connection, CommandType.StoredProcedure, "wSp_MesInternet", new SqlParameter[] { Municipalidad.Utils.UtilsDB.MP("@idNumero", SqlDbType.Char, 3, (idEmpresa == "") ? null : idEmpresa) });
+                set = Municipalidad.Utils.UtilsDB.ExecuteDataset(this._connection, this._transaction, CommandType.StoredProcedure, "wSp_MesInternet", new SqlParameter[] { Municipalidad.Utils.UtilsDB.MP("@idNumero", SqlDbType.Char, 3, (idEmpresa == "") ? null : idEmpresa) });
             }
             catch (Exception exception)
             {
@@ -74,7 +74,7 @@ namespace Remuneraciones.DataAccess
             DataSet set;
             try
             {
-                set = Municipalidad.Utils.UtilsDB.ExecuteDataset(this._connection, CommandType.StoredProcedure, "uSp_BuscaEmpresa", new SqlParameter[] { Municipalidad.Utils.UtilsDB.MP("@Codigo", SqlDbType.Char, 3, (idEmpresa == "") ? null : idEmpresa), Municipalidad.Utils.UtilsDB.MP("@idSistema", SqlDbType.Int, 0, (idSistema == int.MinValue) ? null : (object)idSistema) });
+                set = Municipalidad.Utils.UtilsDB.ExecuteDataset(this._connection, this._transaction, CommandType.StoredProcedure, "uSp_BuscaEmpresa", new SqlParameter[] { Municipalidad.Utils.UtilsDB.MP("@Codigo", SqlDbType.Char, 3, (idEmpresa == "") ? null : idEmpresa), Municipalidad.Utils.UtilsDB.MP("@idSistema", SqlDbType.Int, 0, (idSistema == int.MinValue) ? null : (object)idSistema) });
             }
             catch (Exception exception)
             {

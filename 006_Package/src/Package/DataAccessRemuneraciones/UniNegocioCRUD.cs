@@ -28,7 +28,7 @@ namespace Remuneraciones.DataAccess
             SqlDataReader dr;
             try
             {
-                dr = Municipalidad.Utils.UtilsDB.ExecuteDataReader(_connection,CommandType.StoredProcedure,"uSp_UniNegocioSelectAll", (SqlParameter[])null);        
+                dr = Municipalidad.Utils.UtilsDB.ExecuteDataReader(_connection,_transaction,CommandType.StoredProcedure,"uSp_UniNegocioSelectAll", (SqlParameter[])null);        
             }
             catch (Exception e)
             {
@@ -43,7 +43,7 @@ namespace Remuneraciones.DataAccess
             try
             {
                 dr = Municipalidad.Utils.UtilsDB.ExecuteDataReader(
-                    _connection,
+                    _connection, _transaction,
                     CommandType.StoredProcedure,
                     "uSp_FindUnidadNegocio",
                     Municipalidad.Utils.UtilsDB.MP("@idUnidad", SqlDbType.VarChar, 3, idUniNegocio == "" ? null : idUniNegocio),

@@ -19,7 +19,7 @@ namespace Remuneraciones.DataAccess
             System.Data.DataSet ds;
             try
             {
-                ds = UtilsDB.ExecuteDataset(this._connection, CommandType.StoredProcedure, "uSp_ResumenRemuneracionesDesglose",
+                ds = UtilsDB.ExecuteDataset(this._connection, this._transaction, CommandType.StoredProcedure, "uSp_ResumenRemuneracionesDesglose",
                         UtilsDB.MP("@idNumero", SqlDbType.VarChar, 3, (idEmpresa == "" ? null : idEmpresa)),
                         UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes == -2147483648 ? null : (object)Mes)),
                         UtilsDB.MP("@idSucursalIni", SqlDbType.VarChar, 3, (SucursalIni == "" ? null : SucursalIni)),
@@ -84,7 +84,7 @@ namespace Remuneraciones.DataAccess
             DataSet ds;
             try
             {
-                ds = UtilsDB.ExecuteDataset(this._connection, CommandType.Text, "select * from uFn_LiquidacionCtasCorrientes(@idNumero, @Mes, @idTrabajador)",
+                ds = UtilsDB.ExecuteDataset(this._connection, this._transaction, CommandType.Text, "select * from uFn_LiquidacionCtasCorrientes(@idNumero, @Mes, @idTrabajador)",
                         UtilsDB.MP("@idNumero", SqlDbType.VarChar, 3, (idEmpresa == "" ? null : idEmpresa)),
                         UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes== -2147483648 ? null : (object)Mes)),
                         UtilsDB.MP("@idTrabajador", SqlDbType.VarChar, 8, (idTrabajador == "" ? null : idTrabajador))
@@ -104,7 +104,7 @@ namespace Remuneraciones.DataAccess
             System.Data.DataSet ds;
             try
             {
-                ds = UtilsDB.ExecuteDataset(this._connection, CommandType.StoredProcedure, "uSp_LiquidaFiltra",
+                ds = UtilsDB.ExecuteDataset(this._connection, this._transaction, CommandType.StoredProcedure, "uSp_LiquidaFiltra",
                         UtilsDB.MP("@idNumero", SqlDbType.VarChar, 3, (idEmpresa == "" ? null : idEmpresa)),
                         UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes == -2147483648 ? null : (object)Mes)),
                         UtilsDB.MP("@idSucursalIni", SqlDbType.VarChar, 3, (SucursalIni == "" ? null : SucursalIni)),
@@ -168,7 +168,7 @@ namespace Remuneraciones.DataAccess
             System.Data.DataSet ds;
             try
             {
-                ds = UtilsDB.ExecuteDataset(this._connection, CommandType.StoredProcedure, "uSp_LibroRemuneracion",
+                ds = UtilsDB.ExecuteDataset(this._connection, this._transaction, CommandType.StoredProcedure, "uSp_LibroRemuneracion",
                         UtilsDB.MP("@idNumero", SqlDbType.VarChar, 3, (idEmpresa == "" ? null : idEmpresa)),
                         UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes == -2147483648 ? null : (object)Mes)),
                         UtilsDB.MP("@idSucursalIni", SqlDbType.VarChar, 3, (SucursalIni == "" ? null : SucursalIni)),
@@ -229,7 +229,7 @@ namespace Remuneraciones.DataAccess
             System.Data.DataSet ds;
             try
             {
-                ds = UtilsDB.ExecuteDataset(this._connection, CommandType.StoredProcedure, "uSp_LibroRemuneracionExcel",
+                ds = UtilsDB.ExecuteDataset(this._connection, this._transaction, CommandType.StoredProcedure, "uSp_LibroRemuneracionExcel",
                         UtilsDB.MP("@idNumero", SqlDbType.VarChar, 3, (idEmpresa == "" ? null : idEmpresa)),
                         UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes == -2147483648 ? null : (object)Mes)),
                         UtilsDB.MP("@idSucursalIni", SqlDbType.VarChar, 3, (SucursalIni == "" ? null : SucursalIni)),
@@ -294,7 +294,7 @@ namespace Remuneraciones.DataAccess
             System.Data.DataSet ds;
             try
             {
-                ds = UtilsDB.ExecuteDataset(this._connection, CommandType.StoredProcedure, "uSp_ResumenRemuneraciones",
+                ds = UtilsDB.ExecuteDataset(this._connection, this._transaction, CommandType.StoredProcedure, "uSp_ResumenRemuneraciones",
                         UtilsDB.MP("@idNumero", SqlDbType.VarChar, 3, (idEmpresa == "" ? null : idEmpresa)),
                         UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes == -2147483648 ? null : (object)Mes)),
                         UtilsDB.MP("@idSucursalIni", SqlDbType.VarChar, 3, (SucursalIni == "" ? null : SucursalIni)),
@@ -357,7 +357,7 @@ namespace Remuneraciones.DataAccess
             System.Data.DataSet ds;
             try
             {
-                ds = UtilsDB.ExecuteDataset(this._connection, CommandType.StoredProcedure, "Usp_ListadoVacacionesPendientes",
+                ds = UtilsDB.ExecuteDataset(this._connection, this._transaction, CommandType.StoredProcedure, "Usp_ListadoVacacionesPendientes",
                         UtilsDB.MP("@idNumero", SqlDbType.VarChar, 3, (idEmpresa == "" ? null : idEmpresa)),
                         UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes == -2147483648 ? null : (object)Mes)),
                         UtilsDB.MP("@idSucursalIni", SqlDbType.VarChar, 3, (idSucursalIni == "" ? null : idSucursalIni)),
@@ -422,7 +422,7 @@ namespace Remuneraciones.DataAccess
             System.Data.DataSet ds;
             try
             {
-                ds = UtilsDB.ExecuteDataset(this._connection, CommandType.StoredProcedure, "Usp_ListadoProvisionVacaciones",
+                ds = UtilsDB.ExecuteDataset(this._connection, this._transaction, CommandType.StoredProcedure, "Usp_ListadoProvisionVacaciones",
                         UtilsDB.MP("@idNumero", SqlDbType.VarChar, 3, (idEmpresa == "" ? null : idEmpresa)),
                         UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes == -2147483648 ? null : (object)Mes)),
                         UtilsDB.MP("@idSucursalIni", SqlDbType.VarChar, 3, (idSucursalIni == "" ? null : idSucursalIni)),
@@ -489,7 +489,7 @@ namespace Remuneraciones.DataAccess
 
             try
             {
-                ds = UtilsDB.ExecuteDataset(this._connection, CommandType.StoredProcedure, "uSp_ListadoImpuestoUnico",
+                ds = UtilsDB.ExecuteDataset(this._connection, this._transaction, CommandType.StoredProcedure, "uSp_ListadoImpuestoUnico",
                         UtilsDB.MP("@idNumero", SqlDbType.VarChar, 3, (idEmpresa == "" ? null : idEmpresa)),
                         UtilsDB.MP("@TrabajadorIni", SqlDbType.VarChar, 8, (TrabajadorIni == "" ? null : TrabajadorIni)),
                         UtilsDB.MP("@TrabajadorFin", SqlDbType.VarChar, 8, (TrabajadorFin == "" ? null : TrabajadorFin)),
@@ -548,7 +548,7 @@ namespace Remuneraciones.DataAccess
             System.Data.DataSet ds = new DataSet();
             try
             {
-                ds = UtilsDB.ExecuteDataset(this._connection, CommandType.StoredProcedure, "uSp_Certificados",
+                ds = UtilsDB.ExecuteDataset(this._connection, this._transaction, CommandType.StoredProcedure, "uSp_Certificados",
                         UtilsDB.MP("@idNumero", SqlDbType.VarChar, 3, (idEmpresa == "" ? null : idEmpresa)),
                         UtilsDB.MP("@TrabajadorIni", SqlDbType.Int, 0, (TrabajadorIni == -2147483648 ? null : (object)TrabajadorIni)),
                         UtilsDB.MP("@TrabajadorFin", SqlDbType.Int, 0, (TrabajadorFin == -2147483648 ? null : (object)TrabajadorFin)),
@@ -617,7 +617,7 @@ namespace Remuneraciones.DataAccess
             System.Data.DataSet ds;
             try
             {
-                ds = UtilsDB.ExecuteDataset(this._connection,
+                ds = UtilsDB.ExecuteDataset(this._connection, this._transaction,
                                             CommandType.StoredProcedure,
                                             "uSp_ListadoAnualHaberTrabajador",
                                             UtilsDB.MP("@idNumero", SqlDbType.VarChar, 3, (idEmpresa == "" ? null : idEmpresa)),
@@ -685,7 +685,7 @@ namespace Remuneraciones.DataAccess
             System.Data.DataSet ds;
             try
             {
-                ds = UtilsDB.ExecuteDataset(this._connection,
+                ds = UtilsDB.ExecuteDataset(this._connection, this._transaction,
                                             CommandType.StoredProcedure,
                                             "uSp_ListadoAnualHaberTrabajador",
                                             UtilsDB.MP("@idNumero", SqlDbType.VarChar, 3, (idEmpresa == "" ? null : idEmpresa)),
@@ -747,7 +747,7 @@ namespace Remuneraciones.DataAccess
             System.Data.DataSet ds;
             try
             {
-                ds = UtilsDB.ExecuteDataset(this._connection, CommandType.StoredProcedure, "Usp_ListadoVacacionesWeb",
+                ds = UtilsDB.ExecuteDataset(this._connection, this._transaction, CommandType.StoredProcedure, "Usp_ListadoVacacionesWeb",
                         UtilsDB.MP("@idNumero", SqlDbType.VarChar, 3, (idEmpresa == "" ? null : idEmpresa)),
                         UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes == -2147483648 ? null : (object)Mes)),
                         UtilsDB.MP("@idTrabajador", SqlDbType.VarChar, 8, (idTrabajador == "" ? null : idTrabajador)),
@@ -803,7 +803,7 @@ namespace Remuneraciones.DataAccess
             System.Data.DataSet ds;
             try
             {
-                ds = UtilsDB.ExecuteDataset(this._connection, CommandType.StoredProcedure, "Usp_ListadoVacacionesWeb",
+                ds = UtilsDB.ExecuteDataset(this._connection, this._transaction, CommandType.StoredProcedure, "Usp_ListadoVacacionesWeb",
                         UtilsDB.MP("@idNumero", SqlDbType.VarChar, 3, (idEmpresa == "" ? null : idEmpresa)),
                         UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes == -2147483648 ? null : (object)Mes)),
                         UtilsDB.MP("@idTrabajador", SqlDbType.VarChar, 8, (idTrabajador == "" ? null : idTrabajador)),

@@ -42,7 +42,7 @@ namespace Remuneraciones.DataAccess
 					UtilsDB.MP("@idNumero", SqlDbType.Char, 3, idEmpresa == "" ? null : (object)idEmpresa),
                     UtilsDB.MP("@Mes", SqlDbType.Int, 0, Mes == int.MinValue ? null : (object)Mes) };
 
-                dr = UtilsDB.ExecuteDataReader(_connection, CommandType.StoredProcedure, "uSp_BrowseSucursal", prm);
+                dr = UtilsDB.ExecuteDataReader(_connection, _transaction, CommandType.StoredProcedure, "uSp_BrowseSucursal", prm);
             }
             catch (Exception ex) { throw ex; }
             return GetDSFT(dr);

@@ -44,7 +44,7 @@ namespace Remuneraciones.DataAccess
                     UtilsDB.MP("@idSucursalIni", SqlDbType.VarChar, 3, idSucursalIni == "" ? null : (object)idSucursalIni),
                     UtilsDB.MP("@idSucursalFin", SqlDbType.VarChar, 3, idSucursalFin == "" ? null : (object)idSucursalFin) 
                 };
-                dr = UtilsDB.ExecuteDataReader(_connection, CommandType.StoredProcedure, "wSp_BrowseTrabajador", prm);
+                dr = UtilsDB.ExecuteDataReader(_connection, _transaction, CommandType.StoredProcedure, "wSp_BrowseTrabajador", prm);
             }
             catch (Exception ex) { throw ex; }
             return GetDSFTBrowse(dr);
@@ -62,7 +62,7 @@ namespace Remuneraciones.DataAccess
                     UtilsDB.MP("@idSucursalIni", SqlDbType.VarChar, 3, idSucursalIni == "" ? null : (object)idSucursalIni),
                     UtilsDB.MP("@idSucursalFin", SqlDbType.VarChar, 3, idSucursalFin == "" ? null : (object)idSucursalFin) 
                 };
-                dr = UtilsDB.ExecuteDataReader(_connection, CommandType.StoredProcedure, "wSp_BrowseTrabajador", prm);
+                dr = UtilsDB.ExecuteDataReader(_connection, _transaction, CommandType.StoredProcedure, "wSp_BrowseTrabajador", prm);
             }
             catch (Exception ex) { throw ex; }
             return GetDSFTBrowse(dr);
@@ -78,7 +78,7 @@ namespace Remuneraciones.DataAccess
                     UtilsDB.MP("@Mes", SqlDbType.Int, 0, Mes),
                     UtilsDB.MP("@idTrabajador", SqlDbType.Char, 8, idTrabajador == "" ? null : (object)idTrabajador) };
 
-                ds = UtilsDB.ExecuteDataset(_connection, CommandType.StoredProcedure, "uSp_BrowseTrabajadorCtaCte", prm);
+                ds = UtilsDB.ExecuteDataset(_connection, _transaction, CommandType.StoredProcedure, "uSp_BrowseTrabajadorCtaCte", prm);
             }
             catch (Exception ex) { throw ex; }
             return GetDSFTTrabajadorCtaCte(ds);
@@ -109,7 +109,7 @@ namespace Remuneraciones.DataAccess
 					UtilsDB.MP("@Mes", SqlDbType.Int, 0, Mes),
                     UtilsDB.MP("@idTrabajador", SqlDbType.Char, 8, idTrabajador == "" ? null : (object)idTrabajador) };
 
-                ds = UtilsDB.ExecuteDataset(_connection, CommandType.StoredProcedure, "uSp_BrowseAPVTrabajador", prm);
+                ds = UtilsDB.ExecuteDataset(_connection, _transaction, CommandType.StoredProcedure, "uSp_BrowseAPVTrabajador", prm);
             }
             catch (Exception ex) { throw ex; }
         return GetDSFTTrabajadorApv(ds);
@@ -164,7 +164,7 @@ namespace Remuneraciones.DataAccess
                     UtilsDB.MP("@IdNumero", SqlDbType.Char, 3, idNumero),
                     UtilsDB.MP("@mes", SqlDbType.SmallInt, 0, mes),
 					UtilsDB.MP("@Rut", SqlDbType.Int, 0, Rut) };
-                ds = UtilsDB.ExecuteDataset(_connection, CommandType.StoredProcedure, "wSp_FindTrabajadorByRut", prm);
+                ds = UtilsDB.ExecuteDataset(_connection, _transaction, CommandType.StoredProcedure, "wSp_FindTrabajadorByRut", prm);
             }
             catch (Exception ex) { throw ex; }
 
@@ -187,7 +187,7 @@ namespace Remuneraciones.DataAccess
                     UtilsDB.MP("@IdNumero", SqlDbType.Char, 3, idNumero),
                     UtilsDB.MP("@mes", SqlDbType.SmallInt, 0, mes),
 					UtilsDB.MP("@Rut", SqlDbType.Int, 0, Rut) };
-                ds = UtilsDB.ExecuteDataset(_connection, CommandType.StoredProcedure, "wSp_FindTrabajadorByRutDS", prm);
+                ds = UtilsDB.ExecuteDataset(_connection, _transaction, CommandType.StoredProcedure, "wSp_FindTrabajadorByRutDS", prm);
             }
             catch (Exception ex) { throw ex; }
             return GetDSFTTrabajador(ds);

@@ -41,7 +41,7 @@ namespace Remuneraciones.DataAccess
 					UtilsDB.MP("@OrderBy", SqlDbType.Int, 0, 1),
 					UtilsDB.MP("@idNumero", SqlDbType.VarChar, 3, idEmpresa == "" ? null : (object)idEmpresa) };
 
-                dr = UtilsDB.ExecuteDataReader(_connection, CommandType.StoredProcedure, "uSp_BrowseUnidadNegocio", prm);
+                dr = UtilsDB.ExecuteDataReader(_connection, _transaction, CommandType.StoredProcedure, "uSp_BrowseUnidadNegocio", prm);
             }
             catch (Exception ex) { throw ex; }
             return GetDSFT(dr);

@@ -81,7 +81,7 @@ namespace Seguridad.DataAccess {
 
 		public void ChangePassword(int idUsuario, string Password,string SaltHash) {
 			try {
-				UtilsDB.ExecuteNonQueryReturn(_connection, CommandType.StoredProcedure, "wSP_UsuarioWebCambiarContrasena",
+				UtilsDB.ExecuteNonQueryReturn(_connection, _transaction, CommandType.StoredProcedure, "wSP_UsuarioWebCambiarContrasena",
 							UtilsDB.MP("@idUsuarioWeb", SqlDbType.Int, 0,  (idUsuario == int.MinValue ? null :(object)idUsuario)),
 							UtilsDB.MP("@Password",		SqlDbType.VarChar, 40, (Password == "" ? null: Password)),
 							UtilsDB.MP("@SaltHash",		SqlDbType.VarChar, 40, (SaltHash == "" ? null: SaltHash)));
@@ -93,7 +93,7 @@ namespace Seguridad.DataAccess {
 		public DSUsuarioWeb Filter(string Rut, string Nombre, string Paterno, string Materno) {
 			DataSet ds;
 			try {
-				ds = UtilsDB.ExecuteDataset(_connection, CommandType.StoredProcedure, "wSp_UsuarioWebFilter", 
+				ds = UtilsDB.ExecuteDataset(_connection, _transaction, CommandType.StoredProcedure, "wSp_UsuarioWebFilter", 
 							UtilsDB.MP("@Rut", SqlDbType.VarChar, 8, (Rut == "" ? null: Rut)),
 							UtilsDB.MP("@Nombre", SqlDbType.VarChar, 50, (Nombre == "" ? null: Nombre)),
 							UtilsDB.MP("@Paterno", SqlDbType.VarChar, 50, (Paterno == "" ? null: Paterno)),
@@ -107,7 +107,7 @@ namespace Seguridad.DataAccess {
 		public DSUsuarioWeb SelectUsuarioByTrabajador(string Rut) {
 			DataSet ds;
 			try {
-				ds = UtilsDB.ExecuteDataset(_connection, CommandType.StoredProcedure, "wSp_UsuarioByTrabajador",
+				ds = UtilsDB.ExecuteDataset(_connection, _transaction, CommandType.StoredProcedure, "wSp_UsuarioByTrabajador",
 						UtilsDB.MP("@RutTrabajador", SqlDbType.VarChar, 8, (Rut == "" ? null:Rut)));
 			} catch(Exception exc) {
 				throw exc;
@@ -118,7 +118,7 @@ namespace Seguridad.DataAccess {
 		public DSUsuarioByEmpresaAndTrabajador SelectUsuarioByEmrpesaAndTrabajador(int RutEmpresa, string Usuario, int Sistema) {
 			DataSet ds;
 			try {
-				ds = UtilsDB.ExecuteDataset(_connection, CommandType.StoredProcedure, "wSp_UsuarioByEmpresaAndTrabajador",
+				ds = UtilsDB.ExecuteDataset(_connection, _transaction, CommandType.StoredProcedure, "wSp_UsuarioByEmpresaAndTrabajador",
 						UtilsDB.MP("@RutEmpresa", SqlDbType.Int, 0, RutEmpresa),
 						UtilsDB.MP("@RutTrabajador", SqlDbType.VarChar, 8, Usuario),
 						UtilsDB.MP("@idSistema", SqlDbType.Int, 0, Sistema));
@@ -142,7 +142,7 @@ namespace Seguridad.DataAccess {
 		public DSSucursal SelectUsuarioSucursal(string idEmpresa, int idUsuario, int idSistema) {
 			DataSet ds;
 			try {
-				ds = UtilsDB.ExecuteDataset(_connection, CommandType.StoredProcedure, "wSp_UsuarioSucursal",
+				ds = UtilsDB.ExecuteDataset(_connection, _transaction, CommandType.StoredProcedure, "wSp_UsuarioSucursal",
 						UtilsDB.MP("@idCodEmpresa", SqlDbType.VarChar, 4, idEmpresa),
 						UtilsDB.MP("@idUsuario", SqlDbType.Int, 0, idUsuario),
 						UtilsDB.MP("@idSistema", SqlDbType.Int, 0, idSistema));

@@ -131,7 +131,7 @@ namespace Remuneraciones.DataAccess
             SqlDataReader dr;
             try
             {
-                dr = Municipalidad.Utils.UtilsDB.ExecuteDataReader(this._connection, System.Data.CommandType.StoredProcedure, "uSp_TrabajadorSelectAll", null);
+                dr = Municipalidad.Utils.UtilsDB.ExecuteDataReader(this._connection, this._transaction, System.Data.CommandType.StoredProcedure, "uSp_TrabajadorSelectAll", null);
             }
             catch (Exception ex)
             {
@@ -149,7 +149,7 @@ namespace Remuneraciones.DataAccess
             SqlDataReader dr;
             try
             {
-                dr = Municipalidad.Utils.UtilsDB.ExecuteDataReader(this._connection, System.Data.CommandType.StoredProcedure, "uSp_FindTrabajador"
+                dr = Municipalidad.Utils.UtilsDB.ExecuteDataReader(this._connection, this._transaction, System.Data.CommandType.StoredProcedure, "uSp_FindTrabajador"
                 , Municipalidad.Utils.UtilsDB.MP("@IdNumero", System.Data.SqlDbType.Char, 3, idNumero)
                 , Municipalidad.Utils.UtilsDB.MP("@mes", System.Data.SqlDbType.SmallInt, 0, mes)
                 , Municipalidad.Utils.UtilsDB.MP("@idTrabajador", System.Data.SqlDbType.Char, 8, idTrabajador)

@@ -29,7 +29,7 @@ namespace Seguridad.DataAccess
 			SqlDataReader dr;
 			try 
 			{
-				dr =  UtilsDB.ExecuteDataReader(_connection,CommandType.StoredProcedure,	
+				dr =  UtilsDB.ExecuteDataReader(_connection,_transaction,CommandType.StoredProcedure,	
 					@"wSp_ModuloWebSelectAll", (SqlParameter[])null);
 			}catch(Exception ex) {throw ex;}
 
@@ -41,7 +41,7 @@ namespace Seguridad.DataAccess
 			SqlDataReader dr;
 			try 
 			{
-				dr =  UtilsDB.ExecuteDataReader(_connection, CommandType.StoredProcedure,	
+				dr =  UtilsDB.ExecuteDataReader(_connection, _transaction, CommandType.StoredProcedure,	
 					"wSp_ModuloWebSelectByPK", 
 						UtilsDB.MP("@idModuloWeb",  SqlDbType.Int,0, idModuloWeb == int.MinValue?null: (object)idModuloWeb)
 				);

@@ -29,7 +29,7 @@ namespace Seguridad.DataAccess
 			DataSet ds;
 			try 
 			{
-				ds =  UtilsDB.ExecuteDataset(_connection,CommandType.StoredProcedure,	
+				ds =  UtilsDB.ExecuteDataset(_connection,_transaction,CommandType.StoredProcedure,	
 					@"wSp_UsuarioWebSelectAll", (SqlParameter[])null);
 			}catch(Exception ex) {throw ex;}
 
@@ -41,7 +41,7 @@ namespace Seguridad.DataAccess
 			DataSet ds;
 			try 
 			{
-				ds =  UtilsDB.ExecuteDataset(_connection, CommandType.StoredProcedure,	
+				ds =  UtilsDB.ExecuteDataset(_connection, _transaction, CommandType.StoredProcedure,	
 					"wSp_UsuarioWebSelectByPK", 
 						UtilsDB.MP("@idUsuarioWeb",  SqlDbType.Int,0, idUsuarioWeb == int.MinValue?null: (object)idUsuarioWeb));
 						
