@@ -68,8 +68,14 @@ namespace DrateRix
             Remuneraciones.DataSetFT.DSCertificadosSueldo wDSCertificadosSueldo = new Remuneraciones.DataSetFT.DSCertificadosSueldo();
             Remuneraciones.DataSetFT.DSEmpresa wDSEmpresa = new Remuneraciones.DataSetFT.DSEmpresa();
             Remuneraciones.DataSetFT.DSEmpresaGeneral wDSEmpresaGeneral = new Remuneraciones.DataSetFT.DSEmpresaGeneral();
+            int wTrabajadorInicial, wTrabajadorFinal;
+            if (!int.TryParse(this.txtTrabajadorInicial.Text, out wTrabajadorInicial) || !int.TryParse(this.txtTrabajadorFinal.Text, out wTrabajadorFinal))
+            {
+                this.msg.ShowMessage("Debe ingresar un numero de trabajador valido", "Error", false);
+                return;
+            }
             
-            wDSCertificadosSueldo = _controller.GetCertificadoSueldo(_idEmpresa, int.Parse(this.txtTrabajadorInicial.Text), int.Parse(this.txtTrabajadorFinal.Text),
+            wDSCertificadosSueldo = _controller.GetCertificadoSueldo(_idEmpresa, wTrabajadorInicial, wTrabajadorFinal,
                                                                         int.Parse(this.cboMesIni.SelectedValue.ToString()), int.Parse(this.cboMesFin.SelectedValue.ToString()), this._ano);
             wDSEmpresaGeneral = this._controller.GetEmpresaGeneral(this._idEmpresa,2);
             wDSEmpresa = this._controller.GetEmpresa(this._idEmpresa, this._mes);
@@ -79,14 +85,14 @@ namespace DrateRix
 
             
             
-            String wOutputFile_CertificadoSueldos = Server.MapPath("Reportes\\rptCertificadoSueldo.pdf");
+            String wOutputFile_CertificadoSueldos = Server.MapPath("Reportes\\rptCertificadoSueldo" + Session.SessionID + ".pdf");
             DrateRix.Reportes.rptCertificadoSueldos wEmpresa = new DrateRix.Reportes.rptCertificadoSueldos();
             wEmpresa.FileOut = wOutputFile_CertificadoSueldos;
             wEmpresa.DataSourceEmpresa = wDSEmpresa;
             wEmpresa.DataSourceEmpresaGeneral = wDSEmpresaGeneral;
             wEmpresa.DataSource = wDSCertificadosSueldo;
             wEmpresa.CreateReport();
-            Response.Redirect("Reportes/rptCertificadoSueldo.pdf");            
+            Response.Redirect("Reportes/rptCertificadoSueldo" + Session.SessionID + ".pdf");            
 
         }
 

@@ -232,7 +232,7 @@ namespace DrateRix.Reportes
             table.AddCell(new Phrase(((Double)wDR.TotSueldo).ToString("##,0"), fntTblDetail));
 
             //  Base / 30 * Dias
-            table.AddCell(new Phrase( ( ((Double)ds.Tables[0].Compute("(SUM(TotSueldo)/30) * (SUM(TotDiaDevHab) + SUM(TotDiasDevInh))", "IdTrabajador='" + idTrabajador + "'")) ).ToString("##,0"), fntTblDetail));
+            table.AddCell(new Phrase( ( (wDR.TotSueldo / 30) * ((Double)ds.Tables[0].Compute("SUM(TotDiaDevHab) + SUM(TotDiasDevInh)", "IdTrabajador='" + idTrabajador + "'")) ).ToString("##,0"), fntTblDetail));
 
             document.Add(table);
             RowPrinted++;
@@ -318,6 +318,7 @@ namespace DrateRix.Reportes
                     {
                         // Nueva Pagina
                         _document.NewPage();
+                        RowPrinted = 0;
                         PageHeader(_document, Fecha);
  
                     }
@@ -361,7 +362,7 @@ namespace DrateRix.Reportes
                     GrupoSigCC = ((DSListadoProvisionVacaciones.ListadoProvisionVacacionesRow)this._dataSource.Tables[0].Rows[J + 1]).NombreCen;
                     GrupoSigUn = ((DSListadoProvisionVacaciones.ListadoProvisionVacacionesRow)this._dataSource.Tables[0].Rows[J + 1]).NombreUni;
                 }
-                if ((J == ((DSListadoProvisionVacaciones)this._dataSource).Tables[0].Rows.Count - 1 ) || (GrupoAntCentroCosto != GrupoSigCC))
+                if ((J < ((DSListadoProvisionVacaciones)this._dataSource).Tables[0].Rows.Count - 1 ) && (GrupoAntUni == GrupoSigUn) && (GrupoAntCentroCosto != GrupoSigCC))
                 {
                     MakeGroupFooter(_document, (DSListadoProvisionVacaciones)this._dataSource, wDR.NombreCen, TotCentroCosto);
                     TotCentroCosto = new Totales();
@@ -379,9 +380,10 @@ namespace DrateRix.Reportes
 
                 J = J + 1;
 
-                if (RowPrinted == MAX_ROW_PAGE)
+                if (RowPrinted >= MAX_ROW_PAGE)
                 {
                     _document.NewPage();
+                    RowPrinted = 0;
                     PageHeader(_document, Fecha);
                   
                 }

@@ -119,17 +119,17 @@ namespace DrateRix.Reportes
                 datosDetail.AddCell(new Phrase("", fntTblDetail));
 
             datosDetail.DefaultCell.HorizontalAlignment = 0;
-            datosDetail.AddCell(new Phrase(wDR.Concepto, wDR.Cantidad != -1 ? fntTblDetail :fntTblDetailBold));
+            datosDetail.AddCell(new Phrase(wDR.Concepto, wDR.IsCantidadNull() || wDR.Cantidad != -1 ? fntTblDetail :fntTblDetailBold));
 
             datosDetail.DefaultCell.HorizontalAlignment = 1;
             if (!wDR.IsValorNull() && wDR.Valor !=0 && wDR.Valor!=-1)
-                datosDetail.AddCell(new Phrase(wDR.Valor.ToString("##,0"), wDR.Cantidad != -1 ? fntTblDetail : fntTblDetailBold));
+                datosDetail.AddCell(new Phrase(wDR.Valor.ToString("##,0"), wDR.IsCantidadNull() || wDR.Cantidad != -1 ? fntTblDetail : fntTblDetailBold));
             else
                 datosDetail.AddCell(new Phrase("", fntTblDetail));
 
 
             if (!wDR.IsTotalNull() && wDR.Total!=0 && wDR.Total !=-1)
-                datosDetail.AddCell(new Phrase(wDR.Total.ToString("##,0"), wDR.Cantidad != -1 ? fntTblDetail : fntTblDetailBold));
+                datosDetail.AddCell(new Phrase(wDR.Total.ToString("##,0"), wDR.IsCantidadNull() || wDR.Cantidad != -1 ? fntTblDetail : fntTblDetailBold));
             else
                 datosDetail.AddCell(new Phrase("", fntTblDetail));
 

@@ -253,7 +253,7 @@ namespace DrateRix.Reportes
 			RowPrinted++;
 		}
 
-		private void MakeGroupFooter(Document document,DSListadoVacacionesPendientes ds,string FieldNombre, Totales wDRTotales)
+		private void MakeGroupFooter(Document document,DSListadoVacacionesPendientes ds,string FieldNombre, ref Totales wDRTotales)
 		{
 			PdfPTable table = new PdfPTable(13); 
 
@@ -320,6 +320,7 @@ namespace DrateRix.Reportes
 					if(Unidad!="")
 					{
 						documentPDF.NewPage();
+						RowPrinted = 0;
 						this.PageHeader(documentPDF);
 					}
 					this.MakeGroupHeader(documentPDF ,"  U. N. :" + wDR.NombreUni);
@@ -340,14 +341,14 @@ namespace DrateRix.Reportes
 					this.MakeDetail(documentPDF,(DSListadoVacacionesPendientes)DataSource,wDR,wDR.IdTrabajador);
 					TrabS = wDR.IdTrabajador;
 				}
-				//Sumando totales de Unidad y Centro
-				wDRTotales.Cant_dias	= wDRTotales.Cant_dias	+ wDR.Cant_dias;
+				//Sumando totales de Centro
+				wDRTotales.Cant_dias	= wDRTotales.Cant_dias	+ (wDR.Cant_dias < 0 ? 0 : wDR.Cant_dias);
 				wDRTotales.AnoAct		= wDRTotales.AnoAct		+ wDR.AnoAct;
 				wDRTotales.AnoAnt		= wDRTotales.AnoAnt		+ wDR.AnoAnt;
 				wDRTotales.AnoAnt2		= wDRTotales.AnoAnt2	+ wDR.AnoAnt2;
 
-				//Sumando totales de Empresa
-				wDRTotalesg.Cant_dias	= wDRTotalesg.Cant_dias	+ wDR.Cant_dias;
+				//Sumando totales de Unidad
+				wDRTotalesg.Cant_dias	= wDRTotalesg.Cant_dias	+ (wDR.Cant_dias < 0 ? 0 : wDR.Cant_dias);
 				wDRTotalesg.AnoAct		= wDRTotalesg.AnoAct	+ wDR.AnoAct;
 				wDRTotalesg.AnoAnt		= wDRTotalesg.AnoAnt	+ wDR.AnoAnt;
 				wDRTotalesg.AnoAnt2		= wDRTotalesg.AnoAnt2	+ wDR.AnoAnt2;
@@ -359,25 +360,26 @@ namespace DrateRix.Reportes
 					UnidadS=((DSListadoVacacionesPendientes.ListadoVacacionesPendientesRow)this.DataSource.Tables[0].Rows[counter+1]).NombreUni;
 				}
 
-				//Finalmente, si es el ultimo registro o si al imprimir el campo del siguiente esta
-				//cambiara implica que debo imprimir el footer del grupo de centros de costo
-				if(counter==DataSource.Tables[0].Rows.Count-1 || Centro!=CentroS)
-						this.MakeGroupFooter(documentPDF,(DSListadoVacacionesPendientes)this.DataSource,wDR.NombreCen,wDRTotalesg);
+				//Finalmente, si no es el ultimo registro y el centro del siguiente cambia sin cambiar
+				//la unidad implica que debo imprimir el footer del grupo de centros de costo
+				if(counter<DataSource.Tables[0].Rows.Count-1 && Unidad==UnidadS && Centro!=CentroS)
+						this.MakeGroupFooter(documentPDF,(DSListadoVacacionesPendientes)this.DataSource,wDR.NombreCen,ref wDRTotales);
 
 				//Finalmente, si es el ultimo registro o si al imprimir el campo del siguiente esta
 				//cambiara implica que debo imprimir el footer del grupo de unidades de negocio
 				if(counter==DataSource.Tables[0].Rows.Count-1 || Unidad!=UnidadS)
 				{
-					this.MakeGroupFooter(documentPDF,(DSListadoVacacionesPendientes)this.DataSource,wDR.NombreCen,wDRTotalesg);
-					this.MakeGroupFooter(documentPDF,(DSListadoVacacionesPendientes)this.DataSource,wDR.NombreUni,wDRTotalesg);
+					this.MakeGroupFooter(documentPDF,(DSListadoVacacionesPendientes)this.DataSource,wDR.NombreCen,ref wDRTotales);
+					this.MakeGroupFooter(documentPDF,(DSListadoVacacionesPendientes)this.DataSource,wDR.NombreUni,ref wDRTotalesg);
 				}
 				//incremento el contador de filas recorridas
 				counter++;
 
 				//Quiebre de la hoja si supero la cantidad maxima de filas a imprimir en una hoja
-				if (RowPrinted == MAX_ROW_PAGE)
+				if (RowPrinted >= MAX_ROW_PAGE)
 				{
 					documentPDF.NewPage();
+					RowPrinted = 0;
 					this.PageHeader(documentPDF);
 				}
 			

@@ -206,7 +206,7 @@ namespace DrateRix.Reportes
 			pdfTableDetail.AddCell(new Phrase(wDR.TotalCargas.ToString("##,0").PadRight(11, Char.Parse(" ")), fntTblDetail));
 			pdfTableDetail.AddCell(new Phrase(wDR.TotalHaberes.ToString("##,0").PadRight(11, Char.Parse(" ")), fntTblDetail));
 			pdfTableDetail.AddCell(new Phrase(wDR.TotalAfectaImpuesto.ToString("##,0").PadRight(11, Char.Parse(" ")), fntTblDetail));
-			pdfTableDetail.AddCell(new Phrase((wDR.CotizacionSalud - wDR.AdicionalIsapre).ToString("##,0").PadRight(11, Char.Parse(" ")), fntTblDetail));
+			pdfTableDetail.AddCell(new Phrase((wDR.CotizacionSalud + wDR.AdicionalIsapre).ToString("##,0").PadRight(11, Char.Parse(" ")), fntTblDetail));
 			pdfTableDetail.AddCell(new Phrase((wDR.ImpuestoUnico + wDR.Impuesto).ToString("##,0").PadRight(11, Char.Parse(" ")), fntTblDetail));
 			pdfTableDetail.AddCell(new Phrase(wDR.TotalDescuento.ToString("##,0").PadRight(11, Char.Parse(" ")), fntTblDetail));
 			pdfTableDetail.AddCell(new Phrase(wDR.Liquido.ToString("##,0").PadRight(11, Char.Parse(" ")), fntTblDetail));
@@ -274,10 +274,10 @@ namespace DrateRix.Reportes
 			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(TotalCargas)" , Idcentro+" = "+idGroup)).ToString("##,0"), fntTblFooter));
 			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(TotalHaberes)" , Idcentro+" = "+idGroup)).ToString("##,0"), fntTblFooter));
 			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(TotalAfectaImpuesto)" , Idcentro+" = "+idGroup)).ToString("##,0"), fntTblFooter));
-			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(CotizacionSalud)" , Idcentro+" = "+idGroup)).ToString("##,0"), fntTblFooter));
+			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(CotizacionSalud) + SUM(AdicionalIsapre)" , Idcentro+" = "+idGroup)).ToString("##,0"), fntTblFooter));
 
 			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(ImpuestoUnico) + SUM(Impuesto)" , Idcentro+" = "+idGroup)).ToString("##,0"), fntTblFooter));
-			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(TotalDescuento) + SUM(Impuesto)" , Idcentro+" = "+idGroup)).ToString("##,0"), fntTblFooter));
+			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(TotalDescuento)" , Idcentro+" = "+idGroup)).ToString("##,0"), fntTblFooter));
 			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(Liquido)" , Idcentro+" = "+idGroup)).ToString("##,0"), fntTblFooter));
 
 			document.Add(pdfTableGroupFooter);
@@ -331,9 +331,9 @@ namespace DrateRix.Reportes
 					wCenDataValue = ((DSLibroRemuneraciones.LibroRemuneracionRow)this.DataSource.Tables[0].Rows[cont + 1]).Idcentro;
 					wUNIDataValue = ((DSLibroRemuneraciones.LibroRemuneracionRow)this.DataSource.Tables[0].Rows[cont + 1]).idUnidad;
 				}
-				if (cont == DataSource.Tables[0].Rows.Count || lIdCenGroup != wCenDataValue)
+				if (cont == DataSource.Tables[0].Rows.Count || (lIdCenGroup != wCenDataValue && wCenDataValue != "" && lIdUNIGroup == wUNIDataValue))
 					MakeGroupFooter(document, (DSLibroRemuneraciones)DataSource, "Idcentro", dr.CenNombre, dr.Idcentro);
-				if (cont == DataSource.Tables[0].Rows.Count || lIdUNIGroup != wUNIDataValue)
+				if (cont == DataSource.Tables[0].Rows.Count || (lIdUNIGroup != wUNIDataValue && wUNIDataValue != ""))
 				{
 					MakeGroupFooter(document, (DSLibroRemuneraciones)DataSource, "Idcentro", dr.CenNombre, dr.Idcentro);
 					MakeGroupFooter(document, (DSLibroRemuneraciones)DataSource, "idUnidad", dr.UniNombre, dr.idUnidad);

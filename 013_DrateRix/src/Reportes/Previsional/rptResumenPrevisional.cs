@@ -301,8 +301,8 @@ namespace DrateRix.Reportes
 			wTable.AddCell(new Phrase(((long)ds.ResumenPrevisional.Compute("SUM(Adicional)", "Tipo = "+Tipo)).ToString("##,0"), this.fntTblFooter));
 			wTable.AddCell(new Phrase(((long)ds.ResumenPrevisional.Compute("SUM(SeguroT)", "Tipo = "+Tipo)).ToString("##,0"), this.fntTblFooter));
 			long wLSeguroE = 0;
-			if(ds.ResumenPrevisional.Compute("SUM(SeguroE)", "Tipo = "+Tipo).ToString()!="")
-				wLSeguroE = long.Parse(ds.ResumenPrevisional.Compute("SUM(SeguroE)", "Tipo = "+Tipo).ToString());
+			if(ds.ResumenPrevisional.Compute("SUM(SeguroE)", "Tipo = "+Tipo+" AND SeguroE <> -1").ToString()!="")
+				wLSeguroE = long.Parse(ds.ResumenPrevisional.Compute("SUM(SeguroE)", "Tipo = "+Tipo+" AND SeguroE <> -1").ToString());
 			wTable.AddCell(new Phrase(wLSeguroE.ToString("##,0"), this.fntTblFooter));
 			wTable.AddCell(new Phrase(((long)ds.ResumenPrevisional.Compute("SUM(TotalE)", "Tipo = "+Tipo)).ToString("##,0"), this.fntTblFooter));
 
@@ -341,6 +341,9 @@ namespace DrateRix.Reportes
 
 				wLng++;
 			}
+
+			if (wLng > 0)
+				MakeGroupFooter(wTipo, document, (DSResumenPrevisional)this.DataSource);
 
 			document.Close();
 	

@@ -319,6 +319,7 @@ namespace DrateRix.Reportes
                         if (rutPG != (-1))
                         {
                             this.MakeGroupFooter(document , ((DSEmpresa.EmpresaRow)((this.DataSourceEmpresa.Empresa).Rows[0])) , wTotales );
+                            document.NewPage();
                             wTotales = new TotalesCertificados();
                         }
                         this.PageHeader(document , wDR);
