@@ -30,6 +30,11 @@ create function uSp_AuditoriaSelectByID(idAuditoria int)
     select a.idAuditoria, a.idSistema, a.idUsuario, a.Fecha, a.idRegistro, a.Descripcion, a.Accion, a.CodigoRegistro
     from Auditoria a where a.idAuditoria = $1 $$;
 
+create function uSp_AuditoriaUpdate(idAuditoria int, idSistema int, idUsuario int, Fecha timestamp, idRegistro int,
+    Descripcion varchar, Accion varchar, CodigoRegistro varchar) returns void language sql as $$
+    update Auditoria a set idSistema = $2, idUsuario = $3, Fecha = $4, idRegistro = $5, Descripcion = $6, Accion = $7,
+        CodigoRegistro = $8 where a.idAuditoria = $1 $$;
+
 create function uSp_AuditoriaDelete(idAuditoria int) returns void language sql as $$
     delete from Auditoria a where a.idAuditoria = $1 $$;
 --endregion

@@ -141,6 +141,7 @@ namespace Tests
             int id = NuevoUsuario(out rut);
             c.UsuarioEmpresaSave(id, 2, Lista("001"));
             c.UsuarioSucursalSave(id, Lista("1"));
+            c.UsuarioSucursalSave(id, Lista("1"));
             Assert.Equal("001", c.GetEmpresas(2, id, false).Empresas.Cast<DSEmpresas.EmpresasRow>().Single().idCodEmpresa);
             Assert.Equal("Edificio Consistorial", c.GetUsuarioSucursal("001", id, 2).Sucursal.Cast<DSSucursal.SucursalRow>().Single().Nombre);
         }
@@ -154,7 +155,7 @@ namespace Tests
         }
 
         [Fact]
-        public void LaAuditoriaGuardaYDevuelveElRegistro()
+        public void LaAuditoriaGuardaModificaYDevuelveElRegistro()
         {
             DateTime fecha = new DateTime(2026, 3, 15, 10, 30, 0);
             int id = c.AddAuditoria(2, 1, fecha, 7, "Cambio de contraseña", "Modificar", "15234567");
@@ -162,6 +163,11 @@ namespace Tests
             Assert.Equal(fecha, row.Fecha);
             Assert.Equal("Cambio de contraseña", row.Descripcion);
             Assert.Equal("15234567", row.CodigoRegistro);
+
+            int cuantas = c.GetAuditoriaAll().Auditoria.Count;
+            c.SaveAuditoria(id, 2, 1, fecha, 7, "Cambio de clave", "Modificar", "15234567");
+            Assert.Equal("Cambio de clave", c.GetAuditoria(id).Auditoria[0].Descripcion);
+            Assert.Equal(cuantas, c.GetAuditoriaAll().Auditoria.Count);
         }
     }
 }

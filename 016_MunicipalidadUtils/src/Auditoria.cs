@@ -61,6 +61,23 @@ namespace Municipalidad.Utils
 			return result;
 		}
 
+		public void Update(SglAuditoria auditoria)
+		{
+			try
+			{
+				UtilsDB.ExecuteNonQueryReturn(_connection, CommandType.StoredProcedure,
+					"uSp_AuditoriaUpdate",
+						UtilsDB.MP("@idAuditoria", SqlDbType.Int, 0, auditoria.idAuditoria),
+						UtilsDB.MP("@idSistema", SqlDbType.Int, 0, auditoria.idSistema),
+						UtilsDB.MP("@idUsuario", SqlDbType.Int, 0, auditoria.idUsuario),
+						UtilsDB.MP("@Fecha", SqlDbType.DateTime, 0, auditoria.Fecha),
+						UtilsDB.MP("@idRegistro", SqlDbType.Int, 0, auditoria.idRegistro == int.MinValue?null: (object)auditoria.idRegistro),
+						UtilsDB.MP("@Descripcion", SqlDbType.VarChar, 500, auditoria.Descripcion),
+						UtilsDB.MP("@Accion", SqlDbType.VarChar, 50, auditoria.Accion),
+						UtilsDB.MP("@CodigoRegistro", SqlDbType.VarChar, 50, auditoria.CodigoRegistro));
+			}catch(Exception ex) {throw ex;}
+		}
+
 		public void Delete(int idAuditoria)
 		{
 			try

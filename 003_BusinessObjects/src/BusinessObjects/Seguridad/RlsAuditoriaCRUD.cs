@@ -145,7 +145,7 @@ namespace Seguridad.BusinessObjects
 				
 				if(operation)
 				{
-					auditoria.Insert(sglAuditoria);
+					auditoria.Update(sglAuditoria);
 					return int.MinValue;
 				} 
 				else

@@ -68,6 +68,7 @@ namespace Seguridad.BusinessObjects
 				// Instance of UsuarioWeb DataAccess 
 				DataAccess.UsuarioWeb usuarioWeb = new UsuarioWeb(sqlTransaction);
 
+				usuarioWeb.UsuarioSucursalDelete(idUsuarioWeb);
 				foreach (string idSucursal in ArraySucursal)
 					usuarioWeb.UsuarioSucursalSave(idUsuarioWeb, idSucursal);
 
