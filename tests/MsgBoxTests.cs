@@ -17,7 +17,7 @@ namespace Tests
         }
 
         [Fact]
-        public void MuestraElMensajeYContestaElOk()
+        public void MuestraElMensajeYContestaElOkYLosErroresDeLaRespuesta()
         {
             PaginaConMensaje pagina = new PaginaConMensaje();
             StringWriter salida = new StringWriter();
@@ -28,6 +28,10 @@ namespace Tests
             pagina.msg.OkChoosed += (sender, key) => elegido = key;
             ((IPostBackEventHandler)pagina.msg).RaisePostBackEvent("Ok_clave");
             Assert.Equal("clave", elegido);
+
+            pagina.msg.YesChoosed += (sender, key) => { throw new InvalidOperationException(key); };
+            Assert.Equal("clave", Assert.Throws<InvalidOperationException>(() => ((IPostBackEventHandler)pagina.msg).RaisePostBackEvent("Yesclave")).Message);
+            ((IPostBackEventHandler)pagina.msg).RaisePostBackEvent("No_clave");
         }
     }
 }

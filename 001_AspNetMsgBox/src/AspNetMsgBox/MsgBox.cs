@@ -163,19 +163,16 @@ namespace AspNetMsgBox
         {
             switch (eventArgument.Substring(0,3)) {
                 case "Yes":
-                    try  {
+                    if (YesChoosed != null)
                         YesChoosed(this, eventArgument.Substring(3));
-                    } catch {}    
                     break;
                 case "No_":
-                    try {
+                    if (NoChoosed != null)
                         NoChoosed(this, eventArgument.Substring(3));
-                    } catch {}
                     break;
                 case "Ok_":
-                    try {
+                    if (OkChoosed != null)
                         OkChoosed(this, eventArgument.Substring(3));
-                    } catch {}
                     break;
             }
         }
