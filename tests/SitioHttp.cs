@@ -21,6 +21,13 @@ namespace Tests
 
         public string Get(string ruta) { return Pedir(new Uri(Base, ruta), null); }
 
+        // Deja de mandar la cookie dada, como el navegador cuando vence.
+        public void Vencer(string nombre)
+        {
+            foreach (Cookie c in cookies.GetCookies(Base))
+                if (c.Name == nombre) c.Expired = true;
+        }
+
         // Postback a la pagina cargada como lo hace __doPostBack(eventTarget), con los campos dados (nombre, valor, ...).
         public string PostBack(string eventTarget, params string[] campos)
         {

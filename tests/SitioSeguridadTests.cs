@@ -37,6 +37,11 @@ namespace Tests
 
             sitio.PostBack("btnEntrar$ctl01", "lstSucursal", "001");
             Assert.Equal(Inicio + "?idSucursal=001", sitio.Url.PathAndQuery);
+
+            sitio.Vencer("Data");
+            sitio.Get(Inicio.Substring(1));
+            Assert.Equal(Inicio, sitio.Url.AbsolutePath);
+            Assert.Contains("Ilustre Municipalidad de San Andrés", sitio.Html);
         }
 
         [Theory]

@@ -1,6 +1,7 @@
 using System;
 using System.Web;
 using System.Threading;
+using System.Web.Security;
 using Municipalidad.Utils;
 using Remuneraciones.DataSetFT;
 
@@ -14,7 +15,7 @@ namespace Login
 		#region Eventos
 
 		/// <summary>
-		/// Con el ticket de formularios y la cookie "Data" que escribe el ingreso
+		/// Con los datos del ticket de formularios que escribe el ingreso
 		/// (idSistema|idUsuario|Paterno|linkHome|idCodEmpresa|TipoUsuario|RutTrabajador)
 		/// deja el CustomPrincipal como usuario del pedido, con el mes abierto para internet y su año.
 		/// </summary>
@@ -23,11 +24,11 @@ namespace Login
 			if (HttpContext.Current.User == null || !HttpContext.Current.User.Identity.IsAuthenticated)
 				return;
 
-			HttpCookie myData = Request.Cookies["Data"];
-			if (myData == null)
+			FormsIdentity identidad = HttpContext.Current.User.Identity as FormsIdentity;
+			if (identidad == null || identidad.Ticket.UserData == "")
 				return;
 
-			string[] roles = myData.Value.Split('|');
+			string[] roles = identidad.Ticket.UserData.Split('|');
 			CustomPrincipal p = new CustomPrincipal(HttpContext.Current.User.Identity);
 			p.idSistema = int.Parse(roles[0]);
 			p.idUsuario = int.Parse(roles[1]);

@@ -112,7 +112,6 @@ namespace Obmenia.Login
 					myData.Expires = DateTime.Now.AddMinutes(5);
 					this.Response.Cookies.Add(myData);
 
-					FormsAuthentication.SetAuthCookie(FormsAuthentication.FormsCookieName, false);
                     
 					if(row.TipoUsuario==2)
 						this.Response.Redirect("Remuneracion/SucursalAdmin.aspx", false);

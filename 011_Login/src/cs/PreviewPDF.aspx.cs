@@ -10,7 +10,9 @@ namespace Login.Remuneracion
 	{
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			Remuneraciones.Utils.UtilsRem.CreateResponse(Response, Server.MapPath(Request.QueryString["FileName"].ToString()));
+			string wArchivo = System.IO.Path.GetFullPath(Server.MapPath(Request.QueryString["FileName"].ToString()));
+			if (wArchivo.StartsWith(Server.MapPath("Reportes") + System.IO.Path.DirectorySeparatorChar))
+				Remuneraciones.Utils.UtilsRem.CreateResponse(Response, wArchivo);
 		}
 
 		#region Código generado por el Diseñador de Web Forms
