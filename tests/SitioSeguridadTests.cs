@@ -66,11 +66,31 @@ namespace Tests
             Assert.Equal(Inicio, sitio.Url.AbsolutePath);
 
             sitio.Get("Seguridad/CambiarContrasenaUsuario.aspx?idUsuario=" + id);
+            sitio.PostBack("", "txtAntigua", "clave1", "txtContrasenaNueva", "clave2", "txtConfirmar", "clave9", "ibnGuardar.x", "1", "ibnGuardar.y", "1");
+            Assert.DoesNotContain("cambiada con éxito", sitio.Html);
             sitio.PostBack("", "txtAntigua", "clave1", "txtContrasenaNueva", "clave2", "txtConfirmar", "clave2", "ibnGuardar.x", "1", "ibnGuardar.y", "1");
             Assert.Contains("cambiada con éxito", sitio.Html);
 
             sitio.Ingresar("69123456", "8", rut, dv, "clave2");
             Assert.Equal(Inicio, sitio.Url.AbsolutePath);
+        }
+
+        [Fact]
+        public void ElAdministradorCambiaLaContrasenaDeUnUsuarioSoloConfirmada()
+        {
+            string dv, rut = NuevoRut(out dv);
+            int id = Controller.GetInstance().AddUsuarioWeb(rut, dv, "Ana", "Prueba", "Soto", "", 3, true, false,
+                FormsAuthentication.HashPasswordForStoringInConfigFile("clave1" + "sal", "SHA1"), "sal", 2, new ArrayList { "001" });
+            var sitio = Administrador();
+            sitio.Get("Seguridad/CambiarContrasena.aspx?idUsuario=" + id);
+            sitio.PostBack("", "txtContrasena", "clave2", "txtConfirmar", "clave9", "ibnGuardar.x", "1", "ibnGuardar.y", "1");
+            Assert.DoesNotContain("cambiada con éxito", sitio.Html);
+            sitio.PostBack("", "txtContrasena", "clave2", "txtConfirmar", "clave2", "ibnGuardar.x", "1", "ibnGuardar.y", "1");
+            Assert.Contains("cambiada con éxito", sitio.Html);
+
+            var usuario = new SitioHttp();
+            usuario.Ingresar("69123456", "8", rut, dv, "clave2");
+            Assert.Equal(Inicio, usuario.Url.AbsolutePath);
         }
 
         [Fact]
@@ -113,6 +133,7 @@ namespace Tests
             Assert.Contains("value=\"Remuneracion/Prueba.aspx\"", sitio.Html);
             sitio.PostBack("btnEliminar$ctl01");
             Assert.DoesNotContain(">" + nombre + "</a>", sitio.Html);
+            Assert.DoesNotContain("btnEliminar$ctl01", sitio.Html);
         }
     }
 }

@@ -57,6 +57,8 @@ public class CambiarContrasena : System.Web.UI.Page
 
 		private void ibnGuardar_Click(object sender, System.Web.UI.ImageClickEventArgs e)
 		{
+			if (!this.Page.IsValid)
+				return;
 			if(txtContrasena.Text.Trim().Length==0)
 			{
                 msg.ShowMessage(global::Login.UILogin.Projecto.MessageNull("Contraseña"), "focusContrasena", true);

@@ -98,6 +98,8 @@ namespace Login.Seguridad
 
 		private void ibnGuardar_Click(object sender, System.Web.UI.ImageClickEventArgs e)
 		{
+			if (!this.Page.IsValid)
+				return;
 			global::Seguridad.DataSetFT.DSUsuarioWeb ds ;
 			string usuario = this.txtUsuario.Text;
 			if (VerifyPassword(usuario,this.txtAntigua.Text,out ds))
@@ -123,10 +125,12 @@ namespace Login.Seguridad
 					catch (Municipalidad.Utils.SqlErrorException exc) 
 					{
 						msg.ShowMessage(exc.Message,"",true);
+						return;
 					} 
 					catch (System.Exception exc) 
 					{
 						msg.ShowMessage(exc.Message,"",true);
+						return;
 					}
 					msg.ShowMessage("La contrsaseña ha sido cambiada con éxito","",true);
 				}

@@ -187,6 +187,8 @@ namespace Login.Seguridad
 
 		private void btnGrabar_Click(object sender, System.EventArgs e)
 		{
+			if (!Page.IsValid)
+				return;
 			if (txtNombre.Text.Trim()=="") 
 				msg.ShowMessage("El nombre no puede quedar en blanco, por favor revise e intente nuevamente","",false);
 			else if (txtApellidoPaterno.Text.Trim()=="") 
@@ -213,10 +215,12 @@ namespace Login.Seguridad
 					catch(SqlErrorException ex) 
 					{
 						msg.ShowMessage(ex.Message,"Error",false);
+						return;
 					} 
 					catch (System.Exception ex) 
 					{
 						msg.ShowMessage(ex.Message,"Error",false);
+						return;
 					}
 				} 
 				else 

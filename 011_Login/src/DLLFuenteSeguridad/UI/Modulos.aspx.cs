@@ -113,7 +113,7 @@ namespace Login.Remuneracion
 				txtNombre.Enabled=txtLink.Enabled=chkEnableAdmin.Enabled=chkEnableUser.Enabled = true;
 				btnGuardar.Enabled = false;
 				btnCancelar.Enabled = true;
-				btnEliminar.Enabled = true;
+				btnEliminar.Enabled = false;
 				btnAgregar.Enabled = true;
 				MakeTreeModulos();
 			}
