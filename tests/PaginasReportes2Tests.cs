@@ -2,6 +2,9 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Collections;
+using System.Web.Security;
+using Municipalidad.Utils;
 using UglyToad.PdfPig;
 using Xunit;
 
@@ -30,6 +33,8 @@ insert into LiquidaDetalle (IdNumero, Mes, IdTrabajador, Tipo, Linea, IdHaber, C
 insert into Vacaciones (IdNumero, IdTrabajador, Fecha_desde, Fecha_hasta, Cant_dias) values ('001', '9201', '2026-01-12', '2026-01-16', 5);
 insert into VacacionesSaldo (IdNumero, IdTrabajador, Periodo, DiasHabiles, DiasProgreso) values
     ('001', '9201', 2026, 15, 2), ('001', '9201', 2025, 3, 0), ('001', '9202', 2026, 10, 0);");
+            Seguridad.EventsController.Controller.GetInstance().AddUsuarioWeb("9202", UtilsTools.ValidateRut(9202), "Irene", "Zamora", "Soto", "", 3, true,
+                false, FormsAuthentication.HashPasswordForStoringInConfigFile("clave" + "sal", "SHA1"), "sal", 2, new ArrayList { "001" });
         }
 
         public void Dispose()
@@ -38,6 +43,7 @@ insert into VacacionesSaldo (IdNumero, IdTrabajador, Periodo, DiasHabiles, DiasP
 delete from Sucursal where IdNumero = '001' and idSucursal = '903'; delete from Cargos where IdNumero = '001' and idCargo = '92';
 delete from Haber where IdNumero = '001' and IdHaber in ('801', '802');" + string.Concat(new[] { "Trabajador", "Liquida", "LiquidaDetalle", "Vacaciones", "VacacionesSaldo" }
                 .Select(t => "delete from " + t + " where IdNumero = '001' and IdTrabajador in ('9201', '9202');")));
+            DatosReportes.Sql("Seguridad", "delete from UsuarioWeb where Rut = '9202';");
         }
     }
 
@@ -84,6 +90,40 @@ delete from Haber where IdNumero = '001' and IdHaber in ('801', '802');" + strin
             foreach (string e in esta.Split('|'))
                 Assert.Contains(e, texto);
             Assert.DoesNotContain(noEsta, texto);
+        }
+
+        [Fact]
+        public void UnTrabajadorEnBlancoEnLaPlanillaDelCertificadoDaUnMensaje()
+        {
+            var sitio = SitioHttp.Pagina("CertificadoSueldos.aspx");
+            sitio.PostBack("btnMostrarExcel$ctl01", Ano, "2026", "txtTrabajadorInicial", "", "txtTrabajadorFinal", "9201");
+            Assert.Contains("MsgBoxTextoMensaje=\"Error creando el certificado", sitio.Html);
+        }
+
+        // La trabajadora 9202 entra con su RUT: cada pagina le muestra su nombre y sus reportes solo sus cifras.
+        [Fact]
+        public void UnTrabajadorVeSuNombreYSoloSusCifras()
+        {
+            var sitio = new SitioHttp();
+            sitio.Ingresar("69123456", "8", "9202", UtilsTools.ValidateRut(9202), "clave");
+            string Pdf()
+            {
+                using (PdfDocument doc = PdfDocument.Open(sitio.Bytes))
+                    return Regex.Replace(string.Concat(doc.GetPages().Select(p => p.Text)), @"\s", "");
+            }
+            foreach (string pagina in new[] { "ConsultaVacaciones.aspx", "CertificadoAntiguedad.aspx", "CertificadoSueldos.aspx" })
+            {
+                sitio.Get("Remuneracion/" + pagina);
+                Assert.StartsWith("Irene Zamora", Valor(sitio.Html, "lblTrabajadorIni"));
+            }
+            sitio.PostBack("btnMostrar$ctl01", Ano, "2026", "cboMesIni", "1", "cboMesFin", "12");
+            Assert.Contains("IreneZamora", Pdf());
+            Assert.DoesNotContain("Hugo", Pdf());
+
+            sitio.Get("Remuneracion/ListadoAnualHaberes.aspx");
+            sitio.PostBack("btnMostrar$ctl01", Ano, "2026", "cboMesIni", "1", "cboMesFin", "12", "cboHaberIni", "801", "cboHaberFin", "802", "cboTipo", "1");
+            Assert.Contains("NOMBRE:IreneZamora", Pdf());
+            Assert.DoesNotContain("Hugo", Pdf());
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
@@ -198,11 +199,11 @@ namespace DrateRix
 				string Filtro = "";
 						
 				if(txtCodigo.Text != "")
-					Filtro = "idTrabajador LIKE '%" + txtCodigo.Text.Replace("'", "''") + "%'";
+					Filtro = "idTrabajador LIKE '%" + Regex.Replace(txtCodigo.Text.Replace("'", "''"), @"[\[\]*%]", "[$0]") + "%'";
 				if(txtCodigo.Text != "" && txtNombre.Text != "")
 					Filtro = Filtro + " AND ";
 				if(txtNombre.Text != "")
-					Filtro = Filtro + "Nombre LIKE '%" + txtNombre.Text.Replace("'", "''") + "%'";
+					Filtro = Filtro + "Nombre LIKE '%" + Regex.Replace(txtNombre.Text.Replace("'", "''"), @"[\[\]*%]", "[$0]") + "%'";
 						
 				foreach (DataRow dr in oDS.TrabajadorBrowse.Select(Filtro))
 				{
@@ -232,11 +233,11 @@ namespace DrateRix
 				string Filtro = "";
 						
 				if(txtCodigo.Text != "")
-					Filtro = "idTrabajador LIKE '%" + txtCodigo.Text.Replace("'", "''") + "%'";
+					Filtro = "idTrabajador LIKE '%" + Regex.Replace(txtCodigo.Text.Replace("'", "''"), @"[\[\]*%]", "[$0]") + "%'";
 				if(txtCodigo.Text != "" && txtNombre.Text != "")
 					Filtro = Filtro + " AND ";
 				if(txtNombre.Text != "")
-					Filtro = Filtro + "Nombre LIKE '%" + txtNombre.Text.Replace("'", "''") + "%'";
+					Filtro = Filtro + "Nombre LIKE '%" + Regex.Replace(txtNombre.Text.Replace("'", "''"), @"[\[\]*%]", "[$0]") + "%'";
 						
 				foreach (DataRow dr in oDS.TrabajadorBrowse.Select(Filtro))
 				{

@@ -1,6 +1,7 @@
 // Stands in for Infragistics.WebUI.WebSchedule.WebDateChooser (Infragistics web controls):
 // a date field (the browser's date input) whose Value is a DateTime, posted back with the form.
 using System;
+using System.Collections.Specialized;
 using System.Globalization;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -8,10 +9,9 @@ using System.Web.UI.WebControls;
 namespace Infragistics.WebUI.WebSchedule
 {
 	/// <summary>
-	/// Campo de fecha. La fecha enviada con el formulario se toma en el Load del control, después del de la
-	/// página (las páginas dejan la fecha de hoy en su Load).
+	/// Campo de fecha. La fecha enviada con el formulario se toma con los datos del postback, antes del Load de la página.
 	/// </summary>
-	public class WebDateChooser : WebControl
+	public class WebDateChooser : WebControl, IPostBackDataHandler
 	{
 		private DateTime _value = DateTime.Today;
 
@@ -30,12 +30,16 @@ namespace Infragistics.WebUI.WebSchedule
 			get { return Value.ToShortDateString(); }
 		}
 
-		protected override void OnLoad(EventArgs e)
+		bool IPostBackDataHandler.LoadPostData(string postDataKey, NameValueCollection postCollection)
 		{
-			base.OnLoad(e);
 			DateTime fecha;
-			if (Page.IsPostBack && DateTime.TryParseExact(Page.Request.Form[UniqueID], "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out fecha))
+			if (DateTime.TryParseExact(postCollection[postDataKey], "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out fecha))
 				Value = fecha;
+			return false;
+		}
+
+		void IPostBackDataHandler.RaisePostDataChangedEvent()
+		{
 		}
 
 		protected override void AddAttributesToRender(HtmlTextWriter writer)

@@ -126,13 +126,13 @@ namespace Remuneraciones.Utils
 						else
 							resul = o.ToString();
 					
-						sb.Append("<td>" + resul + "</td>");
+						sb.Append("<td>" + HttpUtility.HtmlEncode(resul) + "</td>");
 					}
 					i++;
 				}
 				sb.Append("</tr>");
 			}
-			sb.Append("<html><body><table><tr>");
+			sb.Append("</table></body></html>");
 
 			System.IO.StringWriter sw = new System.IO.StringWriter();
 			HtmlTextWriter hw = new HtmlTextWriter(sw);

@@ -46,6 +46,8 @@ namespace Login.Remuneracion
             Usuario = objUsuario.Usuario;
             _mes = objUsuario.Mes;
             _ano = objUsuario.Ano;
+            _TipoUsuario = objUsuario.TipoUsuario;
+            _idTrabajador = objUsuario.idTrabajador;
             FiltroAno1.idEmpresa = _idEmpresa;
 
             DSSucursal dsSucursal = _controller.GetSucursalBrowse(_idEmpresa, _mes, _ano);
@@ -156,7 +158,7 @@ namespace Login.Remuneracion
             try
             {
                 dsEmpresaG = _controller.GetEmpresaGeneral(_idEmpresa, 2);
-                dsEmpresa = _controller.GetEmpresa(_idEmpresa, _mes, _ano);
+                dsEmpresa = _controller.GetEmpresa(_idEmpresa, _mes, FiltroAno1.Ano);
                 DSEmpresa.EmpresaRow rowE = null;
 
                 if (dsEmpresa.Empresa.Rows.Count > 0)
@@ -183,7 +185,7 @@ namespace Login.Remuneracion
                     rpt.DataSourceEmpresa = dsEmpresa;
                     rpt.DataSourceEmpresaGeneral = dsEmpresaG;
                     rpt.DataSource = dsListadoAnualHaberPorMes;
-                    rpt.Ano = _ano;
+                    rpt.Ano = FiltroAno1.Ano;
                     rpt.UserName = Usuario;
                     rpt.CreateReport();
                     Response.Redirect("Reportes/rptListadoAnualHaberes" + Session.SessionID + ".pdf");
@@ -198,7 +200,7 @@ namespace Login.Remuneracion
                     rpt.DataSourceEmpresa = dsEmpresa;
                     rpt.DataSourceEmpresaGeneral = dsEmpresaG;
                     rpt.DataSource = dsListadoAnualHaberTrabajador;
-                    rpt.Ano = _ano;
+                    rpt.Ano = FiltroAno1.Ano;
                     rpt.UserName = Usuario;
                     rpt.CreateReport();
                     Response.Redirect("PreviewPDF.aspx?FileName=Reportes/rptListadoAnualHaberes" + Session.SessionID + ".pdf");
@@ -226,7 +228,7 @@ namespace Login.Remuneracion
             try
             {
                 dsEmpresaG = _controller.GetEmpresaGeneral(_idEmpresa, 2);
-                dsEmpresa = _controller.GetEmpresa(_idEmpresa, _mes, _ano);
+                dsEmpresa = _controller.GetEmpresa(_idEmpresa, _mes, FiltroAno1.Ano);
                 DSEmpresa.EmpresaRow rowE = null;
                 
                 if (dsEmpresa.Empresa.Rows.Count > 0)

@@ -39,7 +39,8 @@ namespace DrateRix
 			_mes = objUsuario.Mes;
 			_ano = objUsuario.Ano;
 
-			dtpFecha.Value = System.DateTime.Now;
+			if (!Page.IsPostBack)
+				dtpFecha.Value = System.DateTime.Now;
 
 			if (objUsuario.TipoUsuario == 3)
 				FiltroAdmin1.Visible = false;

@@ -87,7 +87,7 @@ namespace DrateRix
                 dsEmpresaGeneral = _controller.GetEmpresaGeneral(_idEmpresa, (int)DSEmpresa.AsignacionFamiliarEnum.Hijos);
                 dsEmpresa = _controller.GetEmpresa(_idEmpresa, FiltroMesAno1.Mes, FiltroMesAno1.Ano);
 
-                DSEmpresa.EmpresaRow rowEmpresa = (DSEmpresa.EmpresaRow)dsEmpresa.Empresa.Rows[0];
+                DSEmpresa.EmpresaRow rowEmpresa = null;
                 DSEmpresaGeneral.EmpresaGeneralRow RowEmpresaGral = (DSEmpresaGeneral.EmpresaGeneralRow)dsEmpresaGeneral.EmpresaGeneral.Rows[0];
                 if (dsEmpresa.Empresa.Rows.Count > 0)
                 {

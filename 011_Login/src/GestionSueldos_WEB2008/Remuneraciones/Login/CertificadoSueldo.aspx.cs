@@ -74,6 +74,10 @@ namespace DrateRix
             }
 			if (customPrincipal.TipoUsuario == 3)
 			{
+				this.txtTrabajadorInicial.Text = customPrincipal.idTrabajador;
+				DSTrabajador dSTrabajador = _controller.GetTrabajadorByRutDS(this._idEmpresa, (short)this._mes, int.Parse(customPrincipal.idTrabajador), this._ano);
+				this.lblTrabajadorIni.Text = dSTrabajador.Trabajador.Rows.Count > 0 ? dSTrabajador.Trabajador.Rows[0]["Nombre"].ToString() + ' ' +
+					dSTrabajador.Trabajador.Rows[0]["Paterno"].ToString() + ' ' + dSTrabajador.Trabajador.Rows[0]["Materno"].ToString() : "";
 				this.txtTrabajadorFinal.Text = this.txtTrabajadorInicial.Text;
                 this.lblTrabajadorFin.Text = this.lblTrabajadorIni.Text;
 				this.txtTrabajadorInicial.Enabled = false;
@@ -164,30 +168,37 @@ namespace DrateRix
             DSEmpresaGeneral dSEmpresaGeneral = new DSEmpresaGeneral();
 
 
-            dSCertificadosSueldo = this._controller.GetCertificadoSueldo(this._idEmpresa, int.Parse(this.txtTrabajadorInicial.Text), 
-                int.Parse(this.txtTrabajadorFinal.Text), 
-                int.Parse(this.cboMesIni.SelectedValue.ToString()), int.Parse(this.cboMesFin.SelectedValue.ToString()), this.FiltroAno1.Ano);
+            try
+            {
+                dSCertificadosSueldo = this._controller.GetCertificadoSueldo(this._idEmpresa, int.Parse(this.txtTrabajadorInicial.Text), 
+                    int.Parse(this.txtTrabajadorFinal.Text), 
+                    int.Parse(this.cboMesIni.SelectedValue.ToString()), int.Parse(this.cboMesFin.SelectedValue.ToString()), this.FiltroAno1.Ano);
             
-            dSEmpresaGeneral = this._controller.GetEmpresaGeneral(this._idEmpresa, 2);
-            dSEmpresa = this._controller.GetEmpresa(this._idEmpresa, this._mes, this.FiltroAno1.Ano);
-            DSEmpresa.EmpresaRow empresaRow = null;
-            if (dSEmpresa.Empresa.Rows.Count > 0)
-            {
-                empresaRow = (DSEmpresa.EmpresaRow)dSEmpresa.Empresa.Rows[0];
-                if ((!empresaRow.Cerrado) || (!empresaRow.isAbiertoInternet))
-                    throw new Exception("El mes debe estar cerrado y abierto para internet antes de ver esta información");
+                dSEmpresaGeneral = this._controller.GetEmpresaGeneral(this._idEmpresa, 2);
+                dSEmpresa = this._controller.GetEmpresa(this._idEmpresa, this._mes, this.FiltroAno1.Ano);
+                DSEmpresa.EmpresaRow empresaRow = null;
+                if (dSEmpresa.Empresa.Rows.Count > 0)
+                {
+                    empresaRow = (DSEmpresa.EmpresaRow)dSEmpresa.Empresa.Rows[0];
+                    if ((!empresaRow.Cerrado) || (!empresaRow.isAbiertoInternet))
+                        throw new Exception("El mes debe estar cerrado y abierto para internet antes de ver esta información");
+                }
+                else
+                    throw new Exception("No se ha podido traer la información de la empresa para el mes");
+                dSCertificadosSueldo.Certificados.Columns.Remove("RentasExentas");
+                dSCertificadosSueldo.Certificados.Columns.Remove("RentasExentasAct");
+                foreach (DSCertificadosSueldo.CertificadosRow dr in dSCertificadosSueldo.Certificados.Rows)
+                {
+                    DSCertificadosSueldoExcel.CertificadosRow newRow = dSCertificadosSueldoExcel.Certificados.NewCertificadosRow();
+                    newRow.ItemArray = dr.ItemArray;
+                    dSCertificadosSueldoExcel.Certificados.AddCertificadosRow(newRow);
+                }
+                UtilsRem.CreateRTFFile(Response, dSCertificadosSueldoExcel.Certificados);
             }
-            else
-                throw new Exception("No se ha podido traer la información de la empresa para el mes");
-            dSCertificadosSueldo.Certificados.Columns.Remove("RentasExentas");
-            dSCertificadosSueldo.Certificados.Columns.Remove("RentasExentasAct");
-            foreach (DSCertificadosSueldo.CertificadosRow dr in dSCertificadosSueldo.Certificados.Rows)
+            catch (Exception ex)
             {
-                DSCertificadosSueldoExcel.CertificadosRow newRow = dSCertificadosSueldoExcel.Certificados.NewCertificadosRow();
-                newRow.ItemArray = dr.ItemArray;
-                dSCertificadosSueldoExcel.Certificados.AddCertificadosRow(newRow);
+                this.msg.ShowMessage("Error creando el certificado la información de la empresa" + ex.Message,"Error",false);
             }
-            UtilsRem.CreateRTFFile(Response, dSCertificadosSueldoExcel.Certificados);
         }
 
 

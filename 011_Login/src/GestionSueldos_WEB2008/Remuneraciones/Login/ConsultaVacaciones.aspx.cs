@@ -68,6 +68,9 @@ namespace Login.Remuneracion
             if (customPrincipal.TipoUsuario == 3)
             {
                 this.txtTrabajadorIni.Text = customPrincipal.idTrabajador;
+                DSTrabajador dSTrabajador = _controller.GetTrabajador(_idEmpresa, (short)_mes, customPrincipal.idTrabajador, _ano);
+                this.lblTrabajadorIni.Text = dSTrabajador.Tables[0].Rows.Count > 0 ? dSTrabajador.Tables[0].Rows[0]["Nombre"].ToString() + ' ' +
+                    dSTrabajador.Tables[0].Rows[0]["Paterno"].ToString() : "";
                 this.txtTrabajadorIni.Enabled = false;
                 this.btnFindTrabajadorIni.Visible = false;
             }
