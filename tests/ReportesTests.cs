@@ -18,6 +18,8 @@ namespace Tests
 {
     // Empresa R08 de rem2026 (enero) y de Seguridad: trabajadores 1001 a 1040 de la unidad 01, centro 01 los 20
     // primeros y 02 los demas; el trabajador n gana de sueldo 300.000 + 1.000 n y recibe 269.000 + 1.000 n liquido.
+    // Febrero, sin mes abierto: 2001 a 2190 en la unidad 01, centro 01 (Bodega), con un dia pendiente del año cada uno;
+    // 2201 en 01, centro 02 (Ventas) y 2301 en U2 (Servicios), centro 02.
     public class DatosReportes : IDisposable
     {
         public DatosReportes()
@@ -48,7 +50,16 @@ insert into LiquidaDetalle (IdNumero, Mes, IdTrabajador, Tipo, Linea, IdHaber, C
     from generate_series(1, 40) i;
 insert into VacacionesSaldo (IdNumero, IdTrabajador, Periodo, DiasHabiles, DiasProgreso) values
     ('R08', '1001', 2026, 15, 1), ('R08', '1001', 2025, 5, 0), ('R08', '1002', 2026, 10, 0);
-insert into Vacaciones (IdNumero, IdTrabajador, Fecha_desde, Fecha_hasta, Cant_dias) values ('R08', '1001', '2026-01-05', '2026-01-09', 5);");
+insert into Vacaciones (IdNumero, IdTrabajador, Fecha_desde, Fecha_hasta, Cant_dias) values ('R08', '1001', '2026-01-05', '2026-01-09', 5);
+insert into UnidadNegocio (IdNumero, IdUnidad, Nombre) values ('R08', 'U2', 'Servicios');
+insert into Trabajador (IdNumero, Mes, IdTrabajador, idSucursal, IdUnidad, idCentro, Nombre, Paterno, Rut, Dv, FecIng, SueldoBase, TipoContrato, CalculoSueldo)
+    select 'R08', 2, (2000 + i)::varchar, 'S1', '01', '01', 'Nombre' || i, 'Bodega', 2000 + i, '0', '2020-03-01', 300000, 1, true from generate_series(1, 190) i;
+insert into Trabajador (IdNumero, Mes, IdTrabajador, idSucursal, IdUnidad, idCentro, Nombre, Paterno, Rut, Dv, FecIng, SueldoBase, TipoContrato, CalculoSueldo) values
+    ('R08', 2, '2201', 'S1', '01', '02', 'Nombre2201', 'Ventas', 2201, '0', '2020-03-01', 400000, 1, true),
+    ('R08', 2, '2301', 'S1', 'U2', '02', 'Nombre2301', 'Ventas', 2301, '0', '2020-03-01', 500000, 1, true);
+insert into VacacionesSaldo (IdNumero, IdTrabajador, Periodo, DiasHabiles, DiasProgreso)
+    select 'R08', (2000 + i)::varchar, 2026, 1, 0 from generate_series(1, 190) i;
+insert into VacacionesSaldo (IdNumero, IdTrabajador, Periodo, DiasHabiles, DiasProgreso) values ('R08', '2201', 2025, 5, 0), ('R08', '2301', 2024, 3, 0);");
             Sql("Seguridad", "insert into Empresa (idCodEmpresa, idSistema, Rut, DV, Logo) values ('R08', 2, 76111222, '4', 'Servicios Ocho');" +
                 "insert into EmpresaAno (idCodEmpresa, idSistema, Ano) values ('R08', 2, 2026);");
         }
@@ -215,6 +226,18 @@ insert into Vacaciones (IdNumero, IdTrabajador, Fecha_desde, Fecha_hasta, Cant_d
             Assert.Contains("TOTALGENERAL", provision[0]);
             Assert.Contains((301000 + 302000).ToString("##,0", CL) + ((double)ds.ListadoProvisionVacaciones.Compute("SUM(TotalProvision)", "")).ToString("##,0", CL), provision[0]);
         }
+
+        [Fact]
+        public void VacacionesPendientesConTotalesDeCadaGrupo()
+        {
+            string texto = string.Concat(Pdf(f => new rptListadoVacacionesPendientes { FileOut = f, DataSourceEmpresa = dsEmp, DataSourceEmpresaGeneral = dsGral,
+                DataSource = c.GetListadoVacacionesPendientes(Emp, 2, "", "", "", "", "", "", "", "", 1, DateTime.Now, Ano), UserName = "admin" }.CreateReport(Ano)));
+
+            Assert.Contains("TOTALOperaciones" + N(0, 0, 5, 190, 195), texto);
+            Assert.Contains("TOTALServicios" + N(0, 3, 0, 0, 3), texto);
+        }
+
+        static string N(params double[] d) { return string.Concat(d.Select(x => x.ToString("N", CL))); }
 
         [Fact]
         public void ImpuestoUnicoDelAnoYFichaDelTrabajador()

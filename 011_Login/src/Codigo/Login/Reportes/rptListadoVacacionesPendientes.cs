@@ -380,13 +380,16 @@ namespace  DrateRix.Reportes
                         wFieldClaveAuxUniAux = ((DSListadoVacacionesPendientes.ListadoVacacionesPendientesRow)DataSource.Tables[0].Rows[i+1]).NombreUni;
                     }
                     // ************** Quiebre totales por Centro de Costo ***************
-                    if(i==DataSource.Tables[0].Rows.Count-1 || wFieldClaveAuxCen!=wFieldClaveAuxCenAux)
+                    if(i==DataSource.Tables[0].Rows.Count-1 || wFieldClaveAuxCen!=wFieldClaveAuxCenAux){
                         MakeGroupFooter(document, (DSListadoVacacionesPendientes)DataSource, wDR.NombreCen, wDRTotalesCen);
+                        wDRTotalesCen = new rptListadoVacacionesPendientes.Totales();
+                    }
                     // ********** FIN Quiebre Centro de Costo *************
 
                     // ************** Quiebre totales por Unidad de Negocio ***************
                     if(i==DataSource.Tables[0].Rows.Count-1 || wFieldClaveAux!=wFieldClaveAuxUniAux){
-                        MakeGroupFooter(document, (DSListadoVacacionesPendientes)DataSource, wDR.NombreUni, wDRTotalesCen);
+                        MakeGroupFooter(document, (DSListadoVacacionesPendientes)DataSource, wDR.NombreUni, wDRTotalesUni);
+                        wDRTotalesUni = new rptListadoVacacionesPendientes.Totales();
                     }
                     // ********** FIN Quiebre Unidad de Negocio *************
 
