@@ -228,13 +228,21 @@ insert into VacacionesSaldo (IdNumero, IdTrabajador, Periodo, DiasHabiles, DiasP
         }
 
         [Fact]
-        public void VacacionesPendientesConTotalesDeCadaGrupo()
+        public void VacacionesPendientesYProvisionConTotalesDeCadaGrupo()
         {
             string texto = string.Concat(Pdf(f => new rptListadoVacacionesPendientes { FileOut = f, DataSourceEmpresa = dsEmp, DataSourceEmpresaGeneral = dsGral,
                 DataSource = c.GetListadoVacacionesPendientes(Emp, 2, "", "", "", "", "", "", "", "", 1, DateTime.Now, Ano), UserName = "admin" }.CreateReport(Ano)));
+            DSListadoProvisionVacaciones ds = c.GetListadoProvisionVacaciones(Emp, 2, "", "", "2201", "2301", "", "", "", "", 1, DateTime.Now, new DateTime(2026, 3, 2), Ano);
+            string provision = string.Concat(Pdf(f => new rptListadoProvisionVacaciones { FileOut = f, DataSourceEmpresa = dsEmp, DataSourceEmpresaGeneral = dsGral,
+                DataSource = ds, UserName = "admin" }.CreateReport("02-03-2026")));
 
             Assert.Contains("TOTALOperaciones" + N(0, 0, 5, 190, 195), texto);
             Assert.Contains("TOTALServicios" + N(0, 3, 0, 0, 3), texto);
+            Assert.Contains("TOTALVentas" + N(0, 0, 5, 0, 5), texto);
+            Assert.Contains("TOTALVentas" + N(0, 3, 0, 0, 3), texto);
+            foreach (DSListadoProvisionVacaciones.ListadoProvisionVacacionesRow r in new[] { ds.ListadoProvisionVacaciones[0], ds.ListadoProvisionVacaciones[1] })
+                Assert.Contains("TOTALVentas" + N(r.TotDiaDevHab, r.TotDiasDevInh, r.TotDiaDevHab + r.TotDiasDevInh) + r.TotSueldo.ToString("##,0", CL)
+                    + r.TotalProvision.ToString("##,0", CL), provision);
         }
 
         static string N(params double[] d) { return string.Concat(d.Select(x => x.ToString("N", CL))); }

@@ -429,7 +429,7 @@ namespace DrateRix.Reportes
 
                     }
 
-                    if (Cont == this.DataSource.Tables[0].Rows.Count - 1 || Cen != CenSiguiente) {
+                    if (Cont == this.DataSource.Tables[0].Rows.Count - 1 || Cen != CenSiguiente || Uni != UniSiguiente) {
 
                         MakeGroupFooter(document, (DSListadoProvisionVacaciones)this.DataSource, wDR.NombreCen, wDRTotalesCenCos);
                         wDRTotalesCenCos = new Totales();

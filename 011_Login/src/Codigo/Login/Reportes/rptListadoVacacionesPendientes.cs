@@ -380,7 +380,7 @@ namespace  DrateRix.Reportes
                         wFieldClaveAuxUniAux = ((DSListadoVacacionesPendientes.ListadoVacacionesPendientesRow)DataSource.Tables[0].Rows[i+1]).NombreUni;
                     }
                     // ************** Quiebre totales por Centro de Costo ***************
-                    if(i==DataSource.Tables[0].Rows.Count-1 || wFieldClaveAuxCen!=wFieldClaveAuxCenAux){
+                    if(i==DataSource.Tables[0].Rows.Count-1 || wFieldClaveAuxCen!=wFieldClaveAuxCenAux || wFieldClaveAux!=wFieldClaveAuxUniAux){
                         MakeGroupFooter(document, (DSListadoVacacionesPendientes)DataSource, wDR.NombreCen, wDRTotalesCen);
                         wDRTotalesCen = new rptListadoVacacionesPendientes.Totales();
                     }
