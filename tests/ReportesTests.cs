@@ -18,6 +18,7 @@ namespace Tests
 {
     // Empresa R08 de rem2026 (enero) y de Seguridad: trabajadores 1001 a 1040 de la unidad 01, centro 01 los 20
     // primeros y 02 los demas; el trabajador n gana de sueldo 300.000 + 1.000 n y recibe 269.000 + 1.000 n liquido.
+    // 1001, sin pais, ahorra en UF y cotiza en la APV R8 en UTM.
     // Febrero, sin mes abierto: 2001 a 2190 en la unidad 01, centro 01 (Bodega), con un dia pendiente del año cada uno;
     // 2201 en 01, centro 02 (Ventas) y 2301 en U2 (Servicios), centro 02.
     public class DatosReportes : IDisposable
@@ -51,6 +52,9 @@ insert into LiquidaDetalle (IdNumero, Mes, IdTrabajador, Tipo, Linea, IdHaber, C
 insert into VacacionesSaldo (IdNumero, IdTrabajador, Periodo, DiasHabiles, DiasProgreso) values
     ('R08', '1001', 2026, 15, 1), ('R08', '1001', 2025, 5, 0), ('R08', '1002', 2026, 10, 0);
 insert into Vacaciones (IdNumero, IdTrabajador, Fecha_desde, Fecha_hasta, Cant_dias) values ('R08', '1001', '2026-01-05', '2026-01-09', 5);
+update Trabajador set ModoAhorro = 3, ModoApv = 4 where IdNumero = 'R08' and IdTrabajador = '1001';
+insert into InstitucionAPV (Mes, idInstitucion, Nombre) values (1, 'R8', 'APV Ocho');
+insert into TrabajadorAPV (IdNumero, Mes, IdTrabajador, idInstitucion, MontoCotizacion) values ('R08', 1, '1001', 'R8', 25000);
 insert into UnidadNegocio (IdNumero, IdUnidad, Nombre) values ('R08', 'U2', 'Servicios');
 insert into Trabajador (IdNumero, Mes, IdTrabajador, idSucursal, IdUnidad, idCentro, Nombre, Paterno, Rut, Dv, FecIng, SueldoBase, TipoContrato, CalculoSueldo)
     select 'R08', 2, (2000 + i)::varchar, 'S1', '01', '01', 'Nombre' || i, 'Bodega', 2000 + i, '0', '2020-03-01', 300000, 1, true from generate_series(1, 190) i;
@@ -76,8 +80,9 @@ insert into VacacionesSaldo (IdNumero, IdTrabajador, Periodo, DiasHabiles, DiasP
         public void Dispose()
         {
             DatosListados.Sql(string.Concat(new[] { "Empresa", "UnidadNegocio", "CentroCosto", "Cargos", "Haber", "Trabajador", "Liquida",
-                "LiquidaDetalle", "Vacaciones", "VacacionesSaldo" }.Select(t => "delete from " + t + " where IdNumero = 'R08';")) +
+                "LiquidaDetalle", "Vacaciones", "VacacionesSaldo", "TrabajadorAPV" }.Select(t => "delete from " + t + " where IdNumero = 'R08';")) +
                 "delete from Afp where idAfp = 'R8'; delete from Isapre where IdIsapre = 'R8'; delete from Comuna where Cod_Comuna = 'R08';" +
+                "delete from InstitucionAPV where idInstitucion = 'R8';" +
                 "delete from Ciudad where Cod_Ciudad = 'R8';");
             Sql("Seguridad", "delete from EmpresaAno where idCodEmpresa = 'R08'; delete from Empresa where idCodEmpresa = 'R08';");
         }
@@ -260,6 +265,9 @@ insert into VacacionesSaldo (IdNumero, IdTrabajador, Periodo, DiasHabiles, DiasP
             Assert.Contains("FICHADELTRABAJADOR", ficha[0]);
             Assert.Contains("NombreCompletoNombre1Apellido", ficha[0]);
             Assert.Contains("CargoK1Bodeguero", ficha[0]);
+            Assert.Contains("PaisOrigenEsExtranjero", ficha[0]);
+            Assert.Contains("ModoAhorroUF", string.Concat(ficha));
+            Assert.Contains("R8APVOchoUTM" + 25000.ToString("##,0", CL), string.Concat(ficha));
         }
     }
 }

@@ -183,7 +183,7 @@ namespace DrateRix.Reportes
 
 			headertbl.DefaultCell.Colspan = 1;
 			headertbl.AddCell(new Phrase("Pais Origen",fntTitle));
-			headertbl.AddCell(new Phrase(rowTrabajador.idPais.ToString(),fntTblDetail));
+			headertbl.AddCell(new Phrase(rowTrabajador.IsidPaisNull() || rowTrabajador.idPais == Int32.MinValue ? "" : rowTrabajador.idPais.ToString(),fntTblDetail));
 			headertbl.AddCell(new Phrase("Es Extranjero",fntTitle));
 			headertbl.AddCell(new Phrase(rowTrabajador.IsidPaisNull() ? "SI" : "NO",fntTblDetail));
 						
@@ -630,7 +630,7 @@ namespace DrateRix.Reportes
 			headertbl.DefaultCell.BorderWidthBottom = 0.5f;
 
 			string MA = "";
-			switch( rowTrabajador.ModoSueldo)
+			switch( rowTrabajador.ModoAhorro)
 			{
 				case (int) EnuModosMonedas.Pesos:
 					MA = "Pesos";
@@ -851,7 +851,7 @@ namespace DrateRix.Reportes
 				foreach (DSTrabajadorAPV.TrabajadorAPVRow rowAPV in dsAPV.TrabajadorAPV.Rows)
 				{
 					string strCot = "";
-					switch( rowTrabajador.ModoSueldo)
+					switch( rowTrabajador.ModoApv)
 					{
 						case (int) EnuModosMonedas.Pesos:
 							strCot = "Pesos";
