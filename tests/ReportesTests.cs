@@ -20,7 +20,7 @@ namespace Tests
     // primeros y 02 los demas; el trabajador n gana de sueldo 300.000 + 1.000 n y recibe 269.000 + 1.000 n liquido.
     // 1001, sin pais, ahorra en UF y cotiza en la APV R8 en UTM.
     // Febrero, sin mes abierto: 2001 a 2190 en la unidad 01, centro 01 (Bodega), con un dia pendiente del año cada uno;
-    // 2201 en 01, centro 02 (Ventas) y 2301 en U2 (Servicios), centro 02.
+    // 2201 en 01, centro 02 (Ventas) y 2301 en U2 (Servicios), centro 02; liquidaciones de 2001, 2201 y 2301 (5.000 de impuesto).
     public class DatosReportes : IDisposable
     {
         public DatosReportes()
@@ -63,7 +63,11 @@ insert into Trabajador (IdNumero, Mes, IdTrabajador, idSucursal, IdUnidad, idCen
     ('R08', 2, '2301', 'S1', 'U2', '02', 'Nombre2301', 'Ventas', 2301, '0', '2020-03-01', 500000, 1, true);
 insert into VacacionesSaldo (IdNumero, IdTrabajador, Periodo, DiasHabiles, DiasProgreso)
     select 'R08', (2000 + i)::varchar, 2026, 1, 0 from generate_series(1, 190) i;
-insert into VacacionesSaldo (IdNumero, IdTrabajador, Periodo, DiasHabiles, DiasProgreso) values ('R08', '2201', 2025, 5, 0), ('R08', '2301', 2024, 3, 0);");
+insert into VacacionesSaldo (IdNumero, IdTrabajador, Periodo, DiasHabiles, DiasProgreso) values ('R08', '2201', 2025, 5, 0), ('R08', '2301', 2024, 3, 0);
+insert into Liquida (IdNumero, Mes, IdTrabajador, DiasTrabajados, SueldoBase, TopeRenta, TotalRenta, TotalHaberes, Impuesto, TotalDescuento, Liquido) values
+    ('R08', 2, '2001', 30, 300000, 300000, 300000, 300000, 0, 30000, 270000),
+    ('R08', 2, '2201', 30, 400000, 400000, 400000, 400000, 0, 40000, 360000),
+    ('R08', 2, '2301', 30, 500000, 500000, 500000, 500000, 5000, 55000, 445000);");
             Sql("Seguridad", "insert into Empresa (idCodEmpresa, idSistema, Rut, DV, Logo) values ('R08', 2, 76111222, '4', 'Servicios Ocho');" +
                 "insert into EmpresaAno (idCodEmpresa, idSistema, Ano) values ('R08', 2, 2026);");
         }
@@ -251,6 +255,21 @@ insert into VacacionesSaldo (IdNumero, IdTrabajador, Periodo, DiasHabiles, DiasP
         }
 
         static string N(params double[] d) { return string.Concat(d.Select(x => x.ToString("N", CL))); }
+
+        [Fact]
+        public void LibroConTotalesDeCadaCentroYUnidad()
+        {
+            string texto = string.Concat(Pdf(f => new rptLibroRemuneracion { FileOut = f, Mes = "Febrero", Ano = Ano, DataSourceEmpresa = dsEmp, DataSourceEmpresaGeneral = dsGral,
+                DataSource = c.GetListadoLibroRemuneracion(Emp, 2, "", "", "", "", "", "", 1, "", "", Ano), UserName = "admin" }.CreateReport(false)));
+
+            Assert.Contains(PieLibro(1, 400000, 0, 40000, 360000), texto);
+        }
+
+        // Segunda linea del pie de un grupo del libro (sin imponible, cargas, afecto ni salud)
+        static string PieLibro(int personas, int haberes, int impuesto, int descuentos, int liquido)
+        {
+            return personas + "Persona(s)00" + haberes.ToString("##,0", CL) + "00" + string.Concat(new[] { impuesto, descuentos, liquido }.Select(x => x.ToString("##,0", CL)));
+        }
 
         [Fact]
         public void ImpuestoUnicoDelAnoYFichaDelTrabajador()

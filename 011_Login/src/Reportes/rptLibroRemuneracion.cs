@@ -391,6 +391,7 @@ namespace DrateRix.Reportes
 
 		private void MakeGroupFooter(Document document, DSLibroRemuneraciones ds, string Field, string FieldNombre, string idGroup)
 		{
+			idGroup = "'" + idGroup + "'";
 			PdfPTable table = new PdfPTable(11);
 			float[] widths = {8f,23f,3f,8f,8f,8f,8f,8f,9f,8f,8f};									
 			table.SetTotalWidth(widths);
@@ -536,8 +537,8 @@ namespace DrateRix.Reportes
 						proxCentroCosto = ((DSLibroRemuneraciones.LibroRemuneracionRow)this.DataSource.Tables[0].Rows[Row+1]).Idcentro;
 						proxUnidad = ((DSLibroRemuneraciones.LibroRemuneracionRow)this.DataSource.Tables[0].Rows[Row+1]).idUnidad;
 					}
-					if(Row == this.DataSource.Tables[0].Rows.Count || (idCentroCosto != proxCentroCosto && proxCentroCosto != ""))
-						this.MakeGroupFooter(document, (DSLibroRemuneraciones)this.DataSource,"Idcentro", dr.CenNombre, dr.Idcentro);
+					if(Row == this.DataSource.Tables[0].Rows.Count || ((idCentroCosto != proxCentroCosto || idUnidad != proxUnidad) && proxCentroCosto != ""))
+						this.MakeGroupFooter(document, (DSLibroRemuneraciones)this.DataSource,"idUnidad = '" + dr.idUnidad + "' AND Idcentro", dr.CenNombre, dr.Idcentro);
 					if(Row == this.DataSource.Tables[0].Rows.Count || (idUnidad != proxUnidad && proxUnidad != ""))
 						this.MakeGroupFooter(document,(DSLibroRemuneraciones)this.DataSource,"idUnidad", dr.UniNombre, dr.idUnidad);
 
@@ -551,7 +552,7 @@ namespace DrateRix.Reportes
 				}
 
 				if(idCentroCosto != "")
-					this.MakeGroupFooter(document, (DSLibroRemuneraciones)this.DataSource,"Idcentro", CentroCostoNombre, idCentroCosto);
+					this.MakeGroupFooter(document, (DSLibroRemuneraciones)this.DataSource,"idUnidad = '" + idUnidad + "' AND Idcentro", CentroCostoNombre, idCentroCosto);
 				if(idUnidad != "")
 					this.MakeGroupFooter(document,(DSLibroRemuneraciones)this.DataSource,"idUnidad", UnidadNombre, idUnidad);
 			
