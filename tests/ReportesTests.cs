@@ -263,6 +263,8 @@ insert into Liquida (IdNumero, Mes, IdTrabajador, DiasTrabajados, SueldoBase, To
                 DataSource = c.GetListadoLibroRemuneracion(Emp, 2, "", "", "", "", "", "", 1, "", "", Ano), UserName = "admin" }.CreateReport(false)));
 
             Assert.Contains(PieLibro(1, 400000, 0, 40000, 360000), texto);
+            Assert.Contains(PieLibro(1, 500000, 5000, 55000, 445000), texto);
+            Assert.Contains(PieLibro(3, 1200000, 5000, 125000, 1075000), texto);
         }
 
         // Segunda linea del pie de un grupo del libro (sin imponible, cargas, afecto ni salud)

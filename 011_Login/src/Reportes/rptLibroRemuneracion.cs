@@ -434,7 +434,7 @@ namespace DrateRix.Reportes
 			table.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(CotizacionSalud) + SUM(AdicionalIsapre)",Field + " = " + idGroup)).ToString("##,0"),fntTblFooter));
 			table.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(ImpuestoUnico) + SUM(Impuesto)",Field + " = " + idGroup)).ToString("##,0"),fntTblFooter));
 
-			table.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(TotalDescuento) + SUM(Impuesto)" ,Field + " = " + idGroup)).ToString("##,0"),fntTblFooter));
+			table.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(TotalDescuento)" ,Field + " = " + idGroup)).ToString("##,0"),fntTblFooter));
 			table.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(Liquido)",Field + " = " + idGroup)).ToString("##,0"),fntTblFooter));
 			document.Add(table);
 			RowPrinted+=2;
@@ -484,7 +484,7 @@ namespace DrateRix.Reportes
 			
 			table.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(CotizacionSalud) + SUM(AdicionalIsapre)","")).ToString("##,0"),fntTblFooter));
 			table.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(ImpuestoUnico) + SUM(Impuesto)","")).ToString("##,0"),fntTblFooter));
-			table.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(TotalDescuento) + SUM(Impuesto)" ,"")).ToString("##,0"),fntTblFooter));
+			table.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(TotalDescuento)" ,"")).ToString("##,0"),fntTblFooter));
 			table.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(Liquido)","")).ToString("##,0"),fntTblFooter));
 			document.Add(table);
 			RowPrinted+=2;
