@@ -178,6 +178,18 @@ insert into Liquida (IdNumero, Mes, IdTrabajador, DiasTrabajados, SueldoBase, To
         }
 
         [Fact]
+        public void LibroYResumenPrevisionalDeUnRangoSinTrabajadores()
+        {
+            string[] libro = Pdf(f => new rptLibroRemuneracion { FileOut = f, Mes = "Enero", Ano = Ano, DataSourceEmpresa = dsEmp, DataSourceEmpresaGeneral = dsGral,
+                DataSource = c.GetListadoLibroRemuneracion(Emp, 1, "", "", "2999", "2999", "", "", 1, "", "", Ano), UserName = "admin" }.CreateReport(false));
+            string[] prev = Pdf(f => new rptResumenPrevisional { FileOut = f, Ano = Ano, Mes = "Enero", DataSourceEmpresa = dsEmp, DataSourceEmpresaGeneral = dsGral,
+                DataSource = c.GetListadoResumenPrevisional(Emp, 1, "", "", "2999", "2999", "", "", 1, "", "", Ano), UserName = "admin" }.CreateReport());
+
+            Assert.Contains("LIBRODEREMUNERACIONES", Assert.Single(libro));
+            Assert.Contains("RESUMENPREVISIONAL", Assert.Single(prev));
+        }
+
+        [Fact]
         public void CertificadosDeSueldoYDeAntiguedad()
         {
             string[] sueldos = Pdf(f => new rptCertificadoSueldos { FileOut = f, DataSourceEmpresa = dsEmp, DataSourceEmpresaGeneral = dsGral, Ano = Ano,

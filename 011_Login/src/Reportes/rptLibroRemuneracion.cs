@@ -556,7 +556,8 @@ namespace DrateRix.Reportes
 				if(idUnidad != "")
 					this.MakeGroupFooter(document,(DSLibroRemuneraciones)this.DataSource,"idUnidad", UnidadNombre, idUnidad);
 			
-				this.MakeReportFooter(document, (DSLibroRemuneraciones)this.DataSource);
+				if(Row > 0)
+					this.MakeReportFooter(document, (DSLibroRemuneraciones)this.DataSource);
 				
 			}
 			finally

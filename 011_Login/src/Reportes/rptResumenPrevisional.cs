@@ -357,7 +357,7 @@ namespace DrateRix.Reportes {
 					wCounter++;
 				}
 
-				MakeGroupFooter(nTipo, myDocument, (Remuneraciones.DataSetFT.DSResumenPrevisional)DataSource);
+				if (wCounter > 0) MakeGroupFooter(nTipo, myDocument, (Remuneraciones.DataSetFT.DSResumenPrevisional)DataSource);
 			
 			} finally {
 				myDocument.Close();
