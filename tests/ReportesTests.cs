@@ -190,6 +190,18 @@ insert into Liquida (IdNumero, Mes, IdTrabajador, DiasTrabajados, SueldoBase, To
         }
 
         [Fact]
+        public void ResumenPrevisionalSinLasMarcasDeSinValorEnSuTotal()
+        {
+            DSResumenPrevisional ds = new DSResumenPrevisional();
+            ds.ResumenPrevisional.AddResumenPrevisionalRow(1, "AFP Ocho", 1, 10, 300000, 30000, 0, 0, -1, 30000);
+            ds.ResumenPrevisional.AddResumenPrevisionalRow(1, "AFP Nueve", 1, 10, 300000, 30000, 0, 0, 2000, 32000);
+            string[] prev = Pdf(f => new rptResumenPrevisional { FileOut = f, Ano = Ano, Mes = "Enero", DataSourceEmpresa = dsEmp, DataSourceEmpresaGeneral = dsGral,
+                DataSource = ds, UserName = "admin" }.CreateReport());
+
+            Assert.Contains("TOTALA.F.P.2" + string.Concat(new[] { 600000, 60000, 0, 0, 2000, 62000 }.Select(x => x.ToString("#,##0", CL))), prev[0]);
+        }
+
+        [Fact]
         public void CertificadosDeSueldoYDeAntiguedad()
         {
             string[] sueldos = Pdf(f => new rptCertificadoSueldos { FileOut = f, DataSourceEmpresa = dsEmp, DataSourceEmpresaGeneral = dsGral, Ano = Ano,

@@ -324,8 +324,8 @@ namespace DrateRix.Reportes {
 			table.AddCell(new Phrase(((Int64)ds.ResumenPrevisional.Compute("SUM(Adicional)", "Tipo = " + Tipo)).ToString("#,##0;(#,##0)"), fntTblFooter));
 			table.AddCell(new Phrase(((Int64)ds.ResumenPrevisional.Compute("SUM(SeguroT)", "Tipo = " + Tipo)).ToString("#,##0;(#,##0)"), fntTblFooter));
 			Int64 _val = 0;
-			if (ds.ResumenPrevisional.Compute("SUM(SeguroE)", "Tipo = " + Tipo).ToString() != "")
-				_val = Int64.Parse(ds.ResumenPrevisional.Compute("SUM(SeguroE)", "Tipo = " + Tipo).ToString());
+			if (ds.ResumenPrevisional.Compute("SUM(SeguroE)", "Tipo = " + Tipo + " AND SeguroE <> -1").ToString() != "")
+				_val = Int64.Parse(ds.ResumenPrevisional.Compute("SUM(SeguroE)", "Tipo = " + Tipo + " AND SeguroE <> -1").ToString());
 			table.AddCell(new Phrase(_val.ToString("#,##0;(#,##0)"), fntTblFooter));
 			table.AddCell(new Phrase(((Int64)ds.ResumenPrevisional.Compute("SUM(TotalE)", "Tipo = " + Tipo)).ToString("#,##0;(#,##0)"), fntTblFooter));
 
