@@ -263,8 +263,9 @@ insert into Liquida (IdNumero, Mes, IdTrabajador, DiasTrabajados, SueldoBase, To
         [Fact]
         public void VacacionesPendientesYProvisionConTotalesDeCadaGrupo()
         {
-            string texto = string.Concat(Pdf(f => new rptListadoVacacionesPendientes { FileOut = f, DataSourceEmpresa = dsEmp, DataSourceEmpresaGeneral = dsGral,
-                DataSource = c.GetListadoVacacionesPendientes(Emp, 2, "", "", "", "", "", "", "", "", 1, DateTime.Now, Ano), UserName = "admin" }.CreateReport(Ano)));
+            string[] paginas = Pdf(f => new rptListadoVacacionesPendientes { FileOut = f, DataSourceEmpresa = dsEmp, DataSourceEmpresaGeneral = dsGral,
+                DataSource = c.GetListadoVacacionesPendientes(Emp, 2, "", "", "", "", "", "", "", "", 1, DateTime.Now, Ano), UserName = "admin" }.CreateReport(Ano));
+            string texto = string.Concat(paginas);
             DSListadoProvisionVacaciones ds = c.GetListadoProvisionVacaciones(Emp, 2, "", "", "2201", "2301", "", "", "", "", 1, DateTime.Now, new DateTime(2026, 3, 2), Ano);
             string provision = string.Concat(Pdf(f => new rptListadoProvisionVacaciones { FileOut = f, DataSourceEmpresa = dsEmp, DataSourceEmpresaGeneral = dsGral,
                 DataSource = ds, UserName = "admin" }.CreateReport("02-03-2026")));
@@ -273,6 +274,7 @@ insert into Liquida (IdNumero, Mes, IdTrabajador, DiasTrabajados, SueldoBase, To
             Assert.Contains("TOTALServicios" + N(0, 3, 0, 0, 3), texto);
             Assert.Contains("TOTALVentas" + N(0, 0, 5, 0, 5), texto);
             Assert.Contains("TOTALVentas" + N(0, 3, 0, 0, 3), texto);
+            Assert.Equal(Enumerable.Range(1, paginas.Length).Select(n => "Página:" + n), paginas.Select(p => Regex.Match(p, @"Página:\d+").Value));
             foreach (DSListadoProvisionVacaciones.ListadoProvisionVacacionesRow r in new[] { ds.ListadoProvisionVacaciones[0], ds.ListadoProvisionVacaciones[1] })
                 Assert.Contains("TOTALVentas" + N(r.TotDiaDevHab, r.TotDiasDevInh, r.TotDiaDevHab + r.TotDiasDevInh) + r.TotSueldo.ToString("##,0", CL)
                     + r.TotalProvision.ToString("##,0", CL), provision);

@@ -331,6 +331,8 @@ namespace  DrateRix.Reportes
                     {
                         if(wFieldClaveAux!=""){
                             document.NewPage();
+                            PageNumber++;
+                            RowPrinted=0;
                             PageHeader(document , Ano );
                         }
                         MakeGroupHeader(document, "  U. N. :" + wDR.NombreUni);
@@ -395,10 +397,11 @@ namespace  DrateRix.Reportes
 
                     // *** Contador posicion recordset ***
                     i++;
-                    if( RowPrinted==MAX_ROW_PAGE)
+                    if( RowPrinted>=MAX_ROW_PAGE)
                     {
                         document.NewPage();
                         PageNumber++;                 
+                        RowPrinted=0;
                         PageHeader(document , Ano );                     
                     }
                 }
