@@ -20,7 +20,8 @@ namespace Tests
     // primeros y 02 los demas; el trabajador n gana de sueldo 300.000 + 1.000 n y recibe 269.000 + 1.000 n liquido.
     // 1001, sin pais, ahorra en UF y cotiza en la APV R8 en UTM.
     // Febrero, sin mes abierto: 2001 a 2190 en la unidad 01, centro 01 (Bodega), con un dia pendiente del año cada uno;
-    // 2201 en 01, centro 02 (Ventas) y 2301 en U2 (Servicios), centro 02; liquidaciones de 2001, 2201 y 2301 (5.000 de impuesto).
+    // 2201 en 01, centro 02 (Ventas) y 2301 en U2 (Servicios), centro 02; liquidaciones de 2001, 2201 (con un bono B1 de 15.000)
+    // y 2301 (5.000 de impuesto).
     public class DatosReportes : IDisposable
     {
         public DatosReportes()
@@ -64,6 +65,9 @@ insert into Trabajador (IdNumero, Mes, IdTrabajador, idSucursal, IdUnidad, idCen
 insert into VacacionesSaldo (IdNumero, IdTrabajador, Periodo, DiasHabiles, DiasProgreso)
     select 'R08', (2000 + i)::varchar, 2026, 1, 0 from generate_series(1, 190) i;
 insert into VacacionesSaldo (IdNumero, IdTrabajador, Periodo, DiasHabiles, DiasProgreso) values ('R08', '2201', 2025, 5, 0), ('R08', '2301', 2024, 3, 0);
+insert into Haber (IdNumero, IdHaber, Nombre) values ('R08', 'B1', 'Bono');
+insert into LiquidaDetalle (IdNumero, Mes, IdTrabajador, Tipo, Linea, IdHaber, Concepto, Cantidad, Unidad, Valor, Total) values
+    ('R08', 2, '2201', 'H', 1, 'B1', 'BONO', 1, '', 15000, 15000);
 insert into Liquida (IdNumero, Mes, IdTrabajador, DiasTrabajados, SueldoBase, TopeRenta, TotalRenta, TotalHaberes, Impuesto, TotalDescuento, Liquido) values
     ('R08', 2, '2001', 30, 300000, 300000, 300000, 300000, 0, 30000, 270000),
     ('R08', 2, '2201', 30, 400000, 400000, 400000, 400000, 0, 40000, 360000),
@@ -239,6 +243,15 @@ insert into Liquida (IdNumero, Mes, IdTrabajador, DiasTrabajados, SueldoBase, To
             Assert.Contains("TOTALTRABAJADOR:" + 302000.ToString("##,0", CL), porTrabajador[0]);
             Assert.Contains("TOTALGENERAL" + total, porTrabajador[0]);
             Assert.DoesNotContain("Nombre4Apellido", porTrabajador[0]);
+        }
+
+        [Fact]
+        public void HaberesAnualesDeUnHaberConLetras()
+        {
+            string[] porMes = Pdf(f => new rptListadoAnualHaberes { FileOut = f, DataSourceEmpresa = dsEmp, DataSourceEmpresaGeneral = dsGral, Ano = Ano,
+                DataSource = c.GetListadoAnualHaberPorMes(Emp, "2201", "2201", "B1", "B1", 1, 12, Ano), UserName = "admin" }.CreateReport());
+
+            Assert.Contains("TOTALHABER:" + 15000.ToString("##,0", CL), porMes[0]);
         }
 
         [Fact]

@@ -157,8 +157,8 @@ namespace Login.Remuneracion.Reportes
             tblFooter.DefaultCell.BorderWidthRight = 0;
             tblFooter.DefaultCell.BorderWidthBottom = 0;
             tblFooter.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
-            Object result = ds.ListadoAnualHaberTrabajador.Compute("SUM(Monto)", " idHaber = " + idHaber);
-            Object result2 = ds.ListadoAnualHaberTrabajador.Compute("SUM(Monto) / COUNT(idHaber)", " idHaber = " + idHaber);
+            Object result = ds.ListadoAnualHaberTrabajador.Compute("SUM(Monto)", " idHaber = '" + idHaber + "'");
+            Object result2 = ds.ListadoAnualHaberTrabajador.Compute("SUM(Monto) / COUNT(idHaber)", " idHaber = '" + idHaber + "'");
             tblFooter.AddCell(new Phrase(" ", fntTblFooter));
             tblFooter.DefaultCell.HorizontalAlignment = Element.ALIGN_LEFT;
             tblFooter.AddCell(new Phrase("TOTAL HABER    :", fntTblFooter));
