@@ -130,7 +130,7 @@ namespace DrateRix.Reportes
 			
 			Controller oController = Controller.GetInstance();
 			DSComuna wComuna = oController.GetComuna(dr.Comuna);
-			DSComuna.ComunaRow wRow = (DSComuna.ComunaRow)wComuna.Comuna.Rows[0];
+			DSComuna.ComunaRow wRow = wComuna.Comuna.Rows.Count > 0 ? (DSComuna.ComunaRow)wComuna.Comuna.Rows[0] : null;
 
 			string ciudad = "";
 			if (wComuna.Comuna.Rows.Count > 0)
@@ -166,7 +166,7 @@ namespace DrateRix.Reportes
 			tbl.AddCell(new Phrase(" ", fntTitle));
 			tbl.AddCell(new Phrase("Hora Emisión   : " + DateTime.Now.ToShortTimeString(), fntTitle));
 
-			tbl.AddCell(new Phrase("COMUNA     : " + wRow.NomComuna, fntTitle));
+			tbl.AddCell(new Phrase("COMUNA     : " + (wRow == null ? "" : wRow.NomComuna), fntTitle));
             tbl.AddCell(new Phrase(" ", fntTitle));
             tbl.AddCell(new Phrase(" ", fntTitle));
 			tbl.AddCell(new Phrase("Usuario           : " + _UserName, fntTitle));

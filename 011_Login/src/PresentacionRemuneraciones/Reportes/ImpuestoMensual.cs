@@ -71,7 +71,7 @@ namespace DrateRix.Reportes
 			DSEmpresaGeneral.EmpresaGeneralRow wEmpresaGeneralRow=(DSEmpresaGeneral.EmpresaGeneralRow)_dataSourceEmpresaGeneral.EmpresaGeneral.Rows[0];
 			Controller wController =Controller.GetInstance();
 			DSComuna wDSComuna =wController.GetComuna(wEmpresaRow.Comuna);
-			DSComuna.ComunaRow wComunaRow =(DSComuna.ComunaRow)wDSComuna.Comuna.Rows[0];
+			DSComuna.ComunaRow wComunaRow =wDSComuna.Comuna.Rows.Count >0 ? (DSComuna.ComunaRow)wDSComuna.Comuna.Rows[0] : null;
 			string wCiudad="";
 			if (wDSComuna.Comuna.Rows.Count >0 )
 				wCiudad =((Remuneraciones.DataSetFT.DSCiudad.CiudadRow)wController.GetCiudad(((DSComuna.ComunaRow)wDSComuna.Comuna.Rows[0]).Cod_Ciudad).Tables[0].Rows[0]).NomCiudad;
@@ -105,7 +105,7 @@ namespace DrateRix.Reportes
 			wHeaderTable1.AddCell(new Phrase(" ",fntTitleTbl));
 
 			wHeaderTable1.AddCell(new Phrase("Fecha    : " +System.DateTime.Now.ToShortDateString(),fntTitle));
-			wHeaderTable1.AddCell(new Phrase("COMUNA     : " +wComunaRow.NomComuna,fntTitle));
+			wHeaderTable1.AddCell(new Phrase("COMUNA     : " +(wComunaRow == null ? "" : wComunaRow.NomComuna),fntTitle));
 			wHeaderTable1.AddCell(new Phrase(" ",fntTitleTbl));
 			wHeaderTable1.AddCell(new Phrase(" ",fntTitleTbl));
 			wHeaderTable1.AddCell(new Phrase("Hora      : " +System.DateTime.Now.ToShortTimeString(),fntTitle));			

@@ -69,7 +69,7 @@ namespace Login.Remuneracion.Reportes
             DSEmpresaGeneral.EmpresaGeneralRow empGen = ((DSEmpresaGeneral.EmpresaGeneralRow)(_dataSourceEmpresaGeneral.EmpresaGeneral).Rows[0]);
             Controller instance = Controller.GetInstance();
             DSComuna dsComuna = ((ControllerCRUD)instance).GetComuna(emp.Comuna);
-            DSComuna.ComunaRow rowComuna = (DSComuna.ComunaRow)(dsComuna.Comuna.Rows[0]);
+            DSComuna.ComunaRow rowComuna = dsComuna.Comuna.Rows.Count > 0 ? (DSComuna.ComunaRow)(dsComuna.Comuna.Rows[0]) : null;
             string CiudadNom = "";
             if (dsComuna.Comuna.Rows.Count > 0)
                 CiudadNom = ((DSCiudad.CiudadRow)(((ControllerCRUD)instance).GetCiudad(((DSComuna.ComunaRow)(dsComuna.Comuna.Rows[0])).Cod_Ciudad)).Tables[0].Rows[0]).NomCiudad;
@@ -92,7 +92,7 @@ namespace Login.Remuneracion.Reportes
             tblHeader.AddCell(new Phrase(" ", fntTitleTbl));
             tblHeader.AddCell(new Phrase(" ", fntTitleTbl));
             tblHeader.AddCell(new Phrase("Fecha    : " + (System.DateTime.Now).ToShortDateString(), fntTitle));
-            tblHeader.AddCell(new Phrase("COMUNA     : " + rowComuna.NomComuna, fntTitle));
+            tblHeader.AddCell(new Phrase("COMUNA     : " + (rowComuna == null ? "" : rowComuna.NomComuna), fntTitle));
             tblHeader.AddCell(new Phrase(" ", fntTitleTbl));
             tblHeader.AddCell(new Phrase(" ", fntTitleTbl));
             tblHeader.AddCell(new Phrase("Hora      : " + System.DateTime.Now.ToShortTimeString(), fntTitle));

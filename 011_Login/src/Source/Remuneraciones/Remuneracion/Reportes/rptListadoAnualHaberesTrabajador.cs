@@ -112,7 +112,7 @@ namespace Login.Remuneracion.Reportes
             // Obtiene nombre Comuna y Ciudad
             Remuneraciones.EventsController.Controller controller = Remuneraciones.EventsController.Controller.GetInstance();
             DSComuna dsComuna = controller.GetComuna(eWDR.Comuna);
-            DSComuna.ComunaRow cWDR = (DSComuna.ComunaRow)dsComuna.Comuna.Rows[0];
+            DSComuna.ComunaRow cWDR = dsComuna.Comuna.Rows.Count > 0 ? (DSComuna.ComunaRow)dsComuna.Comuna.Rows[0] : null;
             string nombreCiudad = "";
             if (dsComuna.Comuna.Rows.Count > 0)
                 nombreCiudad = ((DSCiudad.CiudadRow)controller.GetCiudad(((DSComuna.ComunaRow)dsComuna.Comuna.Rows[0]).Cod_Ciudad).Tables[0].Rows[0]).NomCiudad;
@@ -138,7 +138,7 @@ namespace Login.Remuneracion.Reportes
             tblTitle.AddCell(new Phrase(" ", fntTitleTbl));
             tblTitle.AddCell(new Phrase(" ", fntTitleTbl));
             tblTitle.AddCell(new Phrase("Fecha    : " + System.DateTime.Now.ToShortDateString(), fntTitle));
-            tblTitle.AddCell(new Phrase("COMUNA     : " + cWDR.NomComuna, fntTitle));
+            tblTitle.AddCell(new Phrase("COMUNA     : " + (cWDR == null ? "" : cWDR.NomComuna), fntTitle));
             tblTitle.AddCell(new Phrase(" ", fntTitleTbl));
             tblTitle.AddCell(new Phrase(" ", fntTitleTbl));
             tblTitle.AddCell(new Phrase("Hora      : " + System.DateTime.Now.ToShortTimeString(), fntTitle));
