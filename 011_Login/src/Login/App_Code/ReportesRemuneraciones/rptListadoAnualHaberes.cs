@@ -193,7 +193,7 @@ namespace Login.Remuneracion.Reportes
             tblFooter.DefaultCell.HorizontalAlignment = Element.ALIGN_LEFT;
             tblFooter.AddCell(new Phrase("TOTAL GENERAL", fntTblFooter));
             tblFooter.DefaultCell.HorizontalAlignment = Element.ALIGN_RIGHT;
-            tblFooter.AddCell(new Phrase(result == null ? "" : ((Double)result).ToString("##,0"), fntTblFooter));
+            tblFooter.AddCell(new Phrase(result == DBNull.Value ? "" : ((Double)result).ToString("##,0"), fntTblFooter));
             tblFooter.AddCell(new Phrase(" ", fntTblFooter));
             document.Add(tblFooter);
             RowPrinted += 2;
