@@ -296,6 +296,18 @@ insert into Liquida (IdNumero, Mes, IdTrabajador, DiasTrabajados, SueldoBase, To
         static string N(params double[] d) { return string.Concat(d.Select(x => x.ToString("N", CL))); }
 
         [Fact]
+        public void ProvisionDeUnTrabajadorConDosFilas()
+        {
+            DSListadoProvisionVacaciones ds = c.GetListadoProvisionVacaciones(Emp, 1, "", "", "1002", "1002", "", "", "", "", 1, DateTime.Now, new DateTime(2026, 3, 2), Ano);
+            DSListadoProvisionVacaciones.ListadoProvisionVacacionesRow r = ds.ListadoProvisionVacaciones[0];
+            ds.ListadoProvisionVacaciones.ImportRow(r);
+            string provision = string.Concat(Pdf(f => new rptListadoProvisionVacaciones { FileOut = f, DataSourceEmpresa = dsEmp, DataSourceEmpresaGeneral = dsGral,
+                DataSource = ds, UserName = "admin" }.CreateReport("02-03-2026")));
+
+            Assert.Contains(N(2 * (r.TotDiaDevHab + r.TotDiasDevInh)) + r.TotSueldo.ToString("##,0", CL) + (2 * r.TotalProvision).ToString("##,0", CL), provision);
+        }
+
+        [Fact]
         public void LibroConTotalesDeCadaCentroYUnidad()
         {
             string texto = string.Concat(Pdf(f => new rptLibroRemuneracion { FileOut = f, Mes = "Febrero", Ano = Ano, DataSourceEmpresa = dsEmp, DataSourceEmpresaGeneral = dsGral,
