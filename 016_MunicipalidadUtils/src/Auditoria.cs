@@ -44,38 +44,13 @@ namespace Municipalidad.Utils
 
 		public int Insert(SglAuditoria auditoria)
 		{
-			int result;
 			if (auditoria == null) return int.MinValue;
-			try
-			{
-				result = UtilsDB.ExecuteNonQueryReturn(_connection, CommandType.StoredProcedure,
-					"uSp_AuditoriaInsert",
-						UtilsDB.MP("@idSistema", SqlDbType.Int, 0, auditoria.idSistema),
-						UtilsDB.MP("@idUsuario", SqlDbType.Int, 0, auditoria.idUsuario),
-						UtilsDB.MP("@Fecha", SqlDbType.DateTime, 0, auditoria.Fecha),
-						UtilsDB.MP("@idRegistro", SqlDbType.Int, 0, auditoria.idRegistro == int.MinValue?null: (object)auditoria.idRegistro),
-						UtilsDB.MP("@Descripcion", SqlDbType.VarChar, 500, auditoria.Descripcion),
-						UtilsDB.MP("@Accion", SqlDbType.VarChar, 50, auditoria.Accion),
-						UtilsDB.MP("@CodigoRegistro", SqlDbType.VarChar, 50, auditoria.CodigoRegistro));
-			}catch(Exception ex) {throw ex;}
-			return result;
+			return Save(auditoria, false);
 		}
 
 		public void Update(SglAuditoria auditoria)
 		{
-			try
-			{
-				UtilsDB.ExecuteNonQueryReturn(_connection, CommandType.StoredProcedure,
-					"uSp_AuditoriaUpdate",
-						UtilsDB.MP("@idAuditoria", SqlDbType.Int, 0, auditoria.idAuditoria),
-						UtilsDB.MP("@idSistema", SqlDbType.Int, 0, auditoria.idSistema),
-						UtilsDB.MP("@idUsuario", SqlDbType.Int, 0, auditoria.idUsuario),
-						UtilsDB.MP("@Fecha", SqlDbType.DateTime, 0, auditoria.Fecha),
-						UtilsDB.MP("@idRegistro", SqlDbType.Int, 0, auditoria.idRegistro == int.MinValue?null: (object)auditoria.idRegistro),
-						UtilsDB.MP("@Descripcion", SqlDbType.VarChar, 500, auditoria.Descripcion),
-						UtilsDB.MP("@Accion", SqlDbType.VarChar, 50, auditoria.Accion),
-						UtilsDB.MP("@CodigoRegistro", SqlDbType.VarChar, 50, auditoria.CodigoRegistro));
-			}catch(Exception ex) {throw ex;}
+			Save(auditoria, true);
 		}
 
 		public void Delete(int idAuditoria)
@@ -86,6 +61,25 @@ namespace Municipalidad.Utils
 					"uSp_AuditoriaDelete",
 						UtilsDB.MP("@idAuditoria", SqlDbType.Int, 0, idAuditoria));
 			}catch(Exception ex) {throw ex;}
+		}
+
+		private int Save(SglAuditoria auditoria, bool operation)
+		{
+			int result;
+			try
+			{
+				result = UtilsDB.ExecuteNonQueryReturn(_connection, CommandType.StoredProcedure,
+					operation ? "uSp_AuditoriaUpdate" : "uSp_AuditoriaInsert",
+						operation ? UtilsDB.MP("@idAuditoria", SqlDbType.Int, 0, auditoria.idAuditoria) : null,
+						UtilsDB.MP("@idSistema", SqlDbType.Int, 0, auditoria.idSistema),
+						UtilsDB.MP("@idUsuario", SqlDbType.Int, 0, auditoria.idUsuario),
+						UtilsDB.MP("@Fecha", SqlDbType.DateTime, 0, auditoria.Fecha),
+						UtilsDB.MP("@idRegistro", SqlDbType.Int, 0, auditoria.idRegistro == int.MinValue?null: (object)auditoria.idRegistro),
+						UtilsDB.MP("@Descripcion", SqlDbType.VarChar, 500, auditoria.Descripcion),
+						UtilsDB.MP("@Accion", SqlDbType.VarChar, 50, auditoria.Accion),
+						UtilsDB.MP("@CodigoRegistro", SqlDbType.VarChar, 50, auditoria.CodigoRegistro));
+			}catch(Exception ex) {throw ex;}
+			return result;
 		}
 		#endregion Methods
 

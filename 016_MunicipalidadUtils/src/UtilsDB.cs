@@ -72,7 +72,7 @@ namespace Municipalidad.Utils
 
 		public static int ExecuteNonQueryReturn(SqlConnection connection, CommandType commandType, string commandText, params SqlParameter[] commandParameters)
 		{
-			return ExecuteReturn(CreateCommand(connection, null, commandType, commandText, commandParameters));
+			return ExecuteNonQueryReturn(connection, null, commandType, commandText, commandParameters);
 		}
 
 		public static int ExecuteNonQueryReturn(SqlConnection connection, SqlTransaction transaction, CommandType commandType, string commandText, params SqlParameter[] commandParameters)
