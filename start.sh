@@ -35,10 +35,10 @@ fi
 #endregion
 
 #region Sitio
-# fastcgi-mono-server4 serves 011_Login/web behind nginx on 127.0.0.1:$PORT; aiosmtpd keeps the mails
+# fastcgi-mono-server4 serves Login/web behind nginx on 127.0.0.1:$PORT; aiosmtpd keeps the mails
 # sent to 127.0.0.1:25 as a Maildir in $CORREO. Running again restarts the site and keeps the mail server.
 # Each port compiles the pages in its own temporary folder (TMPDIR), so two sites on one tree keep apart.
-SITIO=$(pwd)/011_Login/web
+SITIO=$(pwd)/Login/web
 FCGIPORT=$((PORT + 1))
 TEMP=/tmp/gestionsueldos-sitio-$PORT
 CORREO=/tmp/gestionsueldos-correo
@@ -50,7 +50,7 @@ for i in $(seq 30); do ss -ltn | grep -q "127.0.0.1:\($PORT\|$FCGIPORT\) " || br
 TMPDIR="$TEMP" nohup fastcgi-mono-server4 /applications=/:"$SITIO"/ /socket=tcp:127.0.0.1:$FCGIPORT < /dev/null > "$TEMP/fastcgi.log" 2>&1 &
 echo $! > "$TEMP/fastcgi.pid"
 sed -e "s|@PORT@|$PORT|g" -e "s|@FCGIPORT@|$FCGIPORT|g" -e "s|@SITE@|$SITIO|g" -e "s|@TEMP@|$TEMP|g" \
-    011_Login/nginx.conf > "$TEMP/nginx.conf"
+    Login/nginx.conf > "$TEMP/nginx.conf"
 nginx -c "$TEMP/nginx.conf" -p "$TEMP"
 if ! ss -ltn | grep -q "127.0.0.1:25 "; then
     mkdir -p "$CORREO/tmp" "$CORREO/new" "$CORREO/cur"
