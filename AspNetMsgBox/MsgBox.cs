@@ -46,12 +46,12 @@ namespace AspNetMsgBox
 
         protected override void OnPreRender(EventArgs e) {
             if (!Page.IsClientScriptBlockRegistered("MsgBox")) {
-                Page.RegisterClientScriptBlock("MsgBox", FuncionJava1());
+                Page.RegisterClientScriptBlock("MsgBox", FuncionScriptCliente());
             }
         }
         
         //Funcion js que esocucha en el cliente para lanzar el pop up
-        private string FuncionJava1() {
+        private string FuncionScriptCliente() {
         string ClickHaElegidoSi = "MsgBoxTextoMensaje = \"\";";
         string ClickHaElegidoNo = "MsgBoxTextoMensaje = \"\";";
         string ClickHaElegidoOk = "MsgBoxTextoMensaje = \"\";";
