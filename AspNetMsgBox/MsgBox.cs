@@ -143,10 +143,10 @@ namespace AspNetMsgBox
                     Page.Response.Write(s.ToString());
                 } else {
                     // Mataneja el mensaje OK
-                    StringBuilder so = new StringBuilder();
-                    so.Append("<script>MsgBoxTipoMensaje=2; MsgBoxTextoMensaje=\"");
-                    so.Append(HttpUtility.JavaScriptStringEncode(mensajeDelMensaje.ToString()) + "\";</script>");
-                    Page.Response.Write(so.ToString());
+                    StringBuilder salidaOk = new StringBuilder();
+                    salidaOk.Append("<script>MsgBoxTipoMensaje=2; MsgBoxTextoMensaje=\"");
+                    salidaOk.Append(HttpUtility.JavaScriptStringEncode(mensajeDelMensaje.ToString()) + "\";</script>");
+                    Page.Response.Write(salidaOk.ToString());
                 }
             }
         }
