@@ -13,14 +13,14 @@ namespace Remuneraciones.BusinessObjects
 
 		#endregion
 
-        public Remuneraciones.DataSetFT.DSCosto LoadBrowse(string idEmrpesa, int Ano)
+        public Remuneraciones.DataSetFT.DSCosto LoadBrowse(string idEmpresa, int Ano)
         {
             SqlConnection _conn = null;
             try
             {
                 _conn = Municipalidad.Utils.UtilsDB.GetConnection(Utils.GetAnoConnection(Ano));
                 Remuneraciones.DataAccess.Costo ad_Costo = new Remuneraciones.DataAccess.Costo(_conn);
-                return ad_Costo.SelectBrowse(idEmrpesa);
+                return ad_Costo.SelectBrowse(idEmpresa);
             }
             catch (Exception expr_ExceptionTest)
             {
