@@ -23,9 +23,9 @@ namespace Remuneraciones.BusinessObjects
                 Remuneraciones.DataAccess.Afp ad_Afp = new Remuneraciones.DataAccess.Afp(_conn);
                 return ad_Afp.SelectByID(idAfp, Mes);
             }
-            catch (Exception expr_ExceptionTest)
+            catch (Exception ex)
             {
-                throw expr_ExceptionTest;
+                throw ex;
             }
             finally
             {

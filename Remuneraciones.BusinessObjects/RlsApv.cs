@@ -23,9 +23,9 @@ namespace Remuneraciones.BusinessObjects
                 Remuneraciones.DataAccess.Apv ad_Apv = new Remuneraciones.DataAccess.Apv(_conn);
                 return ad_Apv.SelectByID(idApv, Mes);
             }
-            catch (Exception expr_ExceptionTest)
+            catch (Exception ex)
             {
-                throw expr_ExceptionTest;
+                throw ex;
             }
             finally
             {

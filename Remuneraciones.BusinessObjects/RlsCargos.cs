@@ -22,9 +22,9 @@ namespace Remuneraciones.BusinessObjects
                 Remuneraciones.DataAccess.Cargos ad_Cargos = new Remuneraciones.DataAccess.Cargos(_conn);
                 return ad_Cargos.SelectBrowse(idEmpresa, Mes);
             }
-            catch (Exception expr_ExceptionTest)
+            catch (Exception ex)
             {
-                throw expr_ExceptionTest;
+                throw ex;
             }
             finally
             {

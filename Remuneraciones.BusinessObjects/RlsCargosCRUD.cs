@@ -34,9 +34,9 @@ namespace Remuneraciones.BusinessObjects
                 Remuneraciones.DataAccess.Cargos ad_Cargos = new Remuneraciones.DataAccess.Cargos(_connRemuneraciones);
                 return ad_Cargos.SelectAll();
             }
-            catch (Exception expr_ExceptionTest)
+            catch (Exception ex)
             {
-                throw expr_ExceptionTest;
+                throw ex;
             }
             finally
             {
@@ -58,9 +58,9 @@ namespace Remuneraciones.BusinessObjects
                 Remuneraciones.DataAccess.Cargos ad_Cargos = new Remuneraciones.DataAccess.Cargos(_conn);
                 return ad_Cargos.SelectByID(idNumero, idCargo, Mes);
             }
-            catch (Exception expr_ExceptionTest)
+            catch (Exception ex)
             {
-                throw expr_ExceptionTest;
+                throw ex;
             }
             finally
             {

@@ -24,9 +24,9 @@ namespace Remuneraciones.BusinessObjects
 				Remuneraciones.DataAccess.Ciudad ad_Ciudad = new Remuneraciones.DataAccess.Ciudad(_connRemuneraciones);
 				return ad_Ciudad.SelectByID(idCiudad);
             }
-			catch (Exception expr_ExceptionTest)
+			catch (Exception ex)
 			{	
-				throw expr_ExceptionTest;
+				throw ex;
 			}
 			finally
 			{

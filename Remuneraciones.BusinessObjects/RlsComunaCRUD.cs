@@ -25,9 +25,9 @@ namespace Remuneraciones.BusinessObjects
                 Remuneraciones.DataAccess.Comuna ad_Comuna = new Remuneraciones.DataAccess.Comuna(_connRemuneraciones);
                 return ad_Comuna.SelectByID(idComuna);
             }
-            catch (Exception expr_ExceptionTest)
+            catch (Exception ex)
             {
-                throw expr_ExceptionTest;
+                throw ex;
             }
             finally
             {

@@ -22,9 +22,9 @@ namespace Remuneraciones.BusinessObjects
                 Remuneraciones.DataAccess.Costo ad_Costo = new Remuneraciones.DataAccess.Costo(_conn);
                 return ad_Costo.SelectBrowse(idEmpresa);
             }
-            catch (Exception expr_ExceptionTest)
+            catch (Exception ex)
             {
-                throw expr_ExceptionTest;
+                throw ex;
             }
             finally
             {

@@ -34,9 +34,9 @@ namespace Remuneraciones.BusinessObjects
                 Remuneraciones.DataAccess.Costo ad_Costo = new Remuneraciones.DataAccess.Costo(_connRemuneraciones);
                 return ad_Costo.SelectAll();
             }
-            catch (Exception expr_ExceptionTest)
+            catch (Exception ex)
             {
-                throw expr_ExceptionTest;
+                throw ex;
             }
             finally
             {
@@ -58,9 +58,9 @@ namespace Remuneraciones.BusinessObjects
                 Remuneraciones.DataAccess.Costo ad_Costo = new Remuneraciones.DataAccess.Costo(_connRemuneraciones);
                 return ad_Costo.SelectByID(idIdentity);
             }
-            catch (Exception expr_ExceptionTest)
+            catch (Exception ex)
             {
-                throw expr_ExceptionTest;
+                throw ex;
             }
             finally
             {

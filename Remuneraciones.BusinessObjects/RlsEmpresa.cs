@@ -22,9 +22,9 @@ namespace Remuneraciones.BusinessObjects
                 Remuneraciones.DataAccess.Empresa ad_Empresa = new Remuneraciones.DataAccess.Empresa(_conn);
                 return ad_Empresa.SelectBrowse(idEmpresa, Mes);
             }
-            catch (Exception expr_ExceptionTest)
+            catch (Exception ex)
             {
-                throw expr_ExceptionTest;
+                throw ex;
             }
             finally
             {
@@ -43,9 +43,9 @@ namespace Remuneraciones.BusinessObjects
                 Remuneraciones.DataAccess.Empresa ad_Empresa = new Remuneraciones.DataAccess.Empresa(_conn);
                 return ad_Empresa.LastMonthActive(idEmpresa);
             }
-            catch (Exception expr_ExceptionTest)
+            catch (Exception ex)
             {
-                throw expr_ExceptionTest;
+                throw ex;
             }
             finally
             {
@@ -66,9 +66,9 @@ namespace Remuneraciones.BusinessObjects
                 Remuneraciones.DataAccess.Empresa ad_Empresa = new Remuneraciones.DataAccess.Empresa(_connRemuneraciones);
                 return ad_Empresa.SelectGeneral(idEmpresa, idSistema);
             }
-            catch (Exception expr_ExceptionTest)
+            catch (Exception ex)
             {
-                throw expr_ExceptionTest;
+                throw ex;
             }
             finally
             {

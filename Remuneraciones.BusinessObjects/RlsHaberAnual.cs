@@ -24,9 +24,9 @@ namespace Remuneraciones.BusinessObjects
                 Remuneraciones.DataAccess.HaberAnual ad_HaberAnual = new Remuneraciones.DataAccess.HaberAnual(_conn);
                 return ad_HaberAnual.SelectAll(idEmpresa);
             }
-            catch (Exception expr_ExceptionTest)
+            catch (Exception ex)
             {
-                throw expr_ExceptionTest;
+                throw ex;
             }
             finally
             {

@@ -24,9 +24,9 @@ namespace Remuneraciones.BusinessObjects
                 Remuneraciones.DataAccess.Horarios ad_Horario = new Remuneraciones.DataAccess.Horarios(_conn);
                 return ad_Horario.GetHorarios(idSindicato, idEmpresa, Mes);
 			}
-			catch (Exception expr_ExceptionTest)
+			catch (Exception ex)
 			{	
-				throw expr_ExceptionTest;
+				throw ex;
 			}
 			finally
 			{

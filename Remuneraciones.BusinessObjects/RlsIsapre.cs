@@ -23,9 +23,9 @@ namespace Remuneraciones.BusinessObjects
                 Remuneraciones.DataAccess.Isapre ad_Isapre = new Remuneraciones.DataAccess.Isapre(_conn);
                 return ad_Isapre.SelectByID(idIsapre, Mes);
             }
-            catch (Exception expr_ExceptionTest)
+            catch (Exception ex)
             {
-                throw expr_ExceptionTest;
+                throw ex;
             }
             finally
             {

@@ -30,9 +30,9 @@ namespace Remuneraciones.BusinessObjects
                 Remuneraciones.DataAccess.Sucursal ad_sucursal = new Remuneraciones.DataAccess.Sucursal(_conn);
                 return ad_sucursal.SelectAll();
             }
-            catch (Exception expr_ExceptionTest)
+            catch (Exception ex)
             {
-                throw expr_ExceptionTest;
+                throw ex;
             }
             finally
             {
@@ -51,9 +51,9 @@ namespace Remuneraciones.BusinessObjects
                 Remuneraciones.DataAccess.Sucursal ad_sucursal = new Remuneraciones.DataAccess.Sucursal(_conn);
                 return ad_sucursal.SelectBrowse(idEmpresa, Mes);
             }
-            catch (Exception expr_ExceptionTest)
+            catch (Exception ex)
             {
-                throw expr_ExceptionTest;
+                throw ex;
             }
             finally
             {

@@ -34,9 +34,9 @@ namespace Remuneraciones.BusinessObjects
 				Remuneraciones.DataAccess.Trabajador ad_Trabajador = new Remuneraciones.DataAccess.Trabajador(_connRemuneraciones);
 				return ad_Trabajador.SelectAll();
 			}
-			catch (Exception expr_ExceptionTest)
+			catch (Exception ex)
 			{	
-				throw expr_ExceptionTest;
+				throw ex;
 			}
 			finally
 			{
@@ -60,9 +60,9 @@ namespace Remuneraciones.BusinessObjects
 				Remuneraciones.DataAccess.Trabajador ad_Trabajador = new Remuneraciones.DataAccess.Trabajador(_connRemuneraciones);
 				return ad_Trabajador.SelectByID(idNumero, mes, idTrabajador);
             }
-			catch (Exception expr_ExceptionTest)
+			catch (Exception ex)
 			{	
-				throw expr_ExceptionTest;
+				throw ex;
 			}
 			finally
 			{
@@ -121,16 +121,16 @@ namespace Remuneraciones.BusinessObjects
 
 						trans.Commit();
 					}
-					catch (Exception expr_ExceptionRendaria)
+					catch (Exception ex)
 					{
 						trans.Rollback();
-						throw expr_ExceptionRendaria;
+						throw ex;
 					}
 				}
 			}
-			catch (Exception expr_ExceptionTest)
+			catch (Exception ex)
 			{	
-				throw expr_ExceptionTest;
+				throw ex;
 			}
 			finally
 			{
@@ -170,16 +170,16 @@ namespace Remuneraciones.BusinessObjects
 
 						trans.Commit();
 					}
-					catch (Exception expr_ExceptionRendaria)
+					catch (Exception ex)
 					{
 						trans.Rollback();
-						throw expr_ExceptionRendaria;
+						throw ex;
 					}
 				}
 			}
-			catch (Exception expr_ExceptionTest)
+			catch (Exception ex)
 			{	
-				throw expr_ExceptionTest;
+				throw ex;
 			}
 			finally
 			{

@@ -34,9 +34,9 @@ namespace Remuneraciones.BusinessObjects
 				Remuneraciones.DataAccess.UniNegocio ad_UniNegocio = new Remuneraciones.DataAccess.UniNegocio(_connRemuneraciones);
 				return ad_UniNegocio.SelectAll();
 			}
-			catch (Exception expr_ExceptionTest)
+			catch (Exception ex)
 			{	
-				throw expr_ExceptionTest;
+				throw ex;
 			}
 			finally
 			{
@@ -57,9 +57,9 @@ namespace Remuneraciones.BusinessObjects
 				Remuneraciones.DataAccess.UniNegocio ad_UniNegocio = new Remuneraciones.DataAccess.UniNegocio(_connRemuneraciones);
 				return ad_UniNegocio.SelectByID(idUniNegocio, idEmpresa);
             }
-			catch (Exception expr_ExceptionTest)
+			catch (Exception ex)
 			{	
-				throw expr_ExceptionTest;
+				throw ex;
 			}
 			finally
 			{
