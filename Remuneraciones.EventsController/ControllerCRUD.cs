@@ -11,14 +11,12 @@ namespace Remuneraciones.EventsController
   {
    RlsTrabajador rlsTrabajador = new RlsTrabajador();
 
-   DSTrabajador dsTrabajador = rlsTrabajador.LoadAll();
-   return (dsTrabajador);
+   return rlsTrabajador.LoadAll();
   }
 
   public DSTrabajador GetTrabajador(string idNumero, short mes, string idTrabajador, int Ano)
   {
-   DSTrabajador dsTrabajador = new RlsTrabajador().LoadByID(idNumero,mes,idTrabajador,Ano);
-   return (dsTrabajador);
+   return new RlsTrabajador().LoadByID(idNumero,mes,idTrabajador,Ano);
   }
 
   public long AddTrabajador(string idNumero, short mes, string idTrabajador, string idCargo, int idPais, string idSucursal, string idAfp, string idAfpInp, string idIsapre, string idHorario, string idCentro, string idUnidad, string idSindicatos, string nombre, string paterno, string materno, int rut, string dv, string direccion, string mail, string idComuna, byte estadoCivil, bool nacionalidad, DateTime horaEntrada, DateTime horaSalida, DateTime tiempoColacion, string telefono,  string afpIndemnizacion, bool aportIndemnizacion, byte tipoSueldo, byte tipoContrato, bool calculoSueldo, string profesion, bool sexo, DateTime fecNaci, DateTime fecIng, DateTime fecReconoce, DateTime fechaTermino, short modoApv, double montoApv, short modoAhorro, double montoAhorro, bool jubilado, short modoPactado, double montoPactado, short modoCotiAdicional, double montoCotAdicional, short modoLey18566, double montoLey18566, byte modoSueldo, double montoSueldo, int sueldoBase, int colacion, int movilizacion, short tipoGratificacion, int montoGratificacion, byte tramoCargas, short cargas, short cargasInvalides, bool cargasMaternales, short cargasRetroactivas, int montoRetroactivas, bool ley19404, bool seguroCesantia, short movimientoAfp, short movimientoIsapre, bool proporcionarIsapre, string fun, int impoLicencia, byte error, bool activo, string idUser, object foto, string idCtaContable, string unidad, string centro)
@@ -48,36 +46,31 @@ modoApv, montoApv, modoAhorro, montoAhorro, jubilado, modoPactado, montoPactado,
   {
    RlsCargos rlsCargos = new RlsCargos();
 
-   DSCargos dsCargos = rlsCargos.LoadAll();
-   return (dsCargos);
+   return rlsCargos.LoadAll();
   }
 
   public DSCargos GetCargos(string idNumero, string idCargo, int Mes, int Ano)
   {
-   DSCargos dsCargos = new RlsCargos().LoadByID(idNumero,idCargo,Mes,Ano);
-   return (dsCargos);
+   return new RlsCargos().LoadByID(idNumero,idCargo,Mes,Ano);
   }
   
   public DSCosto GetCostoAll()
   {
    RlsCosto rlsCosto = new RlsCosto();
 
-   DSCosto dsCosto = rlsCosto.LoadAll();
-   return (dsCosto);
+   return rlsCosto.LoadAll();
   }
 
   public DSCosto GetCosto(int idIdentity)
   {
-   DSCosto dsCosto = new RlsCosto().LoadByID(idIdentity);
-   return (dsCosto);
+   return new RlsCosto().LoadByID(idIdentity);
   }
   
   public DSSucursal GetSucursalAll(int Ano)
   {
    RlsSucursal rlsSucursal = new RlsSucursal();
 
-   DSSucursal dsSucursal = rlsSucursal.LoadAll(Ano);
-   return (dsSucursal);
+   return rlsSucursal.LoadAll(Ano);
   }
 
 
@@ -86,27 +79,23 @@ modoApv, montoApv, modoAhorro, montoAhorro, jubilado, modoPactado, montoPactado,
   {
    RlsUniNegocio rlsUniNegocio = new RlsUniNegocio();
 
-   DSUniNegocio dsUniNegocio = rlsUniNegocio.LoadAll();
-   return (dsUniNegocio);
+   return rlsUniNegocio.LoadAll();
   }
 
   public DSUniNegocio GetUniNegocio(string idUniNegocio, string idEmpresa)
   {
-   DSUniNegocio dsUniNegocio = new RlsUniNegocio().LoadByID(idUniNegocio, idEmpresa);
-   return (dsUniNegocio);
+   return new RlsUniNegocio().LoadByID(idUniNegocio, idEmpresa);
   }
 
     public DSComuna GetComuna(string idComuna)
         {
-   DSComuna dsComuna = new RlsComuna().LoadByID(idComuna);
-   return (dsComuna);
+   return new RlsComuna().LoadByID(idComuna);
   }
 
   public DSCiudad GetCiudad(string idCiudad)
   {
    RlsCiudad rlsciudad = new RlsCiudad();
-   DSCiudad dsciudad = rlsciudad.LoadByID(idCiudad);
-   return (dsciudad);
+   return rlsciudad.LoadByID(idCiudad);
   }
  }
 }
