@@ -94,8 +94,8 @@ modoApv, montoApv, modoAhorro, montoAhorro, jubilado, modoPactado, montoPactado,
 
   public DSCiudad GetCiudad(string idCiudad)
   {
-   RlsCiudad rlsciudad = new RlsCiudad();
-   return rlsciudad.LoadByID(idCiudad);
+   RlsCiudad rlsCiudad = new RlsCiudad();
+   return rlsCiudad.LoadByID(idCiudad);
   }
  }
 }
