@@ -14,7 +14,7 @@ namespace Remuneraciones.BusinessObjects
 		#endregion
     	
     	#region LoadByID
-    	public Remuneraciones.DataSetFT.DSHorarios LoadByID(string idSindicato, string idEmpresa, int Mes, int Ano)
+    	public Remuneraciones.DataSetFT.DSHorarios LoadByID(string idHorario, string idEmpresa, int Mes, int Ano)
     	{
 			SqlConnection _conn = null;
 			
@@ -22,7 +22,7 @@ namespace Remuneraciones.BusinessObjects
 			{
                 _conn = Municipalidad.Utils.UtilsDB.GetConnection(Utils.GetAnoConnection(Ano));
                 Remuneraciones.DataAccess.Horarios ad_Horario = new Remuneraciones.DataAccess.Horarios(_conn);
-                return ad_Horario.GetHorarios(idSindicato, idEmpresa, Mes);
+                return ad_Horario.GetHorarios(idHorario, idEmpresa, Mes);
 			}
 			catch (Exception ex)
 			{	

@@ -46,9 +46,9 @@ namespace Remuneraciones.EventsController
    return new RlsSindicato().LoadByID(idSindicato, idEmpresa, Mes, Ano);
   }
 
-  public DSHorarios GetHorarios(string idSindicato, string idEmpresa, int Mes, int Ano)
+  public DSHorarios GetHorarios(string idHorario, string idEmpresa, int Mes, int Ano)
   {
-   return new RlsHorario().LoadByID(idSindicato, idEmpresa, Mes, Ano);
+   return new RlsHorario().LoadByID(idHorario, idEmpresa, Mes, Ano);
   }
 
   public DSCargos GetCargosBrowse(string idEmpresa, int Mes, int Ano)
