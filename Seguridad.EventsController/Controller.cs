@@ -141,17 +141,17 @@ namespace Seguridad.EventsController
         }
         public DSEmpresas GetEmpresas(int idSistema, int idUsuario, Boolean Exist)
         {
-            RlsEmrpesa rlsEmpresa = new RlsEmrpesa();
+            RlsEmpresa rlsEmpresa = new RlsEmpresa();
             return rlsEmpresa.LoadEmpresasAll(idSistema, idUsuario, Exist);
         }
         public DSEmpresas GetEmpresas(int idSistema)
         {
-            RlsEmrpesa rlsEmpresa = new RlsEmrpesa();
+            RlsEmpresa rlsEmpresa = new RlsEmpresa();
             return rlsEmpresa.LoadEmpresasAll(idSistema);
         }
         public DSEmpresaAno GetEmpresasAno(String idEmpresa, Sistemas idSistema)
         {
-            RlsEmrpesa rlsEmpresa = new RlsEmrpesa();
+            RlsEmpresa rlsEmpresa = new RlsEmpresa();
             return rlsEmpresa.LoadEmpresasAno(idEmpresa, (int)idSistema);
         }
         public void UsuarioEmpresaSave(int idUsuarioWeb, int idSistema, ArrayList ArrayEmpresa)

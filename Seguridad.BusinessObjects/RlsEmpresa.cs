@@ -10,8 +10,8 @@ using Seguridad.BusinessObjects;
 
 
 namespace Seguridad.BusinessObjects {
-	public class RlsEmrpesa{
-		public RlsEmrpesa(){}
+	public class RlsEmpresa{
+		public RlsEmpresa(){}
 			
 		
 		/// <summary>
