@@ -149,7 +149,7 @@ namespace Seguridad.BusinessObjects
 			}
 		}
 
-		public DSUsuarioByEmpresaAndTrabajador LoadUsuarioByEmrpesaAndTrabajador(int RutEmpresa,string Usuario,int Sistema)
+		public DSUsuarioByEmpresaAndTrabajador LoadUsuarioByEmpresaAndTrabajador(int RutEmpresa,string Usuario,int Sistema)
 		{
 			SqlConnection sqlConnection = null;
 			try
@@ -167,7 +167,7 @@ namespace Seguridad.BusinessObjects
 				Seguridad.DataAccess.UsuarioWeb UsuarioWeb = new Seguridad.DataAccess.UsuarioWeb(sqlConnection);
 				
 				//Gets the users from the datasource
-				return UsuarioWeb.SelectUsuarioByEmrpesaAndTrabajador(RutEmpresa,Usuario,Sistema);
+				return UsuarioWeb.SelectUsuarioByEmpresaAndTrabajador(RutEmpresa,Usuario,Sistema);
 			}
 			catch(Exception ex)
 			{

@@ -115,7 +115,7 @@ namespace Seguridad.DataAccess {
 			return GetDSFT(ds);			
 		}
 
-		public DSUsuarioByEmpresaAndTrabajador SelectUsuarioByEmrpesaAndTrabajador(int RutEmpresa, string Usuario, int Sistema) {
+		public DSUsuarioByEmpresaAndTrabajador SelectUsuarioByEmpresaAndTrabajador(int RutEmpresa, string Usuario, int Sistema) {
 			DataSet ds;
 			try {
 				ds = UtilsDB.ExecuteDataset(_connection, _transaction, CommandType.StoredProcedure, "wSp_UsuarioByEmpresaAndTrabajador",

@@ -174,9 +174,9 @@ namespace Seguridad.EventsController
             DSUsuarioWeb wUsuario = new RlsUsuarioWeb().Filter(Rut, Nombre, Paterno, Materno);
             return wUsuario;
         }
-        public DSUsuarioByEmpresaAndTrabajador LoadUsuarioByEmrpesaAndTrabajador(int RutEmpresa, string Usuario, Sistemas idSistema)
+        public DSUsuarioByEmpresaAndTrabajador LoadUsuarioByEmpresaAndTrabajador(int RutEmpresa, string Usuario, Sistemas idSistema)
         {
-            DSUsuarioByEmpresaAndTrabajador wUsuario = new RlsUsuarioWeb().LoadUsuarioByEmrpesaAndTrabajador(RutEmpresa, Usuario, (int)idSistema);
+            DSUsuarioByEmpresaAndTrabajador wUsuario = new RlsUsuarioWeb().LoadUsuarioByEmpresaAndTrabajador(RutEmpresa, Usuario, (int)idSistema);
             return wUsuario;
         }
         public DSUsuarioWeb LoadUsuarioByTrabajador(string Usuario)

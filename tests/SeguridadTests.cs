@@ -28,7 +28,7 @@ namespace Tests
         [Fact]
         public void ElAdministradorDelSeedEntraConSuContrasena()
         {
-            DSUsuarioByEmpresaAndTrabajador ds = c.LoadUsuarioByEmrpesaAndTrabajador(RutEmpresa, "15234567", Controller.Sistemas.AsistenciaP);
+            DSUsuarioByEmpresaAndTrabajador ds = c.LoadUsuarioByEmpresaAndTrabajador(RutEmpresa, "15234567", Controller.Sistemas.AsistenciaP);
             var row = ds.UsuarioByEmpresaAndTrabajador[0];
             Assert.Equal(FormsAuthentication.HashPasswordForStoringInConfigFile("Sueldos2026" + row.SaltHash, "SHA1"), row.Password);
             Assert.Equal(2, row.TipoUsuario);
@@ -41,13 +41,13 @@ namespace Tests
         {
             string rut;
             int id = NuevoUsuario(out rut, cambiar: true, empresas: "001");
-            var row = c.LoadUsuarioByEmrpesaAndTrabajador(RutEmpresa, rut, Controller.Sistemas.AsistenciaP).UsuarioByEmpresaAndTrabajador[0];
+            var row = c.LoadUsuarioByEmpresaAndTrabajador(RutEmpresa, rut, Controller.Sistemas.AsistenciaP).UsuarioByEmpresaAndTrabajador[0];
             Assert.True(row.CambiarPasswordInicio);
             Assert.Equal(id, row.idUsuarioWeb);
-            Assert.Empty(c.LoadUsuarioByEmrpesaAndTrabajador(RutEmpresa + 1, rut, Controller.Sistemas.AsistenciaP).UsuarioByEmpresaAndTrabajador);
+            Assert.Empty(c.LoadUsuarioByEmpresaAndTrabajador(RutEmpresa + 1, rut, Controller.Sistemas.AsistenciaP).UsuarioByEmpresaAndTrabajador);
 
             c.UsuarioChangePassword(id, FormsAuthentication.HashPasswordForStoringInConfigFile("nueva" + "s2", "SHA1"), "s2");
-            row = c.LoadUsuarioByEmrpesaAndTrabajador(RutEmpresa, rut, Controller.Sistemas.AsistenciaP).UsuarioByEmpresaAndTrabajador[0];
+            row = c.LoadUsuarioByEmpresaAndTrabajador(RutEmpresa, rut, Controller.Sistemas.AsistenciaP).UsuarioByEmpresaAndTrabajador[0];
             Assert.False(row.CambiarPasswordInicio);
             Assert.Equal(FormsAuthentication.HashPasswordForStoringInConfigFile("nueva" + row.SaltHash, "SHA1"), row.Password);
         }
@@ -78,7 +78,7 @@ namespace Tests
             string rut;
             int id = NuevoUsuario(out rut, empresas: "001");
             c.SaveUsuarioWeb(id, rut, UtilsTools.ValidateRut(int.Parse(rut)), "Ana", "Prueba", "Soto", "", 3, false, false, Lista("001"));
-            Assert.Empty(c.LoadUsuarioByEmrpesaAndTrabajador(RutEmpresa, rut, Controller.Sistemas.AsistenciaP).UsuarioByEmpresaAndTrabajador);
+            Assert.Empty(c.LoadUsuarioByEmpresaAndTrabajador(RutEmpresa, rut, Controller.Sistemas.AsistenciaP).UsuarioByEmpresaAndTrabajador);
         }
 
         [Fact]

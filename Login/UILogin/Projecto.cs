@@ -99,7 +99,7 @@ namespace Login.UILogin
 
             ControllerSeguridad.Controller controller = ControllerSeguridad.Controller.GetInstance();
 
-            ds = controller.LoadUsuarioByEmrpesaAndTrabajador( RutEmpresa, Usuario,
+            ds = controller.LoadUsuarioByEmpresaAndTrabajador( RutEmpresa, Usuario,
                                                                 ControllerSeguridad.Controller.Sistemas.AsistenciaP );
             if (ds.Tables[0].Rows.Count == 0)
                 return false;
