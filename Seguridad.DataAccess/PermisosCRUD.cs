@@ -16,7 +16,7 @@ namespace Seguridad.DataAccess
 		}
 		public PermisosCRUD(SqlTransaction transaction)	
 		{
-			_connection = (SqlConnection)transaction.Connection;
+			_connection = transaction.Connection;
 		}
 		#endregion Construtores
 	}
