@@ -15,13 +15,11 @@ namespace Seguridad.EventsController
         public DSAuditoria GetAuditoriaAll()
         {
             RlsAuditoria wRlsAuditoria = new RlsAuditoria();
-            DSAuditoria wDS = wRlsAuditoria.LoadAll();
-            return wDS;
+            return wRlsAuditoria.LoadAll();
         }
         public DSAuditoria GetAuditoria(int idAuditoria)
         {
-            DSAuditoria wDS = new RlsAuditoria().LoadByID(idAuditoria);
-            return wDS;
+            return new RlsAuditoria().LoadByID(idAuditoria);
         }
         public int AddAuditoria(int idSistema, int idUsuario, DateTime fecha, int idRegistro, string descripcion, string accion, string codigoRegistro)
         {
@@ -43,21 +41,18 @@ namespace Seguridad.EventsController
         public DSUsuarioWeb GetUsuarioWebAll()
         {
             RlsUsuarioWeb wRlsUsuarioWeb = new RlsUsuarioWeb();
-            DSUsuarioWeb wDS = wRlsUsuarioWeb.LoadAll();
-            return wDS;
+            return wRlsUsuarioWeb.LoadAll();
         }
         public DSUsuarioWeb GetUsuarioWeb(int idUsuarioWeb)
         {
-            DSUsuarioWeb wDS = new RlsUsuarioWeb().LoadByID(idUsuarioWeb);
-            return wDS;
+            return new RlsUsuarioWeb().LoadByID(idUsuarioWeb);
         }
         public int AddUsuarioWeb(string rut, string dV, string nombre, string paterno, string materno, string mail, int tipoUsuario, bool habilitada, bool cambiarPasswordInicio, string contrasena, string saltHash, int idSistema, ArrayList wLista)
         {
             SglUsuarioWeb wSgl = new SglUsuarioWeb(rut, dV, nombre, paterno, materno, mail, tipoUsuario, habilitada, cambiarPasswordInicio, contrasena, saltHash);
             RlsUsuarioWeb wRls = new RlsUsuarioWeb();
             wSgl.idUsuarioWeb = Int32.MinValue;
-            int wResult = wRls.Add(wSgl, idSistema, wLista);
-            return wResult;
+            return wRls.Add(wSgl, idSistema, wLista);
         }
         public void SaveUsuarioWeb(int idUsuarioWeb, string rut, string dV, string nombre, string paterno, string materno, string mail, int tipoUsuario, bool habilitada, bool cambiarPasswordInicio, ArrayList wList)
         {
@@ -73,13 +68,11 @@ namespace Seguridad.EventsController
         public DSModuloWeb GetModuloWebAll()
         {
             RlsModuloWeb wRlsModuloWeb = new RlsModuloWeb();
-            DSModuloWeb wDS = wRlsModuloWeb.LoadAll();
-            return wDS;
+            return wRlsModuloWeb.LoadAll();
         }
         public DSModuloWeb GetModuloWeb(int idModuloWeb)
         {
-            DSModuloWeb wDS = new RlsModuloWeb().LoadByID(idModuloWeb);
-            return wDS;
+            return new RlsModuloWeb().LoadByID(idModuloWeb);
         }
         public int AddModuloWeb(int idSistema, string link, string nombreDisplay, int nivel, int idNivelAnterior, bool enableInAdmin, bool enableInUser)
         {
@@ -171,33 +164,27 @@ namespace Seguridad.EventsController
         }
         public DSUsuarioWeb UsuarioFilter(string Rut, string Nombre, string Paterno, string Materno)
         {
-            DSUsuarioWeb wUsuario = new RlsUsuarioWeb().Filter(Rut, Nombre, Paterno, Materno);
-            return wUsuario;
+            return new RlsUsuarioWeb().Filter(Rut, Nombre, Paterno, Materno);
         }
         public DSUsuarioByEmpresaAndTrabajador LoadUsuarioByEmpresaAndTrabajador(int RutEmpresa, string Usuario, Sistemas idSistema)
         {
-            DSUsuarioByEmpresaAndTrabajador wUsuario = new RlsUsuarioWeb().LoadUsuarioByEmpresaAndTrabajador(RutEmpresa, Usuario, (int)idSistema);
-            return wUsuario;
+            return new RlsUsuarioWeb().LoadUsuarioByEmpresaAndTrabajador(RutEmpresa, Usuario, (int)idSistema);
         }
         public DSUsuarioWeb LoadUsuarioByTrabajador(string Usuario)
         {
-            DSUsuarioWeb wUsuario = new RlsUsuarioWeb().LoadUsuarioByTrabajador(Usuario);
-            return wUsuario;
+            return new RlsUsuarioWeb().LoadUsuarioByTrabajador(Usuario);
         }
         public DSSucursal GetUsuarioSucursal(string idEmpresa, int idUsuario, int idSistema)
         {
-            DSSucursal wUsuario = new RlsUsuarioWeb().LoadUsuarioSucursal(idEmpresa, idUsuario, idSistema);
-            return wUsuario;
+            return new RlsUsuarioWeb().LoadUsuarioSucursal(idEmpresa, idUsuario, idSistema);
         }
         public DSPermisosByUsuarioAndSistema GetPermisos(int idSistema, int idUsuario)
         {
-            DSPermisosByUsuarioAndSistema wPermisos = new RlsPermisos().LoadPermisos(idSistema, idUsuario);
-            return wPermisos;
+            return new RlsPermisos().LoadPermisos(idSistema, idUsuario);
         }
         public DSPermisosByUsuarioAndSistema GetPermisos(int idSistema, int idUsuario, string idSucursal)
         {
-            DSPermisosByUsuarioAndSistema wPermisos = new RlsPermisos().LoadPermisos(idSistema, idUsuario, idSucursal);
-            return wPermisos;
+            return new RlsPermisos().LoadPermisos(idSistema, idUsuario, idSucursal);
         }
         public void SavePermisos(int idUsuarioWeb, int idSistema, ArrayList ArrayEmpresa, ArrayList ArraySucursal, DSPermisos wPermisos)
         {
