@@ -21,14 +21,14 @@ namespace Remuneraciones.DataAccess
             {
                 ds = UtilsDB.ExecuteDataset(this._connection, this._transaction, CommandType.StoredProcedure, "uSp_ResumenRemuneracionesDesglose",
                         UtilsDB.MP("@idNumero", SqlDbType.VarChar, 3, (idEmpresa == "" ? null : idEmpresa)),
-                        UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes == -2147483648 ? null : (object)Mes)),
+                        UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes == int.MinValue ? null : (object)Mes)),
                         UtilsDB.MP("@idSucursalIni", SqlDbType.VarChar, 3, (SucursalIni == "" ? null : SucursalIni)),
                         UtilsDB.MP("@idSucursalFin", SqlDbType.VarChar, 3, (SucursalFin == "" ? null : SucursalFin)),
                         UtilsDB.MP("@TrabajadorIni", SqlDbType.VarChar, 8, (TrabajadorIni == "" ? null : TrabajadorIni)),
                         UtilsDB.MP("@TrabajadorFin", SqlDbType.VarChar, 8, (TrabajadorFin == "" ? null : TrabajadorFin)),
                         UtilsDB.MP("@UnidadIni", SqlDbType.VarChar, 3, (UnidadIni == "" ? null : UnidadIni)),
                         UtilsDB.MP("@UnidadFin", SqlDbType.VarChar, 3, (UnidadFin == "" ? null : UnidadFin)),
-                        UtilsDB.MP("@SEmp", SqlDbType.Int, 0, (SEmp == -2147483648 ? null : (object)SEmp)),
+                        UtilsDB.MP("@SEmp", SqlDbType.Int, 0, (SEmp == int.MinValue ? null : (object)SEmp)),
                         UtilsDB.MP("@CentroIni", SqlDbType.VarChar, 5, (CentroIni == "" ? null : CentroIni)),
                         UtilsDB.MP("@CentroFin", SqlDbType.VarChar, 5, (CentroFin == "" ? null : CentroFin))
                     );
@@ -86,7 +86,7 @@ namespace Remuneraciones.DataAccess
             {
                 ds = UtilsDB.ExecuteDataset(this._connection, this._transaction, CommandType.Text, "select * from uFn_LiquidacionCtasCorrientes(@idNumero, @Mes, @idTrabajador)",
                         UtilsDB.MP("@idNumero", SqlDbType.VarChar, 3, (idEmpresa == "" ? null : idEmpresa)),
-                        UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes== -2147483648 ? null : (object)Mes)),
+                        UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes== int.MinValue ? null : (object)Mes)),
                         UtilsDB.MP("@idTrabajador", SqlDbType.VarChar, 8, (idTrabajador == "" ? null : idTrabajador))
                     );
             }
@@ -106,7 +106,7 @@ namespace Remuneraciones.DataAccess
             {
                 ds = UtilsDB.ExecuteDataset(this._connection, this._transaction, CommandType.StoredProcedure, "uSp_LiquidaFiltra",
                         UtilsDB.MP("@idNumero", SqlDbType.VarChar, 3, (idEmpresa == "" ? null : idEmpresa)),
-                        UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes == -2147483648 ? null : (object)Mes)),
+                        UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes == int.MinValue ? null : (object)Mes)),
                         UtilsDB.MP("@idSucursalIni", SqlDbType.VarChar, 3, (SucursalIni == "" ? null : SucursalIni)),
                         UtilsDB.MP("@idSucursalFin", SqlDbType.VarChar, 3, (SucursalFin == "" ? null : SucursalFin)),
                         UtilsDB.MP("@TrabajadorIni", SqlDbType.VarChar, 8, (TrabajadorIni == "" ? null : TrabajadorIni)),
@@ -115,7 +115,7 @@ namespace Remuneraciones.DataAccess
                         UtilsDB.MP("@UnidadFin", SqlDbType.VarChar, 3, (UnidadFin == "" ? null : UnidadFin)),
                         UtilsDB.MP("@CentroIni", SqlDbType.VarChar, 5, (CentroIni == "" ? null : CentroIni)),
                         UtilsDB.MP("@CentroFin", SqlDbType.VarChar, 5, (CentroFin == "" ? null : CentroFin)),
-                        UtilsDB.MP("@Ano", SqlDbType.Int, 0, (Ano == -2147483648 ? null : (object)Ano))
+                        UtilsDB.MP("@Ano", SqlDbType.Int, 0, (Ano == int.MinValue ? null : (object)Ano))
                     );
             }
             catch (Exception Ex)
@@ -170,7 +170,7 @@ namespace Remuneraciones.DataAccess
             {
                 ds = UtilsDB.ExecuteDataset(this._connection, this._transaction, CommandType.StoredProcedure, "uSp_LibroRemuneracion",
                         UtilsDB.MP("@idNumero", SqlDbType.VarChar, 3, (idEmpresa == "" ? null : idEmpresa)),
-                        UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes == -2147483648 ? null : (object)Mes)),
+                        UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes == int.MinValue ? null : (object)Mes)),
                         UtilsDB.MP("@idSucursalIni", SqlDbType.VarChar, 3, (SucursalIni == "" ? null : SucursalIni)),
                         UtilsDB.MP("@idSucursalFin", SqlDbType.VarChar, 3, (SucursalFin == "" ? null : SucursalFin)),
                         UtilsDB.MP("@TrabajadorIni", SqlDbType.VarChar, 8, (TrabajadorIni == "" ? null : TrabajadorIni)),
@@ -180,7 +180,7 @@ namespace Remuneraciones.DataAccess
                         UtilsDB.MP("@SEmp", SqlDbType.Int, 0, SEmp),
                         UtilsDB.MP("@CentroIni", SqlDbType.VarChar, 5, (CentroIni == "" ? null : CentroIni)),
                         UtilsDB.MP("@CentroFin", SqlDbType.VarChar, 5, (CentroFin == "" ? null : CentroFin)),
-                        UtilsDB.MP("@Ano", SqlDbType.Int, 0, (Ano == -2147483648 ? null : (object)Ano))
+                        UtilsDB.MP("@Ano", SqlDbType.Int, 0, (Ano == int.MinValue ? null : (object)Ano))
                     );
             }
             catch (Exception Ex)
@@ -231,7 +231,7 @@ namespace Remuneraciones.DataAccess
             {
                 ds = UtilsDB.ExecuteDataset(this._connection, this._transaction, CommandType.StoredProcedure, "uSp_LibroRemuneracionExcel",
                         UtilsDB.MP("@idNumero", SqlDbType.VarChar, 3, (idEmpresa == "" ? null : idEmpresa)),
-                        UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes == -2147483648 ? null : (object)Mes)),
+                        UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes == int.MinValue ? null : (object)Mes)),
                         UtilsDB.MP("@idSucursalIni", SqlDbType.VarChar, 3, (SucursalIni == "" ? null : SucursalIni)),
                         UtilsDB.MP("@idSucursalFin", SqlDbType.VarChar, 3, (SucursalFin == "" ? null : SucursalFin)),
                         UtilsDB.MP("@TrabajadorIni", SqlDbType.VarChar, 8, (TrabajadorIni == "" ? null : TrabajadorIni)),
@@ -241,7 +241,7 @@ namespace Remuneraciones.DataAccess
                         UtilsDB.MP("@SEmp", SqlDbType.Int, 0, SEmp),
                         UtilsDB.MP("@CentroIni", SqlDbType.VarChar, 5, (CentroIni == "" ? null : CentroIni)),
                         UtilsDB.MP("@CentroFin", SqlDbType.VarChar, 5, (CentroFin == "" ? null : CentroFin)),
-                        UtilsDB.MP("@Ano", SqlDbType.Int, 0, (Ano == -2147483648 ? null : (object)Ano)),
+                        UtilsDB.MP("@Ano", SqlDbType.Int, 0, (Ano == int.MinValue ? null : (object)Ano)),
                         UtilsDB.MP("@TipoExcel", SqlDbType.Int, 0, 0)
                     );
             }
@@ -296,7 +296,7 @@ namespace Remuneraciones.DataAccess
             {
                 ds = UtilsDB.ExecuteDataset(this._connection, this._transaction, CommandType.StoredProcedure, "uSp_ResumenRemuneraciones",
                         UtilsDB.MP("@idNumero", SqlDbType.VarChar, 3, (idEmpresa == "" ? null : idEmpresa)),
-                        UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes == -2147483648 ? null : (object)Mes)),
+                        UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes == int.MinValue ? null : (object)Mes)),
                         UtilsDB.MP("@idSucursalIni", SqlDbType.VarChar, 3, (SucursalIni == "" ? null : SucursalIni)),
                         UtilsDB.MP("@idSucursalFin", SqlDbType.VarChar, 3, (SucursalFin == "" ? null : SucursalFin)),
                         UtilsDB.MP("@TrabajadorIni", SqlDbType.VarChar, 8, (TrabajadorIni == "" ? null : TrabajadorIni)),
@@ -359,7 +359,7 @@ namespace Remuneraciones.DataAccess
             {
                 ds = UtilsDB.ExecuteDataset(this._connection, this._transaction, CommandType.StoredProcedure, "Usp_ListadoVacacionesPendientes",
                         UtilsDB.MP("@idNumero", SqlDbType.VarChar, 3, (idEmpresa == "" ? null : idEmpresa)),
-                        UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes == -2147483648 ? null : (object)Mes)),
+                        UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes == int.MinValue ? null : (object)Mes)),
                         UtilsDB.MP("@idSucursalIni", SqlDbType.VarChar, 3, (idSucursalIni == "" ? null : idSucursalIni)),
                         UtilsDB.MP("@idSucursalFin", SqlDbType.VarChar, 3, (idSucursalFin == "" ? null : idSucursalFin)),
                         UtilsDB.MP("@idTrabajadorIni", SqlDbType.VarChar, 8, (TrabajadorIni == "" ? null : TrabajadorIni)),
@@ -368,9 +368,9 @@ namespace Remuneraciones.DataAccess
                         UtilsDB.MP("@UnidadFin", SqlDbType.VarChar, 3, (UnidadFin == "" ? null : UnidadFin)),
                         UtilsDB.MP("@CentroIni", SqlDbType.VarChar, 5, (CentroIni == "" ? null : CentroIni)),
                         UtilsDB.MP("@CentroFin", SqlDbType.VarChar, 5, (CentroFin == "" ? null : CentroFin)),
-                        UtilsDB.MP("@Tipo", SqlDbType.Int, 0, (Tipo == -2147483648 ? null : (object)Tipo)),
+                        UtilsDB.MP("@Tipo", SqlDbType.Int, 0, (Tipo == int.MinValue ? null : (object)Tipo)),
                         UtilsDB.MP("@Fecha", SqlDbType.DateTime, 0, (Fecha == System.DateTime.MinValue ? null : (object)Fecha)),
-                        UtilsDB.MP("@AnoTope", SqlDbType.Int, 0, (AnoTope == -2147483648 ? null : (object)AnoTope))
+                        UtilsDB.MP("@AnoTope", SqlDbType.Int, 0, (AnoTope == int.MinValue ? null : (object)AnoTope))
                     );
             }
             catch (Exception Ex)
@@ -424,7 +424,7 @@ namespace Remuneraciones.DataAccess
             {
                 ds = UtilsDB.ExecuteDataset(this._connection, this._transaction, CommandType.StoredProcedure, "Usp_ListadoProvisionVacaciones",
                         UtilsDB.MP("@idNumero", SqlDbType.VarChar, 3, (idEmpresa == "" ? null : idEmpresa)),
-                        UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes == -2147483648 ? null : (object)Mes)),
+                        UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes == int.MinValue ? null : (object)Mes)),
                         UtilsDB.MP("@idSucursalIni", SqlDbType.VarChar, 3, (idSucursalIni == "" ? null : idSucursalIni)),
                         UtilsDB.MP("@idSucursalFin", SqlDbType.VarChar, 3, (idSucursalFin == "" ? null : idSucursalFin)),
                         UtilsDB.MP("@idTrabajadorIni", SqlDbType.VarChar, 8, (TrabajadorIni == "" ? null : TrabajadorIni)),
@@ -433,10 +433,10 @@ namespace Remuneraciones.DataAccess
                         UtilsDB.MP("@UnidadFin", SqlDbType.VarChar, 3, (UnidadFin == "" ? null : UnidadFin)),
                         UtilsDB.MP("@CentroIni", SqlDbType.VarChar, 5, (CentroIni == "" ? null : CentroIni)),
                         UtilsDB.MP("@CentroFin", SqlDbType.VarChar, 5, (CentroFin == "" ? null : CentroFin)),
-                        UtilsDB.MP("@Tipo", SqlDbType.Int, 0, (Tipo == -2147483648 ? null : (object)Tipo)),
+                        UtilsDB.MP("@Tipo", SqlDbType.Int, 0, (Tipo == int.MinValue ? null : (object)Tipo)),
                         UtilsDB.MP("@Fecha", SqlDbType.DateTime, 0, (Fecha == System.DateTime.MinValue ? null : (object)Fecha)),
                         UtilsDB.MP("@FechaProv", SqlDbType.DateTime, 0, (FechaProv == System.DateTime.MinValue ? null : (object)FechaProv)),
-                        UtilsDB.MP("@Ano", SqlDbType.Int, 0, (Ano == -2147483648 ? null : (object)Ano))
+                        UtilsDB.MP("@Ano", SqlDbType.Int, 0, (Ano == int.MinValue ? null : (object)Ano))
                     );
             }
             catch (Exception Ex)
@@ -493,7 +493,7 @@ namespace Remuneraciones.DataAccess
                         UtilsDB.MP("@idNumero", SqlDbType.VarChar, 3, (idEmpresa == "" ? null : idEmpresa)),
                         UtilsDB.MP("@TrabajadorIni", SqlDbType.VarChar, 8, (TrabajadorIni == "" ? null : TrabajadorIni)),
                         UtilsDB.MP("@TrabajadorFin", SqlDbType.VarChar, 8, (TrabajadorFin == "" ? null : TrabajadorFin)),
-                        UtilsDB.MP("@Ano", SqlDbType.Int, 0, (Ano == -2147483648 ? null : (object)Ano))
+                        UtilsDB.MP("@Ano", SqlDbType.Int, 0, (Ano == int.MinValue ? null : (object)Ano))
                     );
 
 
@@ -550,11 +550,11 @@ namespace Remuneraciones.DataAccess
             {
                 ds = UtilsDB.ExecuteDataset(this._connection, this._transaction, CommandType.StoredProcedure, "uSp_Certificados",
                         UtilsDB.MP("@idNumero", SqlDbType.VarChar, 3, (idEmpresa == "" ? null : idEmpresa)),
-                        UtilsDB.MP("@TrabajadorIni", SqlDbType.Int, 0, (TrabajadorIni == -2147483648 ? null : (object)TrabajadorIni)),
-                        UtilsDB.MP("@TrabajadorFin", SqlDbType.Int, 0, (TrabajadorFin == -2147483648 ? null : (object)TrabajadorFin)),
-                        UtilsDB.MP("@MesIni", SqlDbType.SmallInt, 0, (MesIni == -32768 ? null : (object)MesIni)),
-                        UtilsDB.MP("@MesFin", SqlDbType.SmallInt, 0, (MesFin == -32768 ? null : (object)MesFin)),
-                        UtilsDB.MP("@Periodo", SqlDbType.Int, 0, (Periodo == -2147483648 ? null : (object)Periodo))
+                        UtilsDB.MP("@TrabajadorIni", SqlDbType.Int, 0, (TrabajadorIni == int.MinValue ? null : (object)TrabajadorIni)),
+                        UtilsDB.MP("@TrabajadorFin", SqlDbType.Int, 0, (TrabajadorFin == int.MinValue ? null : (object)TrabajadorFin)),
+                        UtilsDB.MP("@MesIni", SqlDbType.SmallInt, 0, (MesIni == short.MinValue ? null : (object)MesIni)),
+                        UtilsDB.MP("@MesFin", SqlDbType.SmallInt, 0, (MesFin == short.MinValue ? null : (object)MesFin)),
+                        UtilsDB.MP("@Periodo", SqlDbType.Int, 0, (Periodo == int.MinValue ? null : (object)Periodo))
                     );
 
                 if (ds.Tables[0].Rows.Count == 0)
@@ -626,8 +626,8 @@ namespace Remuneraciones.DataAccess
                                             UtilsDB.MP("@TipoInforme", SqlDbType.Int, 0, 2),
                                             UtilsDB.MP("@idHaberDesde", SqlDbType.VarChar, 3, (HaberIni == "" ? null : HaberIni)),
                                             UtilsDB.MP("@idHaberHasta", SqlDbType.VarChar, 3, (HaberFin == "" ? null : HaberFin)),
-                                            UtilsDB.MP("@MesDesde", SqlDbType.Int, 0, (MesIni == -2147483648 ? null : (object)MesIni)),
-                                            UtilsDB.MP("@MesHasta", SqlDbType.Int, 0, (MesFin == -2147483648 ? null : (object)MesFin))
+                                            UtilsDB.MP("@MesDesde", SqlDbType.Int, 0, (MesIni == int.MinValue ? null : (object)MesIni)),
+                                            UtilsDB.MP("@MesHasta", SqlDbType.Int, 0, (MesFin == int.MinValue ? null : (object)MesFin))
                                             );
             }
             catch (Exception Ex)
@@ -694,8 +694,8 @@ namespace Remuneraciones.DataAccess
                                             UtilsDB.MP("@TipoInforme", SqlDbType.Int, 0, 1),
                                             UtilsDB.MP("@idHaberDesde", SqlDbType.VarChar, 3, (HaberIni == "" ? null : HaberIni)),
                                             UtilsDB.MP("@idHaberHasta", SqlDbType.VarChar, 3, (HaberFin == "" ? null : HaberFin)),
-                                            UtilsDB.MP("@MesDesde", SqlDbType.Int, 0, (MesIni == -2147483648 ? null : (object)MesIni)),
-                                            UtilsDB.MP("@MesHasta", SqlDbType.Int, 0, (MesFin == -2147483648 ? null : (object)MesFin))
+                                            UtilsDB.MP("@MesDesde", SqlDbType.Int, 0, (MesIni == int.MinValue ? null : (object)MesIni)),
+                                            UtilsDB.MP("@MesHasta", SqlDbType.Int, 0, (MesFin == int.MinValue ? null : (object)MesFin))
                                             );
             }
             catch (Exception Ex)
@@ -749,7 +749,7 @@ namespace Remuneraciones.DataAccess
             {
                 ds = UtilsDB.ExecuteDataset(this._connection, this._transaction, CommandType.StoredProcedure, "Usp_ListadoVacacionesWeb",
                         UtilsDB.MP("@idNumero", SqlDbType.VarChar, 3, (idEmpresa == "" ? null : idEmpresa)),
-                        UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes == -2147483648 ? null : (object)Mes)),
+                        UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes == int.MinValue ? null : (object)Mes)),
                         UtilsDB.MP("@idTrabajador", SqlDbType.VarChar, 8, (idTrabajador == "" ? null : idTrabajador)),
                         UtilsDB.MP("@Detalle", SqlDbType.Bit, 0, true)
                     );
@@ -805,7 +805,7 @@ namespace Remuneraciones.DataAccess
             {
                 ds = UtilsDB.ExecuteDataset(this._connection, this._transaction, CommandType.StoredProcedure, "Usp_ListadoVacacionesWeb",
                         UtilsDB.MP("@idNumero", SqlDbType.VarChar, 3, (idEmpresa == "" ? null : idEmpresa)),
-                        UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes == -2147483648 ? null : (object)Mes)),
+                        UtilsDB.MP("@Mes", SqlDbType.Int, 0, (Mes == int.MinValue ? null : (object)Mes)),
                         UtilsDB.MP("@idTrabajador", SqlDbType.VarChar, 8, (idTrabajador == "" ? null : idTrabajador)),
                         UtilsDB.MP("@Detalle", SqlDbType.Bit, 0, false)
                     );
