@@ -187,9 +187,9 @@ namespace Remuneraciones.DataAccess
             {
                 throw Ex;
             }
-            return GetDSFTLibroReumeracion(ds);
+            return GetDSFTLibroRemuneracion(ds);
         }
-        internal DSLibroRemuneraciones GetDSFTLibroReumeracion(System.Data.DataSet ds)
+        internal DSLibroRemuneraciones GetDSFTLibroRemuneracion(System.Data.DataSet ds)
         {
             DSLibroRemuneraciones dsFT = new DSLibroRemuneraciones();
 
@@ -249,9 +249,9 @@ namespace Remuneraciones.DataAccess
             {
                 throw Ex;
             }
-            return GetDSFTLibroReumeracionExcel(ds);
+            return GetDSFTLibroRemuneracionExcel(ds);
         }
-        internal DSLibroRemuneracionesExcel GetDSFTLibroReumeracionExcel(System.Data.DataSet ds)
+        internal DSLibroRemuneracionesExcel GetDSFTLibroRemuneracionExcel(System.Data.DataSet ds)
         {
             DSLibroRemuneracionesExcel dsFT = new DSLibroRemuneracionesExcel();
 
