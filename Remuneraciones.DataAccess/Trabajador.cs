@@ -141,13 +141,13 @@ namespace Remuneraciones.DataAccess
             while (dr.Read()) {
 				DSTrabajadorBrowse.TrabajadorBrowseRow drDest = dsAux.TrabajadorBrowse.NewTrabajadorBrowseRow();
 
-				drDest.idTrabajador = dr.IsDBNull(dr.GetOrdinal("IdTrabajador")) ? "" : (string)dr.GetString(dr.GetOrdinal("IdTrabajador"));
-                drDest.Rutt = dr.IsDBNull(dr.GetOrdinal("Rutt")) ? Int32.MinValue : (int)dr.GetInt32(dr.GetOrdinal("Rutt"));
-                drDest.Nombre = dr.IsDBNull(dr.GetOrdinal("Nombre")) ? "" : (string)dr.GetString(dr.GetOrdinal("Nombre"));
-                drDest.Paterno = dr.IsDBNull(dr.GetOrdinal("Paterno")) ? "" : (string)dr.GetString(dr.GetOrdinal("Paterno"));
-                drDest.Materno = dr.IsDBNull(dr.GetOrdinal("Materno")) ? "" : (string)dr.GetString(dr.GetOrdinal("Materno"));
-                drDest.Rut = dr.IsDBNull(dr.GetOrdinal("Rut")) ? "" : (string)dr.GetString(dr.GetOrdinal("Rut"));
-                drDest.Activo = dr.IsDBNull(dr.GetOrdinal("Activo")) ? "" : (string)dr.GetString(dr.GetOrdinal("Activo"));
+				drDest.idTrabajador = dr.IsDBNull(dr.GetOrdinal("IdTrabajador")) ? "" : dr.GetString(dr.GetOrdinal("IdTrabajador"));
+                drDest.Rutt = dr.IsDBNull(dr.GetOrdinal("Rutt")) ? Int32.MinValue : dr.GetInt32(dr.GetOrdinal("Rutt"));
+                drDest.Nombre = dr.IsDBNull(dr.GetOrdinal("Nombre")) ? "" : dr.GetString(dr.GetOrdinal("Nombre"));
+                drDest.Paterno = dr.IsDBNull(dr.GetOrdinal("Paterno")) ? "" : dr.GetString(dr.GetOrdinal("Paterno"));
+                drDest.Materno = dr.IsDBNull(dr.GetOrdinal("Materno")) ? "" : dr.GetString(dr.GetOrdinal("Materno"));
+                drDest.Rut = dr.IsDBNull(dr.GetOrdinal("Rut")) ? "" : dr.GetString(dr.GetOrdinal("Rut"));
+                drDest.Activo = dr.IsDBNull(dr.GetOrdinal("Activo")) ? "" : dr.GetString(dr.GetOrdinal("Activo"));
                 drDest.Error = dr.IsDBNull(dr.GetOrdinal("Error")) ? Int16.MinValue : (short)dr.GetByte(dr.GetOrdinal("Error"));
 
                 dsAux.TrabajadorBrowse.AddTrabajadorBrowseRow(drDest);
