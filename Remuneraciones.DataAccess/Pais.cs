@@ -43,11 +43,10 @@ namespace Remuneraciones.DataAccess
         internal DSPais GetDSFT(DataSet ds)
         {
             DSPais dsAux = new DSPais();
-            DataRow drDest, drOri;
+            DataRow drDest;
 
-            foreach (DataRow drOri_loopVariable in ds.Tables[0].Rows)
+            foreach (DataRow drOri in ds.Tables[0].Rows)
             {
-                drOri = drOri_loopVariable;
                 drDest = dsAux.Tables[0].NewRow();
 
                 foreach (DataColumn dc in dsAux.Tables[0].Columns) drDest[dc.ColumnName] = drOri[dc.ColumnName];

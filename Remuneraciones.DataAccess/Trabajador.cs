@@ -86,11 +86,10 @@ namespace Remuneraciones.DataAccess
         internal DSTrabajadorCtaCte GetDSFTTrabajadorCtaCte(DataSet ds)
         {
             DSTrabajadorCtaCte dsAux = new DSTrabajadorCtaCte();
-            DataRow drDest, drOri;
+            DataRow drDest;
 
-            foreach (DataRow drOri_loopVariable in ds.Tables[0].Rows)
+            foreach (DataRow drOri in ds.Tables[0].Rows)
             {
-                drOri = drOri_loopVariable;
                 drDest = dsAux.Tables[0].NewRow();
 
                 foreach (DataColumn dc in dsAux.Tables[0].Columns) drDest[dc.ColumnName] = drOri[dc.ColumnName];
@@ -117,11 +116,10 @@ namespace Remuneraciones.DataAccess
         internal DSTrabajadorAPV GetDSFTTrabajadorApv(DataSet ds)
         {
             DSTrabajadorAPV dsAux = new DSTrabajadorAPV();
-            DataRow drDest, drOri;
+            DataRow drDest;
 
-            foreach (DataRow drOri_loopVariable in ds.Tables[0].Rows)
+            foreach (DataRow drOri in ds.Tables[0].Rows)
             {
-                drOri = drOri_loopVariable;
                 drDest = dsAux.Tables[0].NewRow();
 
                 foreach (DataColumn dc in dsAux.Tables[0].Columns) drDest[dc.ColumnName] = drOri[dc.ColumnName];
@@ -196,11 +194,10 @@ namespace Remuneraciones.DataAccess
         internal DSTrabajador GetDSFTTrabajador(DataSet ds)
         {
             DSTrabajador dsAux = new DSTrabajador();
-            DataRow drDest, drOri;
+            DataRow drDest;
 
-            foreach (DataRow drOri_loopVariable in ds.Tables[0].Rows)
+            foreach (DataRow drOri in ds.Tables[0].Rows)
             {
-                drOri = drOri_loopVariable;
                 drDest = dsAux.Tables[0].NewRow();
 
                 foreach (DataColumn dc in dsAux.Tables[0].Columns) drDest[dc.ColumnName] = drOri[dc.ColumnName];
