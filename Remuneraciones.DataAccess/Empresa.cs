@@ -46,12 +46,12 @@ namespace Remuneraciones.DataAccess
             {
                 throw exception;
             }
-            int num = 0;
+            int ultimoMes = 0;
             if ((set.Tables.Count > 0) && (set.Tables[0].Rows.Count > 0))
             {
-                num = int.Parse(set.Tables[0].Rows[0][0].ToString());
+                ultimoMes = int.Parse(set.Tables[0].Rows[0][0].ToString());
             }
-            return num;
+            return ultimoMes;
         }
 
         internal DSEmpresa GetDSFT(DataSet ds)
