@@ -49,16 +49,16 @@ namespace Remuneraciones.DataAccess
 		internal Remuneraciones.DataSetFT.DSCargos GetDSFT(System.Data.SqlClient.SqlDataReader dr)
 		{
 			Remuneraciones.DataSetFT.DSCargos dataSet = new Remuneraciones.DataSetFT.DSCargos();
-			Remuneraciones.DataSetFT.DSCargos.CargosRow dr1;
+			Remuneraciones.DataSetFT.DSCargos.CargosRow row;
 			while (dr.Read())
 			{
-				dr1 = dataSet.Cargos.NewCargosRow();
-				dr1.IdNumero = (dr.IsDBNull(dr.GetOrdinal("IdNumero")) ? "" : dr.GetString(dr.GetOrdinal("IdNumero")));
-				dr1.Mes = (dr.IsDBNull(dr.GetOrdinal("Mes")) ? System.Int16.MinValue : dr.GetInt16(dr.GetOrdinal("Mes")));
-				dr1.idCargo = (dr.IsDBNull(dr.GetOrdinal("idCargo")) ? "" : dr.GetString(dr.GetOrdinal("idCargo")));
-				dr1.Nombre = (dr.IsDBNull(dr.GetOrdinal("Nombre")) ? "" : dr.GetString(dr.GetOrdinal("Nombre")));
-				dr1.IdUser = (dr.IsDBNull(dr.GetOrdinal("IdUser")) ? "" : dr.GetString(dr.GetOrdinal("IdUser")));
-				dataSet.Cargos.AddCargosRow(dr1);
+				row = dataSet.Cargos.NewCargosRow();
+				row.IdNumero = (dr.IsDBNull(dr.GetOrdinal("IdNumero")) ? "" : dr.GetString(dr.GetOrdinal("IdNumero")));
+				row.Mes = (dr.IsDBNull(dr.GetOrdinal("Mes")) ? System.Int16.MinValue : dr.GetInt16(dr.GetOrdinal("Mes")));
+				row.idCargo = (dr.IsDBNull(dr.GetOrdinal("idCargo")) ? "" : dr.GetString(dr.GetOrdinal("idCargo")));
+				row.Nombre = (dr.IsDBNull(dr.GetOrdinal("Nombre")) ? "" : dr.GetString(dr.GetOrdinal("Nombre")));
+				row.IdUser = (dr.IsDBNull(dr.GetOrdinal("IdUser")) ? "" : dr.GetString(dr.GetOrdinal("IdUser")));
+				dataSet.Cargos.AddCargosRow(row);
 			}
 			dr.Close();
 			return dataSet;

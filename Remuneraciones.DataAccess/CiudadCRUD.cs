@@ -27,12 +27,12 @@ namespace Remuneraciones.DataAccess
 		internal Remuneraciones.DataSetFT.DSCiudad GetDSFT(System.Data.DataSet ds)
 		{
 			Remuneraciones.DataSetFT.DSCiudad dataSet = new Remuneraciones.DataSetFT.DSCiudad();
-			System.Data.DataRow dr1;
+			System.Data.DataRow drDest;
 			foreach(System.Data.DataRow dr in ds.Tables[0].Rows)
 			{
-				dr1 = dataSet.Tables[0].NewRow();
-				foreach(System.Data.DataColumn column in dataSet.Tables[0].Columns) dr1[column.ColumnName] = dr[column.ColumnName];
-				dataSet.Tables[0].Rows.Add(dr1);
+				drDest = dataSet.Tables[0].NewRow();
+				foreach(System.Data.DataColumn column in dataSet.Tables[0].Columns) drDest[column.ColumnName] = dr[column.ColumnName];
+				dataSet.Tables[0].Rows.Add(drDest);
 			}
 			return dataSet;
 		}

@@ -47,15 +47,15 @@ namespace Remuneraciones.DataAccess
 		internal Remuneraciones.DataSetFT.DSCosto GetDSFT(System.Data.SqlClient.SqlDataReader dr)
 		{
 			Remuneraciones.DataSetFT.DSCosto dataSet = new Remuneraciones.DataSetFT.DSCosto();
-			Remuneraciones.DataSetFT.DSCosto.CostoRow dr1;
+			Remuneraciones.DataSetFT.DSCosto.CostoRow row;
 			while (dr.Read())
 			{
-				dr1 = dataSet.Costo.NewCostoRow();
-				dr1.IdNumero = (dr.IsDBNull(dr.GetOrdinal("IdNumero")) ? "" : dr.GetString(dr.GetOrdinal("IdNumero")));
-				dr1.idCentro = (dr.IsDBNull(dr.GetOrdinal("idCentro")) ? "" : dr.GetString(dr.GetOrdinal("idCentro")));
-				dr1.Nombre = (dr.IsDBNull(dr.GetOrdinal("Nombre")) ? "" : dr.GetString(dr.GetOrdinal("Nombre")));
-				dr1.IdUser = (dr.IsDBNull(dr.GetOrdinal("IdUser")) ? "" : dr.GetString(dr.GetOrdinal("IdUser")));
-				dataSet.Costo.AddCostoRow(dr1);
+				row = dataSet.Costo.NewCostoRow();
+				row.IdNumero = (dr.IsDBNull(dr.GetOrdinal("IdNumero")) ? "" : dr.GetString(dr.GetOrdinal("IdNumero")));
+				row.idCentro = (dr.IsDBNull(dr.GetOrdinal("idCentro")) ? "" : dr.GetString(dr.GetOrdinal("idCentro")));
+				row.Nombre = (dr.IsDBNull(dr.GetOrdinal("Nombre")) ? "" : dr.GetString(dr.GetOrdinal("Nombre")));
+				row.IdUser = (dr.IsDBNull(dr.GetOrdinal("IdUser")) ? "" : dr.GetString(dr.GetOrdinal("IdUser")));
+				dataSet.Costo.AddCostoRow(row);
 			}
 			dr.Close();
 			return dataSet;

@@ -34,9 +34,9 @@ namespace Remuneraciones.DataAccess
 			Remuneraciones.DataSetFT.DSSindicatos dataSet = new Remuneraciones.DataSetFT.DSSindicatos();
 			foreach(DataRow dr in ds.Tables[0].Rows)
 			{
-				DataRow dr1 = dataSet.Tables[0].NewRow();
-				foreach(DataColumn column in dataSet.Tables[0].Columns) dr1[column.ColumnName] = dr[column.ColumnName];
-				dataSet.Tables[0].Rows.Add(dr1);
+				DataRow drDest = dataSet.Tables[0].NewRow();
+				foreach(DataColumn column in dataSet.Tables[0].Columns) drDest[column.ColumnName] = dr[column.ColumnName];
+				dataSet.Tables[0].Rows.Add(drDest);
 			}
 			return dataSet;
 		}

@@ -47,17 +47,17 @@ namespace Remuneraciones.DataAccess
 		internal Remuneraciones.DataSetFT.DSSucursal GetDSFT(System.Data.SqlClient.SqlDataReader dr)
 		{
 			Remuneraciones.DataSetFT.DSSucursal dataSet = new Remuneraciones.DataSetFT.DSSucursal();
-			Remuneraciones.DataSetFT.DSSucursal.SucursalRow dr1;
+			Remuneraciones.DataSetFT.DSSucursal.SucursalRow row;
 			while (dr.Read())
 			{
-				dr1 = dataSet.Sucursal.NewSucursalRow();
-				dr1.IdNumero = (dr.IsDBNull(dr.GetOrdinal("IdNumero")) ? "" : dr.GetString(dr.GetOrdinal("IdNumero")));
-				dr1.Mes = (dr.IsDBNull(dr.GetOrdinal("Mes")) ? System.Int16.MinValue : dr.GetInt16(dr.GetOrdinal("Mes")));
-				dr1.idSucursal = (dr.IsDBNull(dr.GetOrdinal("idSucursal")) ? "" : dr.GetString(dr.GetOrdinal("idSucursal")));
-				dr1.Nombre = (dr.IsDBNull(dr.GetOrdinal("Nombre")) ? "" : dr.GetString(dr.GetOrdinal("Nombre")));
-				dr1.CodigoInternet = (dr.IsDBNull(dr.GetOrdinal("CodigoInternet")) ? "" : dr.GetString(dr.GetOrdinal("CodigoInternet")));
-				dr1.IdUser = (dr.IsDBNull(dr.GetOrdinal("IdUser")) ? "" : dr.GetString(dr.GetOrdinal("IdUser")));
-				dataSet.Sucursal.AddSucursalRow(dr1);
+				row = dataSet.Sucursal.NewSucursalRow();
+				row.IdNumero = (dr.IsDBNull(dr.GetOrdinal("IdNumero")) ? "" : dr.GetString(dr.GetOrdinal("IdNumero")));
+				row.Mes = (dr.IsDBNull(dr.GetOrdinal("Mes")) ? System.Int16.MinValue : dr.GetInt16(dr.GetOrdinal("Mes")));
+				row.idSucursal = (dr.IsDBNull(dr.GetOrdinal("idSucursal")) ? "" : dr.GetString(dr.GetOrdinal("idSucursal")));
+				row.Nombre = (dr.IsDBNull(dr.GetOrdinal("Nombre")) ? "" : dr.GetString(dr.GetOrdinal("Nombre")));
+				row.CodigoInternet = (dr.IsDBNull(dr.GetOrdinal("CodigoInternet")) ? "" : dr.GetString(dr.GetOrdinal("CodigoInternet")));
+				row.IdUser = (dr.IsDBNull(dr.GetOrdinal("IdUser")) ? "" : dr.GetString(dr.GetOrdinal("IdUser")));
+				dataSet.Sucursal.AddSucursalRow(row);
 			}
 			dr.Close();
 			return dataSet;
