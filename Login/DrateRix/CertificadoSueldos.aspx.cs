@@ -193,7 +193,7 @@ namespace DrateRix
                     newRow.ItemArray = dr.ItemArray;
                     dSCertificadosSueldoExcel.Certificados.AddCertificadosRow(newRow);
                 }
-                UtilsRem.CreateRTFFile(Response, dSCertificadosSueldoExcel.Certificados);
+                UtilsRem.CreateExcelFile(Response, dSCertificadosSueldoExcel.Certificados);
             }
             catch (Exception ex)
             {

@@ -160,7 +160,7 @@ namespace DrateRix
 
 				ds = _controller.GetListadoLibroRemuneracionExcel(_idEmpresa, FiltroMesAno1.Mes, FiltroAdmin1.idSucursalIni, FiltroAdmin1.idSucursalFin, FiltroAdmin1.TrabajadorIni, FiltroAdmin1.TrabajadorFin, FiltroAdmin1.UniNegocioIni, FiltroAdmin1.UniNegocioFin, chkEmpresarial.Checked == true ? -1 : 1, FiltroAdmin1.CentroCostoIni, FiltroAdmin1.CentroCostoFin, FiltroMesAno1.Ano);
 
-				UtilsRem.CreateRTFFile(Response,ds.LibroRemuneracion);
+				UtilsRem.CreateExcelFile(Response,ds.LibroRemuneracion);
 
 			}
 			catch(Exception ex)

@@ -136,7 +136,7 @@ namespace DrateRix
 				rowF.ItemArray = row.ItemArray;
 				dsListadoExcel.ListadoProvisionVacaciones.AddListadoProvisionVacacionesRow(rowF);
 			}
-			Remuneraciones.Utils.UtilsRem.CreateRTFFile(Response, dsListadoExcel.ListadoProvisionVacaciones);
+			Remuneraciones.Utils.UtilsRem.CreateExcelFile(Response, dsListadoExcel.ListadoProvisionVacaciones);
 		}
 	}
 }

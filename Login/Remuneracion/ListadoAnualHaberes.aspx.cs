@@ -258,7 +258,7 @@ namespace Login.Remuneracion
                     }
                     //exportar el dataset
 
-                    Remuneraciones.Utils.UtilsRem.CreateRTFFile(Response, ds.ListadoAnualHaberTrabajador);
+                    Remuneraciones.Utils.UtilsRem.CreateExcelFile(Response, ds.ListadoAnualHaberTrabajador);
 
                 }
                 //Por trabajador
@@ -276,7 +276,7 @@ namespace Login.Remuneracion
                     }
                     //exportar el dataset
 
-                    Remuneraciones.Utils.UtilsRem.CreateRTFFile(Response, ds.ListadoAnualHaberPorTrabajador);
+                    Remuneraciones.Utils.UtilsRem.CreateExcelFile(Response, ds.ListadoAnualHaberPorTrabajador);
                 }
             }
             catch (Exception ex)

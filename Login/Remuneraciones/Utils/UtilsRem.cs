@@ -95,7 +95,7 @@ namespace Remuneraciones.Utils
 			}
 		}
 
-		public static void CreateRTFFile(System.Web.HttpResponse Response, DataTable dt)
+		public static void CreateExcelFile(System.Web.HttpResponse Response, DataTable dt)
 		{
 			Response.Clear();
 			Response.Buffer = true;
