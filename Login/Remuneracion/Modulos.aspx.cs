@@ -57,7 +57,7 @@ namespace Login.Remuneracion
 		{
 			this.treeModulos.NodeClicked += new Infragistics.WebUI.UltraWebNavigator.NodeClickedEventHandler(this.treeModulos_NodeClicked);
 			this.btnAgregar.Click += new System.EventHandler(this.btnAgregar_Click);
-			this.btnCancelar.Click += new System.EventHandler(this.btnEditar_Click);
+			this.btnCancelar.Click += new System.EventHandler(this.btnCancelar_Click);
 			this.btnGuardar.Click += new System.EventHandler(this.btnGuardar_Click);
 			this.btnEliminar.Click += new System.EventHandler(this.btnEliminar_Click);
 			this.btnSalir.Click += new System.EventHandler(this.btnVolver_Click);
@@ -75,19 +75,19 @@ namespace Login.Remuneracion
 			MyNode.Tag = int.MinValue;
 			
 			Node ChildNode;
-			foreach (DSModuloWeb.ModuloWebRow m_r in ds.ModuloWeb.Rows) 
+			foreach (DSModuloWeb.ModuloWebRow rowModulo in ds.ModuloWeb.Rows) 
 			{
 				ChildNode = new Node();
-				ChildNode.Tag = m_r.idModuloWeb;
-				ChildNode.Text = m_r.NombreDisplay;
-				if (m_r.Nivel>1) 
-					MyNode = treeModulos.Find(m_r.idNivelAnterior);
+				ChildNode.Tag = rowModulo.idModuloWeb;
+				ChildNode.Text = rowModulo.NombreDisplay;
+				if (rowModulo.Nivel>1) 
+					MyNode = treeModulos.Find(rowModulo.idNivelAnterior);
 				MyNode.Nodes.Add(ChildNode);
 			}
 			treeModulos.ExpandAll();
 		}
 
-		private void btnEditar_Click(object sender, System.EventArgs e)
+		private void btnCancelar_Click(object sender, System.EventArgs e)
 		{
 		}
 
