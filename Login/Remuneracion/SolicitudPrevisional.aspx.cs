@@ -93,20 +93,20 @@ namespace Login.Remuneracion
             {
                 DSUsuarioWeb.UsuarioWebRow rowUsuarioWeb = (DSUsuarioWeb.UsuarioWebRow)_controller.GetUsuarioWeb(_idUsuario).UsuarioWeb.Rows[0];
 
-                DSEmpresaGeneral.EmpresaGeneralRow rowEmpresaGralEmpreTMP = (DSEmpresaGeneral.EmpresaGeneralRow)
+                DSEmpresaGeneral.EmpresaGeneralRow rowEmpresaGeneral = (DSEmpresaGeneral.EmpresaGeneralRow)
                     _controllerRemu.GetEmpresaGeneral(_idEmpresa, 2).EmpresaGeneral.Rows[0];
 
-                int rBodega =0;
+                int rutUsuario =0;
                 try
                 {
-                    rBodega = int.Parse(rowUsuarioWeb.Rut.ToString());
+                    rutUsuario = int.Parse(rowUsuarioWeb.Rut.ToString());
                 }
                 catch {}
-                string txtAviso = "Nombre Empresa : " + rowEmpresaGralEmpreTMP.Logo + System.Environment.NewLine;
-                txtAviso = txtAviso + "R.U.T  Empresa : " + rowEmpresaGralEmpreTMP.Rut.ToString("##,0") + "-" + rowEmpresaGralEmpreTMP.Digito + System.Environment.NewLine;
+                string txtAviso = "Nombre Empresa : " + rowEmpresaGeneral.Logo + System.Environment.NewLine;
+                txtAviso = txtAviso + "R.U.T  Empresa : " + rowEmpresaGeneral.Rut.ToString("##,0") + "-" + rowEmpresaGeneral.Digito + System.Environment.NewLine;
 
                 txtAviso = txtAviso + "Nombre Usuario : " + rowUsuarioWeb.Nombre + " " + rowUsuarioWeb.Paterno + " " + rowUsuarioWeb.Materno + System.Environment.NewLine;
-                txtAviso = txtAviso + "R.U.T. Usuario : " + rBodega.ToString("##,0") + "-" + rowUsuarioWeb.DV + System.Environment.NewLine;
+                txtAviso = txtAviso + "R.U.T. Usuario : " + rutUsuario.ToString("##,0") + "-" + rowUsuarioWeb.DV + System.Environment.NewLine;
                 txtAviso = txtAviso + "Mail Usuario   : " + rowUsuarioWeb.Mail + System.Environment.NewLine;
 
                 txtAviso = txtAviso + System.Environment.NewLine;
