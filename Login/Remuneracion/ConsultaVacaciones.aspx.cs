@@ -102,19 +102,19 @@ namespace Login.Remuneracion
         {
             try
             {
-                DataSet dsTemp = new DataSet();
+                DataSet dsVacaciones = new DataSet();
                 
                 if (!this.chkResumido.Checked)
                 {
                     try
                     {
-                        dsTemp = this._controller.GetVacacionesWebDetalle(this._idEmpresa, txtTrabajadorIni.Text, int.Parse(this.cboMesIni.SelectedValue.ToString()), this._ano);
+                        dsVacaciones = this._controller.GetVacacionesWebDetalle(this._idEmpresa, txtTrabajadorIni.Text, int.Parse(this.cboMesIni.SelectedValue.ToString()), this._ano);
                         this.dgResumido.Visible = false;
                         this.dg.Visible = true;
-                        this.dg.DataSource = dsTemp;
+                        this.dg.DataSource = dsVacaciones;
                         this.dg.DataBind();
                         this.lblTotal.Text = "Total Días";
-                        this.lblTotalDiasHabiles.Text = ((double)dsTemp.Tables[0].Compute("SUM(Cant_Dias)", "")).ToString("#0.##");
+                        this.lblTotalDiasHabiles.Text = ((double)dsVacaciones.Tables[0].Compute("SUM(Cant_Dias)", "")).ToString("#0.##");
                     }
                     catch
                     {
@@ -126,13 +126,13 @@ namespace Login.Remuneracion
                 {
                     try
                     {
-                        dsTemp = this._controller.GetVacacionesWebResumen(this._idEmpresa, txtTrabajadorIni.Text, int.Parse(this.cboMesIni.SelectedValue.ToString()), this._ano);
+                        dsVacaciones = this._controller.GetVacacionesWebResumen(this._idEmpresa, txtTrabajadorIni.Text, int.Parse(this.cboMesIni.SelectedValue.ToString()), this._ano);
                         this.dg.Visible = false;
                         this.dgResumido.Visible = true;
-                        this.dgResumido.DataSource = dsTemp;
+                        this.dgResumido.DataSource = dsVacaciones;
                         this.dgResumido.DataBind();
                         this.lblTotal.Text = "Total Saldo Días Pendientes";
-                        this.lblTotalDiasHabiles.Text = ((double)dsTemp.Tables[0].Compute("SUM(DiasHabiles)", "")).ToString("#0.##");
+                        this.lblTotalDiasHabiles.Text = ((double)dsVacaciones.Tables[0].Compute("SUM(DiasHabiles)", "")).ToString("#0.##");
                     }
                     catch
                     {
@@ -140,19 +140,19 @@ namespace Login.Remuneracion
                     }
                     try
                     {
-                        this.lblTotalDiasProgresivos.Text = ((double)dsTemp.Tables[0].Compute("SUM(DiasProgreso)", "")).ToString("#0.##");
+                        this.lblTotalDiasProgresivos.Text = ((double)dsVacaciones.Tables[0].Compute("SUM(DiasProgreso)", "")).ToString("#0.##");
                     }
                     catch
                     {
                         this.lblTotalDiasProgresivos.Text = "0";
                     }
                 }
-                if ((dsTemp.Tables.Count > 0) && (dsTemp.Tables[0].Rows.Count > 0))
+                if ((dsVacaciones.Tables.Count > 0) && (dsVacaciones.Tables[0].Rows.Count > 0))
                 {
-                    this.lblDepartamento.Text = dsTemp.Tables[0].Rows[0]["NombreUnidad"].ToString();
+                    this.lblDepartamento.Text = dsVacaciones.Tables[0].Rows[0]["NombreUnidad"].ToString();
                     try
                     {
-                        this.lblFechaIngreso.Text = ((DateTime) dsTemp.Tables[0].Rows[0]["FechaIngreso"]).ToString("d");
+                        this.lblFechaIngreso.Text = ((DateTime) dsVacaciones.Tables[0].Rows[0]["FechaIngreso"]).ToString("d");
                     }
                     catch { this.lblFechaIngreso.Text = ""; }
                 }
