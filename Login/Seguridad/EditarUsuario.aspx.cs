@@ -107,30 +107,30 @@ namespace Login.Seguridad
 						}
 						else 
 						{							
-							DSUsuarioWeb.UsuarioWebRow R = (DSUsuarioWeb.UsuarioWebRow)ds.Tables[0].Rows[0];
+							DSUsuarioWeb.UsuarioWebRow rowUsuarioWeb = (DSUsuarioWeb.UsuarioWebRow)ds.Tables[0].Rows[0];
 							
 							this.txtContrasena.Enabled = false;
 							this.txtConfirmar.Enabled = false;
 							
-							txtRut.Text = R.Rut;
-							txtDV.Text = R.DV; 
-							txtNombre.Text = R.Nombre;
-							txtApellidoPaterno.Text = R.Paterno;
-							txtApellidoMaterno.Text = R.Materno;
-							txtMail.Text = R.Mail;
-							chkHabilitada.Checked = R.Habilitada;
-							chkCambiarAlIniciar.Checked=R.CambiarPasswordInicio;
-							this.cboTipo.SelectedValue = R.TipoUsuario.ToString();
+							txtRut.Text = rowUsuarioWeb.Rut;
+							txtDV.Text = rowUsuarioWeb.DV; 
+							txtNombre.Text = rowUsuarioWeb.Nombre;
+							txtApellidoPaterno.Text = rowUsuarioWeb.Paterno;
+							txtApellidoMaterno.Text = rowUsuarioWeb.Materno;
+							txtMail.Text = rowUsuarioWeb.Mail;
+							chkHabilitada.Checked = rowUsuarioWeb.Habilitada;
+							chkCambiarAlIniciar.Checked=rowUsuarioWeb.CambiarPasswordInicio;
+							this.cboTipo.SelectedValue = rowUsuarioWeb.TipoUsuario.ToString();
 							txtContrasena.Attributes.Add("Value",this.txtContrasena.Text);
 							txtConfirmar.Attributes.Add("Value",this.txtConfirmar.Text);
 
-							DSEmpresas empresas = _controller.GetEmpresas(2,R.idUsuarioWeb, true);
+							DSEmpresas empresas = _controller.GetEmpresas(2,rowUsuarioWeb.idUsuarioWeb, true);
 							lstEmpresasDisponible.DataSource = empresas;
 							lstEmpresasDisponible.DataTextField="Logo";
 							lstEmpresasDisponible.DataValueField="idCodEmpresa";
 							lstEmpresasDisponible.DataBind();
 
-							DSEmpresas empresasAsignadas = _controller.GetEmpresas(2,R.idUsuarioWeb,false);
+							DSEmpresas empresasAsignadas = _controller.GetEmpresas(2,rowUsuarioWeb.idUsuarioWeb,false);
 							lstEmpresasAsignadas.DataSource = empresasAsignadas;
 							lstEmpresasAsignadas.DataTextField="Logo";
 							lstEmpresasAsignadas.DataValueField="idCodEmpresa";
