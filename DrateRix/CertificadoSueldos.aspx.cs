@@ -86,12 +86,12 @@ namespace DrateRix
             
             
             String wOutputFile_CertificadoSueldos = Server.MapPath("Reportes\\rptCertificadoSueldo" + Session.SessionID + ".pdf");
-            DrateRix.Reportes.rptCertificadoSueldos wEmpresa = new DrateRix.Reportes.rptCertificadoSueldos();
-            wEmpresa.FileOut = wOutputFile_CertificadoSueldos;
-            wEmpresa.DataSourceEmpresa = wDSEmpresa;
-            wEmpresa.DataSourceEmpresaGeneral = wDSEmpresaGeneral;
-            wEmpresa.DataSource = wDSCertificadosSueldo;
-            wEmpresa.CreateReport();
+            DrateRix.Reportes.rptCertificadoSueldos wCertificado = new DrateRix.Reportes.rptCertificadoSueldos();
+            wCertificado.FileOut = wOutputFile_CertificadoSueldos;
+            wCertificado.DataSourceEmpresa = wDSEmpresa;
+            wCertificado.DataSourceEmpresaGeneral = wDSEmpresaGeneral;
+            wCertificado.DataSource = wDSCertificadosSueldo;
+            wCertificado.CreateReport();
             Response.Redirect("Reportes/rptCertificadoSueldo" + Session.SessionID + ".pdf");            
 
         }
