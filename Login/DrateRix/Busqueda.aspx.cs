@@ -207,8 +207,7 @@ namespace DrateRix
 						
 				foreach (DataRow dr in oDS.TrabajadorBrowse.Select(Filtro))
 				{
-					DSTrabajadorBrowse.TrabajadorBrowseRow _row = (DSTrabajadorBrowse.TrabajadorBrowseRow)dr;
-					oTempDataSource.TrabajadorBrowse.ImportRow(_row);
+					oTempDataSource.TrabajadorBrowse.ImportRow(dr);
 				}
 						
 				dg.DataSource = oTempDataSource;
@@ -241,8 +240,7 @@ namespace DrateRix
 						
 				foreach (DataRow dr in oDS.TrabajadorBrowse.Select(Filtro))
 				{
-					DSTrabajadorBrowse.TrabajadorBrowseRow _row = (DSTrabajadorBrowse.TrabajadorBrowseRow)dr;
-					oTempDataSource.TrabajadorBrowse.ImportRow(_row);
+					oTempDataSource.TrabajadorBrowse.ImportRow(dr);
 				}
 						
 				dg.DataSource = oTempDataSource;

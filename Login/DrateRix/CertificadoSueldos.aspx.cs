@@ -139,8 +139,7 @@ namespace DrateRix
                 cer.UserName = this.Usuario;
                 cer.ImprimeLogo = this.chkImprimeLogo.Checked;
                 cer.ImprimeFirma = this.chkImprimeFirma.Checked;
-                byte[] obj = empresaRow.FotoLogo;
-                cer.FotoLogo = obj;
+                cer.FotoLogo = empresaRow.FotoLogo;
 
                 cer.CreateReport();
                 Response.Redirect("PreviewPDF.aspx?FileName=Reportes/rptCertificadoSueldo" + Session.SessionID + ".pdf");

@@ -114,8 +114,7 @@ namespace DrateRix
 				rpt.UserName = Usuario;
 				rpt.ImprimeLogo = chkImprimeLogo.Checked;
 				MemoryStream ms = new MemoryStream();
-				byte[] imgFoto = dr.FotoLogo;
-				rpt.FotoLogo = imgFoto;
+				rpt.FotoLogo = dr.FotoLogo;
 				rpt.CreateReport(chkTimbrado.Checked);
 				Response.Redirect("PreviewPDF.aspx?FileName=Reportes/rptLibroRemuneracion" + Session.SessionID + ".pdf");
 

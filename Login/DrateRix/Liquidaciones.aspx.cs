@@ -130,8 +130,7 @@ namespace DrateRix
 				rpt.DataSource = ds;
 				rpt.ImprimeLogo = chkImprimeLogo.Checked;
 				MemoryStream ms = new MemoryStream();
-				byte[] imgFoto = drEmp.FotoLogo;
-				rpt.FotoLogo = imgFoto;
+				rpt.FotoLogo = drEmp.FotoLogo;
 				rpt.CreateReport();
 				Response.Redirect("PreviewPDF.aspx?FileName=Reportes/rptLiquidacion" + Session.SessionID + ".pdf");
 			}

@@ -149,10 +149,8 @@ namespace Login.Remuneracion
                 cer.Ano = this._ano;
                 cer.ImprimeLogo = this.chkImprimeLogo.Checked;
                 cer.ImprimeFirma = this.chkImprimeFirma.Checked;
-                byte[] obj = empresaRow.FotoLogo;
-                cer.FotoLogo = obj;
-                obj = empresaRow.FotoFirma;
-                cer.FotoFirma = obj;
+                cer.FotoLogo = empresaRow.FotoLogo;
+                cer.FotoFirma = empresaRow.FotoFirma;
                 
                 cer.CreateReport();
                 Response.Redirect("PreviewPDF.aspx?FileName=Reportes/rptCertificadoAntiguedad" + Session.SessionID + ".pdf");

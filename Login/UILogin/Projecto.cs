@@ -73,8 +73,7 @@ namespace Login.UILogin
 			FormsAuthentication.Initialize();
 			FormsAuthenticationTicket tkt = new FormsAuthenticationTicket(1, Usuario, DateTime.Now, DateTime.Now.AddMinutes(5), false, myRoles);
 			string cookiestr = FormsAuthentication.Encrypt(tkt);
-			HttpCookie ck = new HttpCookie(FormsAuthentication.FormsCookieName, cookiestr);
-			return ck;
+			return new HttpCookie(FormsAuthentication.FormsCookieName, cookiestr);
 		}
 
 		internal static string CreateSalt(int size)
@@ -90,8 +89,7 @@ namespace Login.UILogin
 		internal static string CreatePasswordHash(string pwd, string salt)
 		{
 			string saltAndPwd = pwd + salt;
-			string hashPwd =  System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(saltAndPwd, "SHA1");
-			return hashPwd;
+			return System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(saltAndPwd, "SHA1");
 		}
 
         internal static bool VerifyPassword(int RutEmpresa, string Usuario, string Contrasena, out Seguridad.DSUsuarioByEmpresaAndTrabajador ds)

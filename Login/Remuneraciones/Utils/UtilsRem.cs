@@ -90,8 +90,7 @@ namespace Remuneraciones.Utils
 		{
 			using (BinaryReader br = new BinaryReader(new FileStream(fi.FullName, FileMode.Open, FileAccess.Read)))
 			{
-				byte[] temp = br.ReadBytes((int)fi.Length);
-				return temp;
+				return br.ReadBytes((int)fi.Length);
 			}
 		}
 
