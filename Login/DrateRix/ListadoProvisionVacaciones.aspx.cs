@@ -111,8 +111,8 @@ namespace DrateRix
 		private void btnVolver_Click(object sender, System.EventArgs e)
 		{
 			CustomPrincipal objUsuario = System.Web.HttpContext.Current.User as CustomPrincipal;
-			string valor = ConfigurationSettings.AppSettings.Get("URIBase");
-			Response.Redirect(valor + objUsuario.linkHomeSistema);
+			string URIBase = ConfigurationSettings.AppSettings.Get("URIBase");
+			Response.Redirect(URIBase + objUsuario.linkHomeSistema);
 		}
 
 		private void btnMostrarExcel_Click(object sender, System.EventArgs e)

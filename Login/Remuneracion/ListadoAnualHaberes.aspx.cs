@@ -215,8 +215,8 @@ namespace Login.Remuneracion
         private void btnVolver_Click(object sender, System.EventArgs e)
         {
             CustomPrincipal objUsuario = System.Web.HttpContext.Current.User as CustomPrincipal;
-            string valor = System.Configuration.ConfigurationSettings.AppSettings.Get("URIBase");
-            Response.Redirect(valor + objUsuario.linkHomeSistema);
+            string URIBase = System.Configuration.ConfigurationSettings.AppSettings.Get("URIBase");
+            Response.Redirect(URIBase + objUsuario.linkHomeSistema);
         }
 
         private void btnMostrarExcel_Click(object sender, System.EventArgs e)
