@@ -135,7 +135,7 @@ namespace Login.Remuneracion
                 else
                     throw new Exception("No se ha podido traer la información General de la empresa para el mes");
                 DSTrabajador dSTrabajador = _controller.GetTrabajador(this._idEmpresa, (short)_mes, this.txtTrabajadorIni.Text,this._ano);
-                DSTrabajadorBrowse dst = this._controller.GetTrabajadorBrowse(this._idEmpresa, (int)_mes, ((DSTrabajador.TrabajadorRow)dSTrabajador.Trabajador.Rows[0]).IdUnidad,
+                DSTrabajadorBrowse dst = this._controller.GetTrabajadorBrowse(this._idEmpresa, _mes, ((DSTrabajador.TrabajadorRow)dSTrabajador.Trabajador.Rows[0]).IdUnidad,
                     ((DSTrabajador.TrabajadorRow)dSTrabajador.Trabajador.Rows[0]).IdUnidad, this._ano);
                 
                 string path = Server.MapPath("Reportes\\rptCertificadoAntiguedad" + Session.SessionID + ".pdf");

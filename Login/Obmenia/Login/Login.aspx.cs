@@ -105,7 +105,7 @@ namespace Obmenia.Login
 					string idCodempresa = row.idCodEmpresa;
 					int typeUsuario = row.TipoUsuario;
 					
-					string roles = ((int)idSistema).ToString() + "|" + idUsuario + "|" + row.Paterno + "|" + linkhome + "|" + idCodempresa + "|" + typeUsuario.ToString() + "|" + this.txtRutTrabajador.Text;
+					string roles = idSistema.ToString() + "|" + idUsuario + "|" + row.Paterno + "|" + linkhome + "|" + idCodempresa + "|" + typeUsuario.ToString() + "|" + this.txtRutTrabajador.Text;
 					this.Response.Cookies.Add(global::Login.UILogin.Projecto.MakeCookie(roles , this.txtRutTrabajador.Text + Session.SessionID));
 				
 					HttpCookie myData = new HttpCookie("Data", roles);
