@@ -72,7 +72,7 @@ namespace DrateRix
                 this.cboMesFin.SelectedIndex = this.cboMesFin.Items.Count - 1;
                 this.FiltroAno1.idEmpresa = this._idEmpresa;
             }
-			if (customPrincipal.TipoUsuario == 3)
+			if (customPrincipal.TipoUsuario == (int)Login.UILogin.Projecto.eTypeUsuario.UserNormal)
 			{
 				this.txtTrabajadorInicial.Text = customPrincipal.idTrabajador;
 				DSTrabajador dSTrabajador = _controller.GetTrabajadorByRutDS(this._idEmpresa, (short)this._mes, int.Parse(customPrincipal.idTrabajador), this._ano);

@@ -85,7 +85,7 @@ namespace DrateRix
 				AsignarRango(dsSucursal.Tables[0], "idSucursal", txtSucursalIni, lblSucursalIni, txtSucursalFin, lblSucursalFin);
 				DSTrabajadorBrowse dsTrabajador = _controller.GetTrabajadorBrowse(idEmpresa, Mes, txtSucursalIni.Text, txtSucursalFin.Text, ano);
 				AsignarRango(dsTrabajador.Tables[0], "IdTrabajador", txtTrabajadorIni, lblTrabajadorIni, txtTrabajadorFin, lblTrabajadorFin);
-				if (_principal.TipoUsuario == 3)
+				if (_principal.TipoUsuario == (int)Login.UILogin.Projecto.eTypeUsuario.UserNormal)
 				{
 					txtTrabajadorIni.Text = _principal.idTrabajador;
 					txtTrabajadorFin.Text = _principal.idTrabajador;

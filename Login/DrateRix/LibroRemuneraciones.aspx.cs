@@ -54,7 +54,7 @@ namespace DrateRix
 			FiltroMesAno1.idEmpresa = _idEmpresa;
 			FiltroMesAno1.Change +=new EventHandler(OnChange);
 			_mes = principal.Mes;
-			if(principal.TipoUsuario == 3)
+			if(principal.TipoUsuario == (int)Login.UILogin.Projecto.eTypeUsuario.UserNormal)
 				FiltroAdmin1.Visible = false;
 
 		}

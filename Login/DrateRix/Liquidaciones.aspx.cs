@@ -48,7 +48,7 @@ namespace DrateRix
 			_idEmpresa = principal.idEmpresa;
 			FiltroMesAno1.idEmpresa = _idEmpresa;
 			FiltroMesAno1.Change += new EventHandler(OnChange);
-			if(principal.TipoUsuario == 3)
+			if(principal.TipoUsuario == (int)Login.UILogin.Projecto.eTypeUsuario.UserNormal)
 				FiltroAdmin1.Visible = false;
 			_mes = principal.Mes;
 		}

@@ -42,7 +42,7 @@ namespace DrateRix
 			if (!Page.IsPostBack)
 				dtpFecha.Value = System.DateTime.Now;
 
-			if (objUsuario.TipoUsuario == 3)
+			if (objUsuario.TipoUsuario == (int)Login.UILogin.Projecto.eTypeUsuario.UserNormal)
 				FiltroAdmin1.Visible = false;
 		}
 

@@ -35,7 +35,7 @@ namespace DrateRix
 			Usuario  = objUsuario.Usuario;
 			_mes = objUsuario.Mes;
 
-			if (objUsuario.TipoUsuario == 3)
+			if (objUsuario.TipoUsuario == (int)Login.UILogin.Projecto.eTypeUsuario.UserNormal)
 				FiltroAdmin1.Visible = false;
 		}
 

@@ -65,7 +65,7 @@ namespace Login.Remuneracion
                     dStrabajadorBrowse.Tables[0].Rows[0]["Paterno"].ToString();
             }
             
-            if (customPrincipal.TipoUsuario == 3)
+            if (customPrincipal.TipoUsuario == (int)UILogin.Projecto.eTypeUsuario.UserNormal)
             {
                 this.txtTrabajadorIni.Text = customPrincipal.idTrabajador;
                 DSTrabajador dSTrabajador = _controller.GetTrabajador(_idEmpresa, (short)_mes, customPrincipal.idTrabajador, _ano);

@@ -59,7 +59,7 @@ namespace Login.Remuneracion
             }
 
             //Si es empleado,se bloquean los campos para que no cambie
-            if (objUsuario.TipoUsuario == 3)
+            if (objUsuario.TipoUsuario == (int)UILogin.Projecto.eTypeUsuario.UserNormal)
             {
                 txtTrabajadorIni.Enabled = false;
                 txtTrabajadorFin.Text = txtTrabajadorIni.Text;
@@ -83,7 +83,7 @@ namespace Login.Remuneracion
             DSSucursal dsSucursal;
             DSTrabajadorBrowse dsTrabajador;
 
-            if (_TipoUsuario == 3)
+            if (_TipoUsuario == (int)UILogin.Projecto.eTypeUsuario.UserNormal)
             {
                 txtTrabajadorIni.Text = _idTrabajador;
                 txtTrabajadorIni.Enabled = false;

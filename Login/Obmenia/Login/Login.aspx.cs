@@ -113,7 +113,7 @@ namespace Obmenia.Login
 					this.Response.Cookies.Add(myData);
 
                     
-					if(row.TipoUsuario==2)
+					if(row.TipoUsuario==(int)global::Login.UILogin.Projecto.eTypeUsuario.UserAdmin)
 						this.Response.Redirect("Remuneracion/SucursalAdmin.aspx", false);
 					else
 						this.Response.Redirect(linkhome, false);
