@@ -128,12 +128,12 @@ namespace Login.Remuneracion
 					treeModulos.SelectedNode = treeModulos.Find(idModuloWeb);
 				
 				int idNivelAnterior = treeModulos.SelectedNode.Parent==null? int.MinValue : int.Parse(treeModulos.SelectedNode.Tag.ToString());
-				_controller.AddModuloWeb(2,txtLink.Text,txtNombre.Text,treeModulos.SelectedNode.Level+1,idNivelAnterior,chkEnableAdmin.Checked,chkEnableUser.Checked);
+				_controller.AddModuloWeb((int)Controller.Sistemas.Remuneraciones,txtLink.Text,txtNombre.Text,treeModulos.SelectedNode.Level+1,idNivelAnterior,chkEnableAdmin.Checked,chkEnableUser.Checked);
 			}
 			else //Actualizar 
 			{
 				int idNivelAnterior = treeModulos.SelectedNode.Parent==null? int.MinValue : int.Parse(treeModulos.SelectedNode.Parent.Tag.ToString());
-				_controller.SaveModuloWeb(idModuloWeb,2,txtLink.Text,txtNombre.Text,treeModulos.SelectedNode.Level,idNivelAnterior,chkEnableAdmin.Checked,chkEnableUser.Checked);
+				_controller.SaveModuloWeb(idModuloWeb,(int)Controller.Sistemas.Remuneraciones,txtLink.Text,txtNombre.Text,treeModulos.SelectedNode.Level,idNivelAnterior,chkEnableAdmin.Checked,chkEnableUser.Checked);
 			}
 			
 			txtNombre.Enabled=txtLink.Enabled=chkEnableAdmin.Enabled=chkEnableUser.Enabled = true;

@@ -75,7 +75,7 @@ namespace Login.Seguridad
 
 							txtConfirmar.Attributes.Add("Value",this.txtContrasena.Text);
 
-							DSEmpresas empresas = _controller.GetEmpresas(2,0,true);
+							DSEmpresas empresas = _controller.GetEmpresas((int)Controller.Sistemas.Remuneraciones,0,true);
 
 							this.lstEmpresasDisponible.DataSource  = empresas;
 							this.lstEmpresasDisponible.DataTextField = "Logo" ;
@@ -124,13 +124,13 @@ namespace Login.Seguridad
 							txtContrasena.Attributes.Add("Value",this.txtContrasena.Text);
 							txtConfirmar.Attributes.Add("Value",this.txtConfirmar.Text);
 
-							DSEmpresas empresas = _controller.GetEmpresas(2,rowUsuarioWeb.idUsuarioWeb, true);
+							DSEmpresas empresas = _controller.GetEmpresas((int)Controller.Sistemas.Remuneraciones,rowUsuarioWeb.idUsuarioWeb, true);
 							lstEmpresasDisponible.DataSource = empresas;
 							lstEmpresasDisponible.DataTextField="Logo";
 							lstEmpresasDisponible.DataValueField="idCodEmpresa";
 							lstEmpresasDisponible.DataBind();
 
-							DSEmpresas empresasAsignadas = _controller.GetEmpresas(2,rowUsuarioWeb.idUsuarioWeb,false);
+							DSEmpresas empresasAsignadas = _controller.GetEmpresas((int)Controller.Sistemas.Remuneraciones,rowUsuarioWeb.idUsuarioWeb,false);
 							lstEmpresasAsignadas.DataSource = empresasAsignadas;
 							lstEmpresasAsignadas.DataTextField="Logo";
 							lstEmpresasAsignadas.DataValueField="idCodEmpresa";
@@ -210,7 +210,7 @@ namespace Login.Seguridad
 
 						String hashedContrasena = global::Login.UILogin.Projecto.CreatePasswordHash(this.txtContrasena.Text, salt);
 
-						_controller.AddUsuarioWeb(this.txtRut.Text, this.txtDV.Text, this.txtNombre.Text, this.txtApellidoPaterno.Text, this.txtApellidoMaterno.Text, this.txtMail.Text, int.Parse(this.cboTipo.SelectedValue.ToString()), this.chkHabilitada.Checked, this.chkCambiarAlIniciar.Checked, hashedContrasena,salt,2, empList );
+						_controller.AddUsuarioWeb(this.txtRut.Text, this.txtDV.Text, this.txtNombre.Text, this.txtApellidoPaterno.Text, this.txtApellidoMaterno.Text, this.txtMail.Text, int.Parse(this.cboTipo.SelectedValue.ToString()), this.chkHabilitada.Checked, this.chkCambiarAlIniciar.Checked, hashedContrasena,salt,(int)Controller.Sistemas.Remuneraciones, empList );
 					} 
 					catch(SqlErrorException ex) 
 					{
