@@ -37,9 +37,9 @@ namespace Obmenia.Login
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			FormsAuthentication.SignOut();
-			CultureInfo myCItrad = (System.Globalization.CultureInfo) System.Threading.Thread.CurrentThread.CurrentUICulture.Clone();
-			myCItrad.DateTimeFormat.DateSeparator ="/";
-			Thread.CurrentThread.CurrentUICulture = myCItrad;
+			CultureInfo cultura = (System.Globalization.CultureInfo) System.Threading.Thread.CurrentThread.CurrentUICulture.Clone();
+			cultura.DateTimeFormat.DateSeparator ="/";
+			Thread.CurrentThread.CurrentUICulture = cultura;
 
 			btnCambiarPassword.Attributes.Add("onClick", "javascript:window.open('Seguridad/CambiarContrasenaUsuario.aspx', null, 'height=" + _heightWinOpen + ", width=" + _widthWinOpen + ", status=yes, toolbar=no, menubar=no, location=no');");
 		} 
