@@ -149,8 +149,8 @@ namespace Login.Seguridad
 			}
 			
 			global::Seguridad.DataSetFT.DSUsuarioWeb.UsuarioWebRow user =(global::Seguridad.DataSetFT.DSUsuarioWeb.UsuarioWebRow)ds.Tables[0].Rows[0];
-			string code = Contrasena + user.SaltHash;
-			string hashedPassword = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(code, "SHA1"); ;
+			string saltAndPwd = Contrasena + user.SaltHash;
+			string hashedPassword = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(saltAndPwd, "SHA1"); ;
 			return hashedPassword.Equals(user.Password);
 		}
 	}
