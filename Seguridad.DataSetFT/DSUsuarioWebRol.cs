@@ -8,8 +8,8 @@ namespace Seguridad.DataSetFT
 		/// </summary>
 		public enum DSUsuarioRowRolEnum
 		{
-			TrabajadorDatosPersonales = 2,
-			Administrador = 3
+			Administrador = 2,
+			TrabajadorDatosPersonales = 3
 		}
 		#endregion
 	}

@@ -49,7 +49,7 @@ namespace DrateRix
             FiltroMesAno1.idEmpresa = _idEmpresa;
             FiltroMesAno1.Change += new System.EventHandler(OnChange);
             _mes = p.Mes;
-            if (p.TipoUsuario == (int) Seguridad.DataSetFT.DSUsuarioWeb.DSUsuarioRowRolEnum.Administrador)
+            if (p.TipoUsuario == (int) Seguridad.DataSetFT.DSUsuarioWeb.DSUsuarioRowRolEnum.TrabajadorDatosPersonales)
                 this.FiltroAdmin1.Visible = false;
 		}
 

@@ -60,7 +60,7 @@ namespace DrateRix
                     lblEmpresa.Text = razonSocial;
                     lblUsuario.Text = usuario;
 
-                    if (p.TipoUsuario == (int)DSUsuarioWeb.DSUsuarioRowRolEnum.TrabajadorDatosPersonales)
+                    if (p.TipoUsuario == (int)DSUsuarioWeb.DSUsuarioRowRolEnum.Administrador)
                     {
                         if (Session["SucursalValue"] != null)
                             _dataSource = controller.GetPermisos(idSistema, idUsuario, Session["SucursalValue"].ToString());
