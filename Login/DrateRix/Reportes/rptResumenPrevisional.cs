@@ -115,9 +115,9 @@ namespace DrateRix.Reportes {
 			table.AddCell(new Phrase(" ", fntTitleTbl));
 			table.AddCell(new Phrase(" ", fntTitleTbl));
 			table.AddCell(new Phrase("Rut: " + wRowEmpresaGeneral.Rut.ToString("##,0")  + "-" + wRowEmpresaGeneral.Digito, fntTitle));
-			table.DefaultCell.HorizontalAlignment = 1;
+			table.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
 			table.AddCell(new Phrase(" RESUMEN PREVISIONAL ", font_title));
-			table.DefaultCell.HorizontalAlignment = 0;
+			table.DefaultCell.HorizontalAlignment = Element.ALIGN_LEFT;
 			table.AddCell(new Phrase(" ", fntTitle));
 
 			table.AddCell(new Phrase("Mes : " + _Mes+ " " + _Ano, fntTitle));
@@ -161,12 +161,12 @@ namespace DrateRix.Reportes {
 			table.DefaultCell.BorderWidthRight = 0;//CELDA.DER
 			table.DefaultCell.BorderWidthBottom = 0; //CELLDA.BASE
 			/* HORIZONTAL ALIGNMENT */
-			table.DefaultCell.HorizontalAlignment = 0;
+			table.DefaultCell.HorizontalAlignment = Element.ALIGN_LEFT;
 
 			table.AddCell(new Phrase(wDR.Concepto, fntTblDetail));
-			table.DefaultCell.HorizontalAlignment = 1;
+			table.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
 			table.AddCell(new Phrase(wDR.Cantidad.ToString("##,0"), fntTblDetail));
-			table.DefaultCell.HorizontalAlignment = 2;
+			table.DefaultCell.HorizontalAlignment = Element.ALIGN_RIGHT;
 			table.AddCell(new Phrase(wDR.Tasa.ToString("N"), fntTblDetail));
 
 			table.AddCell(new Phrase(wDR.TopeRenta.ToString("#,##0;(#,##0)"), fntTblDetail));
@@ -194,7 +194,7 @@ namespace DrateRix.Reportes {
 
 			if (wDR.Tipo == 1) {
 				table.AddCell(new Phrase(" Nombre A.F.P", fntTitleTbl));
-				table.DefaultCell.HorizontalAlignment = 1;
+				table.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
 
 				table.AddCell(new Phrase("Afiliados", fntTitleTbl));
 				table.AddCell(new Phrase("Tasa %", fntTitleTbl));
@@ -206,7 +206,7 @@ namespace DrateRix.Reportes {
 				table.AddCell(new Phrase("Tot. a Pagar", fntTitleTbl));
 			} else if (wDR.Tipo == 2) {
 				table.AddCell(new Phrase("Nombre Isapre", fntTitleTbl));
-				table.DefaultCell.HorizontalAlignment = 1;
+				table.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
 
 				table.AddCell(new Phrase("Afiliados", fntTitleTbl));
 				table.AddCell(new Phrase("Tasa %", fntTitleTbl));
@@ -218,7 +218,7 @@ namespace DrateRix.Reportes {
 				table.AddCell(new Phrase("Tot. a Pagar", fntTitleTbl));
 			} else if (wDR.Tipo == 3) {
 				table.AddCell(new Phrase("Nombre APV", fntTitleTbl));
-				table.DefaultCell.HorizontalAlignment = 1;
+				table.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
 
 				table.AddCell(new Phrase("Afiliados", fntTitleTbl));
 				table.AddCell(new Phrase(" ", fntTitleTbl));
@@ -231,7 +231,7 @@ namespace DrateRix.Reportes {
 
 			} else if (wDR.Tipo == 5) {
 				table.AddCell(new Phrase("I.N.P.", fntTitleTbl));
-				table.DefaultCell.HorizontalAlignment = 1;
+				table.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
 
 				table.AddCell(new Phrase("Afiliados", fntTitleTbl));
 				table.AddCell(new Phrase("Tasa %", fntTitleTbl));
@@ -244,7 +244,7 @@ namespace DrateRix.Reportes {
 
 			} else if (wDR.Tipo == 6) {
 				table.AddCell(new Phrase("C.C.A.F.", fntTitleTbl));
-				table.DefaultCell.HorizontalAlignment = 1;
+				table.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
 
 				table.AddCell(new Phrase("Afiliados", fntTitleTbl));
 				table.AddCell(new Phrase("Tasa %", fntTitleTbl));
@@ -256,7 +256,7 @@ namespace DrateRix.Reportes {
 				table.AddCell(new Phrase("Tot. a Pagar", fntTitleTbl));
 			} else if (wDR.Tipo == 7) {
 				table.AddCell(new Phrase("Mutual", fntTitleTbl));
-				table.DefaultCell.HorizontalAlignment = 1;
+				table.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
 
 				table.AddCell(new Phrase("Afiliados", fntTitleTbl));
 				table.AddCell(new Phrase("Tasa %", fntTitleTbl));
@@ -269,7 +269,7 @@ namespace DrateRix.Reportes {
 
 			} else if (wDR.Tipo == 8) {
 				table.AddCell(new Phrase("Totales", fntTitleTbl));
-				table.DefaultCell.HorizontalAlignment = 1;
+				table.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
 
 				table.AddCell(new Phrase(" ", fntTitleTbl));
 				table.AddCell(new Phrase(" ", fntTitleTbl));
@@ -301,7 +301,7 @@ namespace DrateRix.Reportes {
 			float[] values = new float[9] { 23F, 8F, 7F, 10F, 12F, 11F, 11F, 9F, 9F };
 			table.SetTotalWidth(values);
 			table.WidthPercentage = 95;
-			table.DefaultCell.HorizontalAlignment = 0;
+			table.DefaultCell.HorizontalAlignment = Element.ALIGN_LEFT;
 			
 			if (Tipo == 1) table.AddCell(new Phrase("TOTAL A.F.P.", fntTblFooter));
 			else if (Tipo == 2) table.AddCell(new Phrase("TOTAL ISAPRE", fntTblFooter));
@@ -311,13 +311,13 @@ namespace DrateRix.Reportes {
 			else if (Tipo == 7) table.AddCell(new Phrase("TOTAL MUTUAL", fntTblFooter));
 			else if (Tipo == 8) table.AddCell(new Phrase("TOTAL", fntTblFooter));
 
-			table.DefaultCell.HorizontalAlignment = 1;
+			table.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
 
 			string wCantidad = ((Int64)ds.ResumenPrevisional.Compute("SUM(Cantidad)", "Tipo = " + Tipo)).ToString("##,0");
 			table.AddCell(new Phrase(wCantidad, fntTblFooter));
-			table.DefaultCell.HorizontalAlignment = 1;
+			table.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
 			table.AddCell(new Phrase(" ", fntTblFooter));
-			table.DefaultCell.HorizontalAlignment = 2;
+			table.DefaultCell.HorizontalAlignment = Element.ALIGN_RIGHT;
 
 			table.AddCell(new Phrase(((Int64)ds.ResumenPrevisional.Compute("SUM(TopeRenta)", "Tipo = " + Tipo)).ToString("#,##0;(#,##0)"), fntTblFooter));
 			table.AddCell(new Phrase(((Int64)ds.ResumenPrevisional.Compute("SUM(Total)", "Tipo = " + Tipo)).ToString("#,##0;(#,##0)"), fntTblFooter));

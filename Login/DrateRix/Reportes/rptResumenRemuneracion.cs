@@ -189,7 +189,7 @@ namespace DrateRix.Reportes
 			tblLine2.WidthPercentage= 95;
 			tblLine2.DefaultCell.BorderWidth = (float) 0.5;
 			tblLine2.DefaultCell.BorderWidthBottom = 0;
-			tblLine2.DefaultCell.HorizontalAlignment = 1;//Center
+			tblLine2.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
 			document.Add(tblLine2);
 		}
 
@@ -250,13 +250,13 @@ namespace DrateRix.Reportes
 			tblLineH.SetTotalWidth(totcellwidthLineHH);
 			tblLineH.WidthPercentage = 98;
 		
-			tblLineH.DefaultCell.HorizontalAlignment = 1;//Center
+			tblLineH.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
 			tblLineH.AddCell(new iTextSharp.text.Phrase(" CANTIDAD", fntTitleTbl));
 
-			tblLineH.DefaultCell.HorizontalAlignment = 0;//Left
+			tblLineH.DefaultCell.HorizontalAlignment = Element.ALIGN_LEFT;
 			tblLineH.AddCell(new iTextSharp.text.Phrase(" CONCEPTO", fntTitleTbl));
 
-			tblLineH.DefaultCell.HorizontalAlignment = 2;//Right
+			tblLineH.DefaultCell.HorizontalAlignment = Element.ALIGN_RIGHT;
 			tblLineH.AddCell(new iTextSharp.text.Phrase(" TOTAL", fntTitleTbl));
 
 			document.Add(tblLineH);
@@ -274,7 +274,7 @@ namespace DrateRix.Reportes
 			tblLineF.DefaultCell.BorderWidthLeft = (float) 0;
 			tblLineF.DefaultCell.BorderWidthRight = (float) 0;
 			tblLineF.DefaultCell.BorderWidthBottom = (float) 1;
-			tblLineF.DefaultCell.HorizontalAlignment = 0;//Left
+			tblLineF.DefaultCell.HorizontalAlignment = Element.ALIGN_LEFT;
 			tblLineF.AddCell(new iTextSharp.text.Phrase(" ", fntTblFooter));
 			document.Add(tblLineF);
 			RowPrinted++;
