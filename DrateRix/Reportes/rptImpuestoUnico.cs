@@ -84,9 +84,9 @@ namespace DrateRix.Reportes
             tbl_Empresa.AddCell(new iTextSharp.text.Phrase(" ", fntTitleTbl));
             tbl_Empresa.AddCell(new iTextSharp.text.Phrase(wEmpresaGeneralRow.Rut + "-" + wEmpresaGeneralRow.Digito, fntTitle));
 
-            tbl_Empresa.DefaultCell.HorizontalAlignment = 1;
+            tbl_Empresa.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
             tbl_Empresa.AddCell(new iTextSharp.text.Phrase(" RESUMEN ANUAL IMPUESTO UNICO", font_title));
-            tbl_Empresa.DefaultCell.HorizontalAlignment = 0;
+            tbl_Empresa.DefaultCell.HorizontalAlignment = Element.ALIGN_LEFT;
             tbl_Empresa.AddCell(new iTextSharp.text.Phrase(" ", fntTitle));
 
             tbl_Empresa.AddCell(new iTextSharp.text.Phrase("Fecha  : " + DateTime.Now.ToShortDateString(), fntTitle));
@@ -120,7 +120,7 @@ namespace DrateRix.Reportes
             tblTitle.DefaultCell.BorderWidth = 0.5f;
             tblTitle.DefaultCell.BorderWidthBottom = 0;
 
-            tblTitle.DefaultCell.HorizontalAlignment = 1;
+            tblTitle.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
             tblTitle.AddCell(new iTextSharp.text.Phrase("DATOS HISTORICOS", fntTitleTbl));
             tblTitle.AddCell(new iTextSharp.text.Phrase("DATOS ACTUALIZADOS", fntTitleTbl));
             document.Add(tblTitle);
@@ -135,7 +135,7 @@ namespace DrateRix.Reportes
 
             tbl.DefaultCell.BorderWidth = 0.5f;
             tbl.DefaultCell.BorderWidthBottom = 0;
-            tbl.DefaultCell.HorizontalAlignment = 1;
+            tbl.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
             tbl.AddCell(new iTextSharp.text.Phrase("MES", fntTitleTbl));
             tbl.AddCell(new iTextSharp.text.Phrase("RENTA NETA", fntTitleTbl));
             tbl.AddCell(new iTextSharp.text.Phrase("IMPTO. UNICO", fntTitleTbl));
@@ -171,14 +171,14 @@ namespace DrateRix.Reportes
 
             tbl.DefaultCell.BorderWidth = 0.5f;
             tbl.DefaultCell.BorderWidthBottom = 0;
-            tbl.DefaultCell.HorizontalAlignment = 1;
+            tbl.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
 
             tbl.DefaultCell.BorderWidthTop = 0;
             tbl.DefaultCell.BorderWidthLeft = 0;
             tbl.DefaultCell.BorderWidthRight = 0;
             tbl.DefaultCell.BorderWidthBottom = 0;
 
-            tbl.DefaultCell.HorizontalAlignment = 1;
+            tbl.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
             tbl.AddCell(new iTextSharp.text.Phrase(wDR.Meses, fntTblDetail));
             tbl.AddCell(new iTextSharp.text.Phrase(wDR.Afecto.ToString("##,0"), fntTblDetail));
             tbl.AddCell(new iTextSharp.text.Phrase(wDR.Impuesto.ToString("##,0"), fntTblDetail));
@@ -214,7 +214,7 @@ namespace DrateRix.Reportes
             tbl.AddCell(new iTextSharp.text.Phrase(" ", fntTblFooter));
             tbl.AddCell(new iTextSharp.text.Phrase(" ", fntTblFooter));
             
-            tbl.DefaultCell.HorizontalAlignment = 1;
+            tbl.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
             tbl.DefaultCell.BorderWidthTop = 0.5f;
             tbl.DefaultCell.BorderWidthLeft = 0;
             tbl.DefaultCell.BorderWidthRight = 0;

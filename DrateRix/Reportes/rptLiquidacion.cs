@@ -75,15 +75,15 @@ namespace DrateRix.Reportes
             widths = new float[] { 20f, 60f,20f };
             datos.SetTotalWidth(widths);
             datos.AddCell(new Phrase(W_DRG.Rut + "-" + W_DRG.Digito, fntTitle));
-            datos.DefaultCell.HorizontalAlignment = 1;
+            datos.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
             datos.AddCell(new Phrase(" LIQUIDACION", font_title));
-            datos.DefaultCell.HorizontalAlignment = 0;
+            datos.DefaultCell.HorizontalAlignment = Element.ALIGN_LEFT;
             datos.AddCell(new Phrase("Fecha  : " + DateTime.Now.ToShortDateString(), fntTitle));
            
             datos.AddCell(new Phrase(W_DRE.Direccion, fntTitle));
-            datos.DefaultCell.HorizontalAlignment = 1;
+            datos.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
             datos.AddCell(new Phrase("REMUNERACIONES ", font_title));
-            datos.DefaultCell.HorizontalAlignment = 0;
+            datos.DefaultCell.HorizontalAlignment = Element.ALIGN_LEFT;
             datos.AddCell(new Phrase(" ", fntTitle));
             document.Add(datos);
 
@@ -95,7 +95,7 @@ namespace DrateRix.Reportes
             tbl.WidthPercentage = 95;
             tbl.DefaultCell.BorderWidth = 0.5f;
             tbl.DefaultCell.BorderWidthBottom = 0f;
-            tbl.DefaultCell.HorizontalAlignment = 1;
+            tbl.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
             document.Add(tbl);
 
         }
@@ -111,17 +111,17 @@ namespace DrateRix.Reportes
             datosDetail.DefaultCell.BorderWidthLeft = 0f;
             datosDetail.DefaultCell.BorderWidthRight = 0f;
             datosDetail.DefaultCell.BorderWidthBottom = 0f;
-            datosDetail.DefaultCell.HorizontalAlignment = 1;
+            datosDetail.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
 
             if (!wDR.IsCantidadNull() && wDR.Cantidad != -1 && wDR.Cantidad != -2 && wDR.Cantidad != 0)
                 datosDetail.AddCell(new Phrase(wDR.Cantidad.ToString("N") + wDR.Unidad, wDR.Cantidad != -1 ? fntTblDetail : fntTblDetailBold));
             else
                 datosDetail.AddCell(new Phrase("", fntTblDetail));
 
-            datosDetail.DefaultCell.HorizontalAlignment = 0;
+            datosDetail.DefaultCell.HorizontalAlignment = Element.ALIGN_LEFT;
             datosDetail.AddCell(new Phrase(wDR.Concepto, wDR.IsCantidadNull() || wDR.Cantidad != -1 ? fntTblDetail :fntTblDetailBold));
 
-            datosDetail.DefaultCell.HorizontalAlignment = 1;
+            datosDetail.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
             if (!wDR.IsValorNull() && wDR.Valor !=0 && wDR.Valor!=-1)
                 datosDetail.AddCell(new Phrase(wDR.Valor.ToString("##,0"), wDR.IsCantidadNull() || wDR.Cantidad != -1 ? fntTblDetail : fntTblDetailBold));
             else
@@ -193,7 +193,7 @@ namespace DrateRix.Reportes
             tbl.DefaultCell.BorderWidthLeft = 0f;
             tbl.DefaultCell.BorderWidthRight = 0f;
             tbl.DefaultCell.BorderWidthBottom = 0f;
-            tbl.DefaultCell.HorizontalAlignment = 0;
+            tbl.DefaultCell.HorizontalAlignment = Element.ALIGN_LEFT;
             tbl.AddCell(new Phrase(" ", fntTblFooter));
             tbl.AddCell(new Phrase("SON :  " + UtilsTools.NumPalabra(Liquido), fntTblFooter));
             document.Add(tbl);
