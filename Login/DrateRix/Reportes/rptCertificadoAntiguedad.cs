@@ -112,7 +112,7 @@ namespace DrateRix.Reportes
 			Controller ctrl=Controller.GetInstance();
 			iTextSharp.text.pdf.PdfPTable table = new iTextSharp.text.pdf.PdfPTable(1);
 			table.DefaultCell.Padding = 1;
-			table.DefaultCell.Border = 0;
+			table.DefaultCell.Border = Rectangle.NO_BORDER;
 
 			float[] widths= new float[] { 100f};
 			table.SetTotalWidth(widths);

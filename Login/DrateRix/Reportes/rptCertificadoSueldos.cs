@@ -139,7 +139,7 @@ namespace DrateRix.Reportes
 			PdfPTable tbl = new PdfPTable(4);
 			
 			tbl.DefaultCell.Padding=1;
-			tbl.DefaultCell.Border = 0;
+			tbl.DefaultCell.Border = Rectangle.NO_BORDER;
 
 			float[] fix = {50,25,5,20};
 			tbl.SetTotalWidth(fix);
@@ -197,7 +197,7 @@ namespace DrateRix.Reportes
 
 			tbl = new PdfPTable(1);			
 			tbl.DefaultCell.Padding=1;
-			tbl.DefaultCell.Border = 0;
+			tbl.DefaultCell.Border = Rectangle.NO_BORDER;
 			tbl.WidthPercentage = 98;
 			tbl.DefaultCell.SetLeading(2,1.5f);
 			bool sexo = true;

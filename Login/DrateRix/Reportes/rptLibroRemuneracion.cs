@@ -167,7 +167,7 @@ namespace DrateRix.Reportes
 			DSComuna.ComunaRow drCom = (DSComuna.ComunaRow)dsCom.Comuna.Rows[0];
 			PdfPTable tableEnc = new PdfPTable(4);
 			tableEnc.DefaultCell.Padding = 1;
-			tableEnc.DefaultCell.Border=0;
+			tableEnc.DefaultCell.Border=Rectangle.NO_BORDER;
 			float[] widthsEnc = {30f, 50f, 5f, 15f};									
 			tableEnc.SetTotalWidth(widthsEnc);
 			tableEnc.WidthPercentage = 98f;						

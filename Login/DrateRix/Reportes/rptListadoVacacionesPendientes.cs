@@ -99,7 +99,7 @@ namespace  DrateRix.Reportes
             
             PdfPTable tblEncab = new PdfPTable(4);
             tblEncab.DefaultCell.Padding = 1 ;
-            tblEncab.DefaultCell.Border = 0 ;
+            tblEncab.DefaultCell.Border = Rectangle.NO_BORDER ;
             float[] widthsTbl = new float[] {30f, 50f, 5f ,15f };
             tblEncab.SetTotalWidth(widthsTbl);
             tblEncab.WidthPercentage = 98 ;

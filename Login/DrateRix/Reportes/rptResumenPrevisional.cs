@@ -105,7 +105,7 @@ namespace DrateRix.Reportes {
 
 			PdfPTable table = new PdfPTable(4);
 			table.DefaultCell.Padding = 1;
-			table.DefaultCell.Border = 0;
+			table.DefaultCell.Border = Rectangle.NO_BORDER;
 			float[] values = new float[4] { 30F, 50F,5F,15F};
 			table.SetTotalWidth(values);
 			table.WidthPercentage = 98;

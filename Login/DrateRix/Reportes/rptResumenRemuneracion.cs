@@ -144,14 +144,14 @@ namespace DrateRix.Reportes
 			///Tabla para el espacio de línea de la primera Línea
 			PdfPTable tblLine1 = new PdfPTable(2);
 			tblLine1.DefaultCell.Padding = 1;
-			tblLine1.DefaultCell.Border = 0;
+			tblLine1.DefaultCell.Border = iTextSharp.text.Rectangle.NO_BORDER;
 			float[] totcellwidthLine1 = new float[]{70,10};
 			tblLine1.SetTotalWidth(totcellwidthLine1);
 			tblLine1.WidthPercentage = 98;
 			
 			PdfPTable table = new PdfPTable(3);
 			table.DefaultCell.Padding = 1;
-			table.DefaultCell.Border = 0;
+			table.DefaultCell.Border = iTextSharp.text.Rectangle.NO_BORDER;
 			table.WidthPercentage= 98;
 			float[] totcellwidth = new float[]{50,30,20};
 			table.SetTotalWidth(totcellwidth);
@@ -232,7 +232,7 @@ namespace DrateRix.Reportes
 			///Tabla para el espacio de línea de la primera Línea
 			PdfPTable tblLineH = new PdfPTable(2);
 			tblLineH.DefaultCell.Padding = 1;
-			tblLineH.DefaultCell.Border = 0;
+			tblLineH.DefaultCell.Border = iTextSharp.text.Rectangle.NO_BORDER;
 			float[] totcellwidthLineHH = new float[]{60,40};
 			tblLineH.SetTotalWidth(totcellwidthLineHH);
 			tblLineH.WidthPercentage = 98;

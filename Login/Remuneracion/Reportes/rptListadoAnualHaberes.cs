@@ -75,7 +75,7 @@ namespace Login.Remuneracion.Reportes
                 CiudadNom = ((DSCiudad.CiudadRow)(((ControllerCRUD)instance).GetCiudad(((DSComuna.ComunaRow)(dsComuna.Comuna.Rows[0])).Cod_Ciudad)).Tables[0].Rows[0]).NomCiudad;
             PdfPTable tblHeader = new PdfPTable(4);
             tblHeader.DefaultCell.Padding = 1;
-            tblHeader.DefaultCell.Border = 0;
+            tblHeader.DefaultCell.Border = Rectangle.NO_BORDER;
             float[] headsWEnd = { 30, 50, 5, 15 };
             tblHeader.SetTotalWidth(headsWEnd);
             tblHeader.WidthPercentage = 98.0f;

@@ -120,7 +120,7 @@ namespace Login.Remuneracion.Reportes
             // Titulo de página
             PdfPTable tblTitle = new PdfPTable(4);
             tblTitle.DefaultCell.Padding = 1f;
-            tblTitle.DefaultCell.Border = 0;
+            tblTitle.DefaultCell.Border = Rectangle.NO_BORDER;
 
             float[] wtitle = new float[] { 30, 50, 5, 15 };
             tblTitle.SetTotalWidth(wtitle);
