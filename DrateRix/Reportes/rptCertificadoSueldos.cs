@@ -79,7 +79,7 @@ namespace DrateRix.Reportes
 
             PdfPTable Tabla = new PdfPTable(4);
             Tabla.DefaultCell.Padding = 1;
-            Tabla.DefaultCell.Border = 0;
+            Tabla.DefaultCell.Border = Rectangle.NO_BORDER;
             float [] withs = new float[]{30.0f,50.0f,5.0f,15.0f};
             Tabla.SetTotalWidth(withs);
             Tabla.WidthPercentage = 98;
@@ -118,7 +118,7 @@ namespace DrateRix.Reportes
             
             Tabla = new PdfPTable(1);
             Tabla.DefaultCell.Padding = 1;
-            Tabla.DefaultCell.Border = 0;
+            Tabla.DefaultCell.Border = Rectangle.NO_BORDER;
             Tabla.WidthPercentage = 98;    
 
             string msg = this.DataSourceEmpresa.Empresa[0].RazonSocial + ", Certifica que "

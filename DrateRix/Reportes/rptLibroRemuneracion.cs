@@ -68,7 +68,7 @@ namespace DrateRix.Reportes
 			
 			PdfPTable pdfTable = new PdfPTable(4);
 			pdfTable.DefaultCell.Padding = 1;
-			pdfTable.DefaultCell.Border = 0;
+			pdfTable.DefaultCell.Border = Rectangle.NO_BORDER;
 			float[] widthtf = new float[] { 30f, 50f, 5f, 15f };
 	        pdfTable.SetTotalWidth(widthtf);
 	        pdfTable.WidthPercentage = 98f;

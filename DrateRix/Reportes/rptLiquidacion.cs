@@ -58,7 +58,7 @@ namespace DrateRix.Reportes
 
             PdfPTable datos = new PdfPTable(2);
             datos.DefaultCell.Padding = 1f;
-            datos.DefaultCell.Border = 0;
+            datos.DefaultCell.Border = Rectangle.NO_BORDER;
             float[] widths;
             widths = new float[] { 70f, 10f };
             datos.SetTotalWidth(widths);
@@ -70,7 +70,7 @@ namespace DrateRix.Reportes
 
             datos = new PdfPTable(3);
             datos.DefaultCell.Padding = 1f;
-            datos.DefaultCell.Border = 0;
+            datos.DefaultCell.Border = Rectangle.NO_BORDER;
             datos.WidthPercentage = 98;
             widths = new float[] { 20f, 60f,20f };
             datos.SetTotalWidth(widths);
@@ -141,7 +141,7 @@ namespace DrateRix.Reportes
 
             PdfPTable datos = new PdfPTable(2);
             datos.DefaultCell.Padding = 1f;
-            datos.DefaultCell.Border = 0;
+            datos.DefaultCell.Border = Rectangle.NO_BORDER;
             float[] widths;
             widths = new float[] { 60f,40f };
             datos.SetTotalWidth(widths);

@@ -107,7 +107,7 @@ namespace DrateRix.Reportes
 
             PdfPTable table = new PdfPTable(4);
             table.DefaultCell.Padding = 1;
-            table.DefaultCell.Border = 0;
+            table.DefaultCell.Border = Rectangle.NO_BORDER;
             float[] widths = new float[] { 30f, 50f, 5f, 15f };
             table.SetTotalWidth(widths);
 

@@ -86,7 +86,7 @@ namespace DrateRix.Reportes
 			//Encabezado Empresa
 			PdfPTable tablaFechas = new PdfPTable(4);
 			tablaFechas.DefaultCell.Padding =  1; 
-			tablaFechas.DefaultCell.Border = 0;
+			tablaFechas.DefaultCell.Border = Rectangle.NO_BORDER;
 			float[] widthsFechas = new float[] {30, 50, 5, 15};
 			tablaFechas.SetTotalWidth(widthsFechas);
 			tablaFechas.WidthPercentage = 98; 

@@ -96,7 +96,7 @@ namespace DrateRix.Reportes
             Remuneraciones.DataSetFT.DSComuna.ComunaRow wDRComuna = (Remuneraciones.DataSetFT.DSComuna.ComunaRow)VarComuna.Comuna.Rows[0];
            
                
-			PdfPTable tblHeader = new PdfPTable(2);tblHeader.DefaultCell.Padding=1;tblHeader.DefaultCell.Border = 0;	
+			PdfPTable tblHeader = new PdfPTable(2);tblHeader.DefaultCell.Padding=1;tblHeader.DefaultCell.Border = Rectangle.NO_BORDER;	
 			float[] larg = new float[] { 70, 10}; tblHeader.SetTotalWidth(larg); tblHeader.WidthPercentage = 98;
           
             tblHeader.AddCell(new Phrase(wDRE.RazonSocial, fntTitle));
@@ -104,7 +104,7 @@ namespace DrateRix.Reportes
             document.Add(tblHeader);
 
             tblHeader = new PdfPTable(3);
-            tblHeader.DefaultCell.Padding = 1; tblHeader.DefaultCell.Border = 0;
+            tblHeader.DefaultCell.Padding = 1; tblHeader.DefaultCell.Border = Rectangle.NO_BORDER;
             tblHeader.WidthPercentage = 98;
             larg = new float[] { 20, 60, 20 };
             tblHeader.SetTotalWidth(larg);
@@ -163,7 +163,7 @@ namespace DrateRix.Reportes
 		public void MakeGroupHeader(Document document)
 		{
 			PdfPTable tblSpace = new PdfPTable(2);
-            tblSpace.DefaultCell.Padding = 1; tblSpace.DefaultCell.Border = 0;
+            tblSpace.DefaultCell.Padding = 1; tblSpace.DefaultCell.Border = Rectangle.NO_BORDER;
             float[] larg2 = new float[] { 60, 40 }; tblSpace.SetTotalWidth(larg2); tblSpace.WidthPercentage = 98;
 
             tblSpace.AddCell(new Phrase(" ", fntTblHeader));
