@@ -141,7 +141,7 @@ namespace DrateRix.Reportes
 			table.DefaultCell.HorizontalAlignment = PdfPCell.ALIGN_JUSTIFIED;
 			table.DefaultCell.SetLeading(3, 2);
 
-			string Localidad=((Remuneraciones.DataSetFT.DSCiudad.CiudadRow)((Remuneraciones.DataSetFT.DSCiudad)ctrl.GetCiudad( ((Remuneraciones.DataSetFT.DSComuna.ComunaRow)((Remuneraciones.DataSetFT.DSComuna)ctrl.GetComuna(EmpresaTmp.Comuna)).Comuna.Rows[0]).Cod_Ciudad)).Ciudad.Rows[0]).NomCiudad;
+			string Localidad=((Remuneraciones.DataSetFT.DSCiudad.CiudadRow)ctrl.GetCiudad( ((Remuneraciones.DataSetFT.DSComuna.ComunaRow)ctrl.GetComuna(EmpresaTmp.Comuna).Comuna.Rows[0]).Cod_Ciudad).Ciudad.Rows[0]).NomCiudad;
 			ctrl.GetComuna(EmpresaTmp.Comuna);
 			
 			

@@ -134,7 +134,7 @@ namespace DrateRix.Reportes
 
 			string ciudad = "";
 			if (wComuna.Comuna.Rows.Count > 0)
-				ciudad = ((DSCiudad.CiudadRow)((DSCiudad)oController.GetCiudad(((DSComuna.ComunaRow)wComuna.Comuna.Rows[0]).Cod_Ciudad)).Tables[0].Rows[0]).NomCiudad;
+				ciudad = ((DSCiudad.CiudadRow)oController.GetCiudad(((DSComuna.ComunaRow)wComuna.Comuna.Rows[0]).Cod_Ciudad).Tables[0].Rows[0]).NomCiudad;
 
 			PdfPTable tbl = new PdfPTable(4);
 			

@@ -326,7 +326,7 @@ namespace DrateRix.Reportes
 		
 			if (_isDeposito && Liquido > 0)
 			{
-                DataSet depositos = fc.GetDepositos(wDR.idNumero, (int)wDR.Mes, wDR.idTrabajador, Ano);
+                DataSet depositos = fc.GetDepositos(wDR.idNumero, wDR.Mes, wDR.idTrabajador, Ano);
 				if (depositos.Tables.Count > 0)
 				{
 

@@ -282,7 +282,7 @@ namespace DrateRix.Reportes
             table2.AddCell(new Phrase(((double)ds.Tables[0].Compute("SUM(TotDiaDevHab) + SUM(TotDiasDevInh)", filtro)).ToString("N"), fntTblDetail));
 
             // Base
-            table2.AddCell(new Phrase(((double)wDR.TotSueldo).ToString("##,0"), fntTblDetail));
+            table2.AddCell(new Phrase(wDR.TotSueldo.ToString("##,0"), fntTblDetail));
 
             // Provisión
             table2.AddCell(new Phrase(((double)ds.Tables[0].Compute("SUM(TotalProvision)", filtro)).ToString("##,0"), fntTblDetail));

@@ -68,11 +68,11 @@ namespace Login.Remuneracion.Reportes
             DSEmpresa.EmpresaRow emp = ((DSEmpresa.EmpresaRow)(_dataSourceEmpresa.Empresa).Rows[0]);
             DSEmpresaGeneral.EmpresaGeneralRow empGen = ((DSEmpresaGeneral.EmpresaGeneralRow)(_dataSourceEmpresaGeneral.EmpresaGeneral).Rows[0]);
             Controller instance = Controller.GetInstance();
-            DSComuna dsComuna = ((ControllerCRUD)instance).GetComuna(emp.Comuna);
+            DSComuna dsComuna = instance.GetComuna(emp.Comuna);
             DSComuna.ComunaRow rowComuna = dsComuna.Comuna.Rows.Count > 0 ? (DSComuna.ComunaRow)(dsComuna.Comuna.Rows[0]) : null;
             string CiudadNom = "";
             if (dsComuna.Comuna.Rows.Count > 0)
-                CiudadNom = ((DSCiudad.CiudadRow)(((ControllerCRUD)instance).GetCiudad(((DSComuna.ComunaRow)(dsComuna.Comuna.Rows[0])).Cod_Ciudad)).Tables[0].Rows[0]).NomCiudad;
+                CiudadNom = ((DSCiudad.CiudadRow)(instance.GetCiudad(((DSComuna.ComunaRow)(dsComuna.Comuna.Rows[0])).Cod_Ciudad)).Tables[0].Rows[0]).NomCiudad;
             PdfPTable tblHeader = new PdfPTable(4);
             tblHeader.DefaultCell.Padding = 1;
             tblHeader.DefaultCell.Border = Rectangle.NO_BORDER;
