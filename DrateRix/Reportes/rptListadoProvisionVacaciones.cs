@@ -229,7 +229,7 @@ namespace DrateRix.Reportes
             table.AddCell(new Phrase(((Double)ds.Tables[0].Compute("SUM(TotDiasDevInh)", "IdTrabajador='" + idTrabajador + "'")).ToString("N"), fntTblDetail));
             
             table.AddCell(new Phrase( ((Double)ds.Tables[0].Compute("SUM(TotDiaDevHab) + SUM(TotDiasDevInh)", "IdTrabajador='" + idTrabajador + "'")).ToString("N") , fntTblDetail));
-            table.AddCell(new Phrase(((Double)wDR.TotSueldo).ToString("##,0"), fntTblDetail));
+            table.AddCell(new Phrase(wDR.TotSueldo.ToString("##,0"), fntTblDetail));
 
             //  Base / 30 * Dias
             table.AddCell(new Phrase( ( (wDR.TotSueldo / 30) * ((Double)ds.Tables[0].Compute("SUM(TotDiaDevHab) + SUM(TotDiasDevInh)", "IdTrabajador='" + idTrabajador + "'")) ).ToString("##,0"), fntTblDetail));
