@@ -307,9 +307,7 @@ namespace DrateRix.Reportes
 			tblPrint.DefaultCell.BorderWidthRight = 0;
 			tblPrint.DefaultCell.BorderWidthBottom = 0;
 			tblPrint.DefaultCell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
-			String aux;
-			aux = "__________________________________________________________________________________________________";
-			tblPrint.AddCell(new Phrase(aux	  ,fntTblFooter));
+			tblPrint.AddCell(new Phrase("__________________________________________________________________________________________________"	  ,fntTblFooter));
             tblPrint.AddCell(new Phrase("SON :  " + (Liquido == 0 ? "CERO" : UtilsTools.NumPalabra(Liquido)) + " PESOS", fntTblFooter));
 			if (_TextoPie != "")
 			{

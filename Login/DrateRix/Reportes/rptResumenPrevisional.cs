@@ -313,8 +313,7 @@ namespace DrateRix.Reportes {
 
 			table.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
 
-			string wCantidad = ((Int64)ds.ResumenPrevisional.Compute("SUM(Cantidad)", "Tipo = " + Tipo)).ToString("##,0");
-			table.AddCell(new Phrase(wCantidad, fntTblFooter));
+			table.AddCell(new Phrase(((Int64)ds.ResumenPrevisional.Compute("SUM(Cantidad)", "Tipo = " + Tipo)).ToString("##,0"), fntTblFooter));
 			table.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
 			table.AddCell(new Phrase(" ", fntTblFooter));
 			table.DefaultCell.HorizontalAlignment = Element.ALIGN_RIGHT;
