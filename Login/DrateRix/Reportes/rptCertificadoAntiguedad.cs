@@ -4,6 +4,7 @@ using System.Web;
 using System.Configuration;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
+using Remuneraciones;
 using Remuneraciones.EventsController;
 using Remuneraciones.DataSetFT;
 
@@ -148,7 +149,7 @@ namespace DrateRix.Reportes
 			
 			
 			string strNeto="0";
-			if(Trabajador.ModoSueldo==1)
+			if(Trabajador.ModoSueldo==(int)EnuModosMonedas.Pesos)
 				strNeto=Trabajador.SueldoBase.ToString("##,0.##");
 			else
 				strNeto=Trabajador.MontoSueldo.ToString("##,0.##");
@@ -156,22 +157,22 @@ namespace DrateRix.Reportes
 			string moneda="en ";
 			switch(Trabajador.ModoSueldo)
 			{
-				case 1:
+				case (int)EnuModosMonedas.Pesos:
 					moneda+=" Pesos";
 					break;
-				case 2:
+				case (int)EnuModosMonedas.Liquido:
 					moneda="liquida";
 					break;
-				case 3:
+				case (int)EnuModosMonedas.UF:
 					moneda+=" UF";
 					break;
-				case 4:
+				case (int)EnuModosMonedas.UTM:
 					moneda+=" UTM";
 					break;
-				case 5:
+				case (int)EnuModosMonedas.Dolar:
 					moneda+=" Dólar";
 					break;
-				case 6:
+				case (int)EnuModosMonedas.Euro:
 					moneda+=" Euro";
 					break;
 			}
