@@ -121,16 +121,16 @@ namespace DrateRix.Reportes
 		public rptLibroRemuneracion()
 		{					
 			//Font's			
-			BaseFont fCourier = BaseFont.CreateFont(ConfigurationSettings.AppSettings.Get("VerdanaFont"), BaseFont.CP1252, true);
-			BaseFont fCourierBold = BaseFont.CreateFont(ConfigurationSettings.AppSettings.Get("VerdanaBoldFont"),BaseFont.CP1252, true);
-			fntTblDetail = new iTextSharp.text.Font(fCourier,6);
-			fntTblFooter = new iTextSharp.text.Font(fCourierBold,6);
-			fntTblHeader = new iTextSharp.text.Font(fCourierBold,7);
-			fntTblHeaderCosto = new iTextSharp.text.Font(fCourierBold,6);
-			fntTitle = new iTextSharp.text.Font(fCourier,8);
-			fntTitleLeft = new iTextSharp.text.Font(fCourier,6);
-			fntTitleTbl = new iTextSharp.text.Font(fCourierBold,6);
-			font_title = new iTextSharp.text.Font(fCourierBold,10);
+			BaseFont fVerdana = BaseFont.CreateFont(ConfigurationSettings.AppSettings.Get("VerdanaFont"), BaseFont.CP1252, true);
+			BaseFont fVerdanaBold = BaseFont.CreateFont(ConfigurationSettings.AppSettings.Get("VerdanaBoldFont"),BaseFont.CP1252, true);
+			fntTblDetail = new iTextSharp.text.Font(fVerdana,6);
+			fntTblFooter = new iTextSharp.text.Font(fVerdanaBold,6);
+			fntTblHeader = new iTextSharp.text.Font(fVerdanaBold,7);
+			fntTblHeaderCosto = new iTextSharp.text.Font(fVerdanaBold,6);
+			fntTitle = new iTextSharp.text.Font(fVerdana,8);
+			fntTitleLeft = new iTextSharp.text.Font(fVerdana,6);
+			fntTitleTbl = new iTextSharp.text.Font(fVerdanaBold,6);
+			font_title = new iTextSharp.text.Font(fVerdanaBold,10);
 		}
 
 		/// <summary>
