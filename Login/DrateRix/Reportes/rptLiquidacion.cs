@@ -240,13 +240,13 @@ namespace DrateRix.Reportes
 			tblPrint.AddCell(new Phrase("R.U.T."  ,fntTblHeader) ); 										   
 			tblPrint.AddCell(new Phrase(":"  ,fntTblHeader) ); 										   
 			tblPrint.AddCell(new Phrase(wDR.Rutt.ToString("##,##") + wDR.Digito  ,fntTblFooter) ); 										   
-			bool esFecha2=true;
+			bool tieneFechaIngreso=true;
 			if (wDR.TFechaIng.ToShortDateString() == "30-12-1899" || wDR.TFechaIng.ToShortDateString() == "30/12/1899")
-				esFecha2 = false;
+				tieneFechaIngreso = false;
 			tblPrint.DefaultCell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
 
 			tblPrint.DefaultCell.Colspan=2;
-			tblPrint.AddCell(new Phrase(esFecha2 ?  "Fecha Ingreso : " + wDR.TFechaIng.ToShortDateString():"",fntTblFooter) ); 										   
+			tblPrint.AddCell(new Phrase(tieneFechaIngreso ?  "Fecha Ingreso : " + wDR.TFechaIng.ToShortDateString():"",fntTblFooter) ); 										   
 			tblPrint.DefaultCell.Colspan=1;
 
 			tblPrint.DefaultCell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
@@ -334,14 +334,14 @@ namespace DrateRix.Reportes
 						String txt = ((DSEmpresa.EmpresaRow)this.DataSourceEmpresa.Empresa.Rows[0]).TextoCtaCorriente;
 						txt = txt.Replace("@CTA",depRow["CtaCte"].ToString());
 						txt = txt.Replace("@BANCO",depRow["Banco"].ToString());
-						int i = 0;
+						int monto = 0;
 						try
 						{
-							i = (int)depRow["Total"];
+							monto = (int)depRow["Total"];
 						}
-						catch{i = 0;}
+						catch{monto = 0;}
 
-						txt = txt.Replace("@MONTO","$" + i.ToString("##,#0"));
+						txt = txt.Replace("@MONTO","$" + monto.ToString("##,#0"));
 						txt = txt.Replace("@EMP",((DSEmpresa.EmpresaRow)this.DataSourceEmpresa.Empresa.Rows[0]).RazonSocial);
 
 						tblPrint.AddCell(new Phrase(txt,fntTblFooter));
@@ -398,21 +398,21 @@ namespace DrateRix.Reportes
 				string userid="";
 				int iRow=0;
 				double liq=0.0;
-				DSLiquidaciones.LiquidacionesRow wDRx = null;
+				DSLiquidaciones.LiquidacionesRow wDRAnterior = null;
 				foreach (DSLiquidaciones.LiquidacionesRow wDR in this.DataSource.Tables[0].Rows)
 				{
 					if (wDR.idTrabajador != userid)
 					{
 						if (iRow > 0)
 						{
-							MakeGroupFooter(document,wDRx,liq);
+							MakeGroupFooter(document,wDRAnterior,liq);
 							document.NewPage();
 						}
 						PageHeader(document);
 						MakeGroupHeader(document,wDR);
 						userid = wDR.idTrabajador;
 					}
-					wDRx = wDR;
+					wDRAnterior = wDR;
 
 					if (wDR.Concepto == "LIQUIDO A PAGAR")
 						liq = wDR.Total;
