@@ -100,8 +100,8 @@ namespace DrateRix.Reportes {
 			Remuneraciones.DataSetFT.DSEmpresa.EmpresaRow wRowEmpresa = (Remuneraciones.DataSetFT.DSEmpresa.EmpresaRow)_dataSourceEmpresa.Empresa.Rows[0];
 			Remuneraciones.DataSetFT.DSEmpresaGeneral.EmpresaGeneralRow wRowEmpresaGeneral = (Remuneraciones.DataSetFT.DSEmpresaGeneral.EmpresaGeneralRow)_dataSourceEmpresaGeneral.EmpresaGeneral.Rows[0];
 			Remuneraciones.EventsController.Controller wController = Remuneraciones.EventsController.Controller.GetInstance();
-			Remuneraciones.DataSetFT.DSComuna wck = wController.GetComuna(wRowEmpresa.Comuna);
-			Remuneraciones.DataSetFT.DSComuna.ComunaRow wckC = (Remuneraciones.DataSetFT.DSComuna.ComunaRow)wck.Comuna.Rows[0];
+			Remuneraciones.DataSetFT.DSComuna wDSComuna = wController.GetComuna(wRowEmpresa.Comuna);
+			Remuneraciones.DataSetFT.DSComuna.ComunaRow wRowComuna = (Remuneraciones.DataSetFT.DSComuna.ComunaRow)wDSComuna.Comuna.Rows[0];
 
 			PdfPTable table = new PdfPTable(4);
 			table.DefaultCell.Padding = 1;
@@ -131,7 +131,7 @@ namespace DrateRix.Reportes {
 			table.AddCell(new Phrase(" ", fntTitle));
 			table.AddCell(new Phrase("Fecha  : " + System.DateTime.Now.ToShortDateString(), fntTitle));
 
-			table.AddCell(new Phrase(wckC.NomComuna, fntTitle));
+			table.AddCell(new Phrase(wRowComuna.NomComuna, fntTitle));
 			table.AddCell(new Phrase(" ", fntTitle));
 			table.AddCell(new Phrase(" ", fntTitle));
 			table.AddCell(new Phrase("Hora   : " + System.DateTime.Now.ToShortTimeString(), fntTitle));
@@ -322,10 +322,10 @@ namespace DrateRix.Reportes {
 			table.AddCell(new Phrase(((Int64)ds.ResumenPrevisional.Compute("SUM(Total)", "Tipo = " + Tipo)).ToString("#,##0;(#,##0)"), fntTblFooter));
 			table.AddCell(new Phrase(((Int64)ds.ResumenPrevisional.Compute("SUM(Adicional)", "Tipo = " + Tipo)).ToString("#,##0;(#,##0)"), fntTblFooter));
 			table.AddCell(new Phrase(((Int64)ds.ResumenPrevisional.Compute("SUM(SeguroT)", "Tipo = " + Tipo)).ToString("#,##0;(#,##0)"), fntTblFooter));
-			Int64 _val = 0;
+			Int64 wSeguroE = 0;
 			if (ds.ResumenPrevisional.Compute("SUM(SeguroE)", "Tipo = " + Tipo + " AND SeguroE <> -1").ToString() != "")
-				_val = Int64.Parse(ds.ResumenPrevisional.Compute("SUM(SeguroE)", "Tipo = " + Tipo + " AND SeguroE <> -1").ToString());
-			table.AddCell(new Phrase(_val.ToString("#,##0;(#,##0)"), fntTblFooter));
+				wSeguroE = Int64.Parse(ds.ResumenPrevisional.Compute("SUM(SeguroE)", "Tipo = " + Tipo + " AND SeguroE <> -1").ToString());
+			table.AddCell(new Phrase(wSeguroE.ToString("#,##0;(#,##0)"), fntTblFooter));
 			table.AddCell(new Phrase(((Int64)ds.ResumenPrevisional.Compute("SUM(TotalE)", "Tipo = " + Tipo)).ToString("#,##0;(#,##0)"), fntTblFooter));
 
 			document.Add(table);
