@@ -233,8 +233,8 @@ namespace DrateRix.Reportes
 			PdfPTable tblLineH = new PdfPTable(2);
 			tblLineH.DefaultCell.Padding = 1;
 			tblLineH.DefaultCell.Border = iTextSharp.text.Rectangle.NO_BORDER;
-			float[] totcellwidthLineHH = new float[]{60,40};
-			tblLineH.SetTotalWidth(totcellwidthLineHH);
+			float[] totcellwidthLineH = new float[]{60,40};
+			tblLineH.SetTotalWidth(totcellwidthLineH);
 			tblLineH.WidthPercentage = 98;
 			tblLineH.AddCell(new iTextSharp.text.Phrase(" ", fntTblHeader));
 			tblLineH.AddCell(new iTextSharp.text.Phrase(" ", fntTblHeader));
@@ -246,8 +246,8 @@ namespace DrateRix.Reportes
 			tblLineH.DefaultCell.BorderWidthLeft = (float) 0.5;
 			tblLineH.DefaultCell.BorderWidthRight = (float) 0.5;
 			tblLineH.DefaultCell.BorderWidthBottom = (float) 0.5;
-			totcellwidthLineHH = new float[]{12,64,24};
-			tblLineH.SetTotalWidth(totcellwidthLineHH);
+			totcellwidthLineH = new float[]{12,64,24};
+			tblLineH.SetTotalWidth(totcellwidthLineH);
 			tblLineH.WidthPercentage = 98;
 		
 			tblLineH.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
@@ -267,8 +267,8 @@ namespace DrateRix.Reportes
 		{
 			///Tabla para Agregar Columnas y Filas
 			PdfPTable tblLineF = new PdfPTable(1);
-			float[] totcellwidthLineHH = new float[]{100};
-			tblLineF.SetTotalWidth(totcellwidthLineHH);
+			float[] totcellwidthLineF = new float[]{100};
+			tblLineF.SetTotalWidth(totcellwidthLineF);
 			tblLineF.WidthPercentage = 95;
 			tblLineF.DefaultCell.BorderWidthTop = (float) 1;
 			tblLineF.DefaultCell.BorderWidthLeft = (float) 0;
