@@ -157,19 +157,19 @@ namespace Login.Remuneracion.Reportes
             tblFooter.DefaultCell.BorderWidthRight = 0;
             tblFooter.DefaultCell.BorderWidthBottom = 0;
             tblFooter.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
-            Object result = ds.ListadoAnualHaberTrabajador.Compute("SUM(Monto)", " idHaber = '" + idHaber + "'");
-            Object result2 = ds.ListadoAnualHaberTrabajador.Compute("SUM(Monto) / COUNT(idHaber)", " idHaber = '" + idHaber + "'");
+            Object montoTotal = ds.ListadoAnualHaberTrabajador.Compute("SUM(Monto)", " idHaber = '" + idHaber + "'");
+            Object montoPromedio = ds.ListadoAnualHaberTrabajador.Compute("SUM(Monto) / COUNT(idHaber)", " idHaber = '" + idHaber + "'");
             tblFooter.AddCell(new Phrase(" ", fntTblFooter));
             tblFooter.DefaultCell.HorizontalAlignment = Element.ALIGN_LEFT;
             tblFooter.AddCell(new Phrase("TOTAL HABER    :", fntTblFooter));
             tblFooter.DefaultCell.HorizontalAlignment = Element.ALIGN_RIGHT;
-            tblFooter.AddCell(new Phrase(result == null ? "" : ((Double)result).ToString("##,0"), fntTblFooter));
+            tblFooter.AddCell(new Phrase(montoTotal == null ? "" : ((Double)montoTotal).ToString("##,0"), fntTblFooter));
             tblFooter.AddCell(new Phrase(" ", fntTblFooter));
             tblFooter.AddCell(new Phrase(" ", fntTblFooter));
             tblFooter.DefaultCell.HorizontalAlignment = Element.ALIGN_LEFT;
             tblFooter.AddCell(new Phrase("PROMEDIO HABER :", fntTblFooter));
             tblFooter.DefaultCell.HorizontalAlignment = Element.ALIGN_RIGHT;
-            tblFooter.AddCell(new Phrase(result2 == null ? "" : ((Double)result2).ToString("##,0"), fntTblFooter));
+            tblFooter.AddCell(new Phrase(montoPromedio == null ? "" : ((Double)montoPromedio).ToString("##,0"), fntTblFooter));
             tblFooter.AddCell(new Phrase(" ", fntTblFooter));
             document.Add(tblFooter);
         }
@@ -188,12 +188,12 @@ namespace Login.Remuneracion.Reportes
             tblFooter.AddCell(new Phrase(" ", fntTblFooter));
             tblFooter.AddCell(new Phrase(" ", fntTblFooter));
             tblFooter.AddCell(new Phrase(" ", fntTblFooter));
-            Object result = ds.ListadoAnualHaberTrabajador.Compute("SUM(Monto)", "");
+            Object montoTotal = ds.ListadoAnualHaberTrabajador.Compute("SUM(Monto)", "");
             tblFooter.AddCell(new Phrase(" ", fntTblFooter));
             tblFooter.DefaultCell.HorizontalAlignment = Element.ALIGN_LEFT;
             tblFooter.AddCell(new Phrase("TOTAL GENERAL", fntTblFooter));
             tblFooter.DefaultCell.HorizontalAlignment = Element.ALIGN_RIGHT;
-            tblFooter.AddCell(new Phrase(result == DBNull.Value ? "" : ((Double)result).ToString("##,0"), fntTblFooter));
+            tblFooter.AddCell(new Phrase(montoTotal == DBNull.Value ? "" : ((Double)montoTotal).ToString("##,0"), fntTblFooter));
             tblFooter.AddCell(new Phrase(" ", fntTblFooter));
             document.Add(tblFooter);
             RowPrinted += 2;
@@ -207,22 +207,22 @@ namespace Login.Remuneracion.Reportes
                 PdfWriter.GetInstance(doc, new FileStream(fileOut, FileMode.Create));
                 doc.Open();
 
-                string _orgReparticion = "";
+                string codHaber = "";
 
                 foreach (DSListadoAnualHaberPorMes.ListadoAnualHaberTrabajadorRow regTrab in this.DataSource.Tables[0].Rows)
                 {
-                    if (regTrab.IdHaber != _orgReparticion)
+                    if (regTrab.IdHaber != codHaber)
                     {
-                        if (_orgReparticion != "")
-                            MakeGroupFooter(doc, (DSListadoAnualHaberPorMes)DataSource, _orgReparticion);
-                        _orgReparticion = regTrab.IdHaber;
+                        if (codHaber != "")
+                            MakeGroupFooter(doc, (DSListadoAnualHaberPorMes)DataSource, codHaber);
+                        codHaber = regTrab.IdHaber;
                         doc.NewPage();
                         PageHeader(doc, regTrab);
                     }
                     MakeDetail(doc, regTrab);
                 }
-                if (_orgReparticion != "")
-                    MakeGroupFooter(doc, (DSListadoAnualHaberPorMes)DataSource, _orgReparticion);
+                if (codHaber != "")
+                    MakeGroupFooter(doc, (DSListadoAnualHaberPorMes)DataSource, codHaber);
                 MakeReportFooter(doc, (DSListadoAnualHaberPorMes)DataSource);
                 doc.Close();
             }
