@@ -312,10 +312,10 @@ namespace  DrateRix.Reportes
                 document.Open();
                 PageHeader(document , Ano );   
 
-                string wFieldClaveAux="" ;
-                string wFieldClaveAuxCen="" ;
-                string wFieldClaveAuxCenAux="" ;
-                string wFieldClaveAuxUniAux="" ;
+                string wUnidad="" ;
+                string wCentro="" ;
+                string wCentroSiguiente="" ;
+                string wUnidadSiguiente="" ;
                 string wIdTrabajador="";
                 int i=0;
 
@@ -327,25 +327,25 @@ namespace  DrateRix.Reportes
                 {
 
                     //***********  Quiebre Unidad de Negocio  **********************
-                    if(wDR.NombreUni!=wFieldClaveAux)
+                    if(wDR.NombreUni!=wUnidad)
                     {
-                        if(wFieldClaveAux!=""){
+                        if(wUnidad!=""){
                             document.NewPage();
                             PageNumber++;
                             RowPrinted=0;
                             PageHeader(document , Ano );
                         }
                         MakeGroupHeader(document, "  U. N. :" + wDR.NombreUni);
-                        wFieldClaveAux= wDR.NombreUni;
-                        wFieldClaveAuxCen="";      // Para que forze el quiebre del Nivel menor
+                        wUnidad= wDR.NombreUni;
+                        wCentro="";      // Para que forze el quiebre del Nivel menor
                     }
                     //*********** Fin quiebre Unidad de Negocio  **********************
 
                     //***********  Quiebre Centro de Costo  ********************
-                    if(wDR.NombreCen!=wFieldClaveAuxCen)
+                    if(wDR.NombreCen!=wCentro)
                     {
                         MakeGroupHeader(document, "        C. C. :" + wDR.NombreCen);
-                        wFieldClaveAuxCen=wDR.NombreCen;
+                        wCentro=wDR.NombreCen;
                     }
                     //*********** FIN Quiebre Centro de Costo  ********************
                     if(wIdTrabajador!=wDR.IdTrabajador)
@@ -378,18 +378,18 @@ namespace  DrateRix.Reportes
                     // *** Control de quiebres, calcula el siguiente registro si es que existe
                     if( i < DataSource.Tables[0].Rows.Count-1)
                     {
-                        wFieldClaveAuxCenAux = ((DSListadoVacacionesPendientes.ListadoVacacionesPendientesRow)DataSource.Tables[0].Rows[i+1]).NombreCen;
-                        wFieldClaveAuxUniAux = ((DSListadoVacacionesPendientes.ListadoVacacionesPendientesRow)DataSource.Tables[0].Rows[i+1]).NombreUni;
+                        wCentroSiguiente = ((DSListadoVacacionesPendientes.ListadoVacacionesPendientesRow)DataSource.Tables[0].Rows[i+1]).NombreCen;
+                        wUnidadSiguiente = ((DSListadoVacacionesPendientes.ListadoVacacionesPendientesRow)DataSource.Tables[0].Rows[i+1]).NombreUni;
                     }
                     // ************** Quiebre totales por Centro de Costo ***************
-                    if(i==DataSource.Tables[0].Rows.Count-1 || wFieldClaveAuxCen!=wFieldClaveAuxCenAux || wFieldClaveAux!=wFieldClaveAuxUniAux){
+                    if(i==DataSource.Tables[0].Rows.Count-1 || wCentro!=wCentroSiguiente || wUnidad!=wUnidadSiguiente){
                         MakeGroupFooter(document, (DSListadoVacacionesPendientes)DataSource, wDR.NombreCen, wDRTotalesCen);
                         wDRTotalesCen = new rptListadoVacacionesPendientes.Totales();
                     }
                     // ********** FIN Quiebre Centro de Costo *************
 
                     // ************** Quiebre totales por Unidad de Negocio ***************
-                    if(i==DataSource.Tables[0].Rows.Count-1 || wFieldClaveAux!=wFieldClaveAuxUniAux){
+                    if(i==DataSource.Tables[0].Rows.Count-1 || wUnidad!=wUnidadSiguiente){
                         MakeGroupFooter(document, (DSListadoVacacionesPendientes)DataSource, wDR.NombreUni, wDRTotalesUni);
                         wDRTotalesUni = new rptListadoVacacionesPendientes.Totales();
                     }
