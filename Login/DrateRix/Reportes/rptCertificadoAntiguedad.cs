@@ -99,15 +99,15 @@ namespace DrateRix.Reportes
 				if(_ImprimeLogo && _FotoLogo != null)
 				{
 					int LogoHeight=int.Parse(ConfigurationSettings.AppSettings.Get("LogoHeight"));
-					int LogoWidht =int.Parse(ConfigurationSettings.AppSettings.Get("LogoWidht"));
+					int LogoWidth =int.Parse(ConfigurationSettings.AppSettings.Get("LogoWidht"));
 					iTextSharp.text.Image image = iTextSharp.text.Image.GetInstance(_FotoLogo);
 					document.Add(image);
 				}
 			}
 			catch
 			{}
-			Remuneraciones.DataSetFT.DSEmpresa.EmpresaRow EmpresaTmp = (Remuneraciones.DataSetFT.DSEmpresa.EmpresaRow)_dataSourceEmpresa.Empresa.Rows[0];
-			Remuneraciones.DataSetFT.DSEmpresaGeneral.EmpresaGeneralRow EmpresaGenTmp = (Remuneraciones.DataSetFT.DSEmpresaGeneral.EmpresaGeneralRow)_dataSourceEmpresaGeneral.EmpresaGeneral.Rows[0];
+			Remuneraciones.DataSetFT.DSEmpresa.EmpresaRow Empresa = (Remuneraciones.DataSetFT.DSEmpresa.EmpresaRow)_dataSourceEmpresa.Empresa.Rows[0];
+			Remuneraciones.DataSetFT.DSEmpresaGeneral.EmpresaGeneralRow EmpresaGeneral = (Remuneraciones.DataSetFT.DSEmpresaGeneral.EmpresaGeneralRow)_dataSourceEmpresaGeneral.EmpresaGeneral.Rows[0];
 			Remuneraciones.DataSetFT.DSTrabajador.TrabajadorRow Trabajador=(Remuneraciones.DataSetFT.DSTrabajador.TrabajadorRow)_dataSourceTrabajador.Tables[0].Rows[0];
 
 			Controller ctrl=Controller.GetInstance();
@@ -142,8 +142,8 @@ namespace DrateRix.Reportes
 			table.DefaultCell.HorizontalAlignment = PdfPCell.ALIGN_JUSTIFIED;
 			table.DefaultCell.SetLeading(3, 2);
 
-			string Localidad=((Remuneraciones.DataSetFT.DSCiudad.CiudadRow)ctrl.GetCiudad( ((Remuneraciones.DataSetFT.DSComuna.ComunaRow)ctrl.GetComuna(EmpresaTmp.Comuna).Comuna.Rows[0]).Cod_Ciudad).Ciudad.Rows[0]).NomCiudad;
-			ctrl.GetComuna(EmpresaTmp.Comuna);
+			string Localidad=((Remuneraciones.DataSetFT.DSCiudad.CiudadRow)ctrl.GetCiudad( ((Remuneraciones.DataSetFT.DSComuna.ComunaRow)ctrl.GetComuna(Empresa.Comuna).Comuna.Rows[0]).Cod_Ciudad).Ciudad.Rows[0]).NomCiudad;
+			ctrl.GetComuna(Empresa.Comuna);
 			
 			
 			
@@ -189,8 +189,8 @@ namespace DrateRix.Reportes
 				
 			}            
 			Remuneraciones.DataSetFT.DSCargos dscargo = ctrl.GetCargos(Trabajador.IdNumero,Trabajador.idCargo,(int)Trabajador.Mes,Ano);
-			table.AddCell(new iTextSharp.text.Phrase("           "+EmpresaTmp.RazonSocial+" Rut: " + EmpresaGenTmp.Rut.ToString("##,0") +"-"+            
-				EmpresaGenTmp.Digito + " certifica que " +saludo+Trabajador.Nombre +" "+Trabajador.Paterno+" " + Trabajador.Materno +  " C.I. " + Trabajador.Rut.ToString("##,0") 
+			table.AddCell(new iTextSharp.text.Phrase("           "+Empresa.RazonSocial+" Rut: " + EmpresaGeneral.Rut.ToString("##,0") +"-"+            
+				EmpresaGeneral.Digito + " certifica que " +saludo+Trabajador.Nombre +" "+Trabajador.Paterno+" " + Trabajador.Materno +  " C.I. " + Trabajador.Rut.ToString("##,0") 
 				+ "-"+Trabajador.Dv+ " es trabajador de nuestra empresa desde el " + Trabajador.FecIng.ToString("d") + ", desempeñandose como " 
 				+ ((Remuneraciones.DataSetFT.DSCargos.CargosRow)dscargo.Cargos.Rows[0]).Nombre + ", manteniendo un contrato en forma Indefinida, percibiendo una renta " 
 				+ moneda+ " de $"+strNeto+".- mensual.",fntText));
@@ -208,7 +208,7 @@ namespace DrateRix.Reportes
 				if(_ImprimeFirma && _FotoFirma != null)
 				{
 					int FirmaHeight=int.Parse(ConfigurationSettings.AppSettings.Get("FirmaHeight"));
-					int FirmaWidht =int.Parse(ConfigurationSettings.AppSettings.Get("FirmaWidht"));
+					int FirmaWidth =int.Parse(ConfigurationSettings.AppSettings.Get("FirmaWidht"));
 					iTextSharp.text.Image image = iTextSharp.text.Image.GetInstance(_FotoFirma);
 					image.Alignment = iTextSharp.text.Image.ALIGN_CENTER;
 					document.Add(image);
