@@ -234,7 +234,7 @@ namespace DrateRix.Reportes
 			RowPrinted++;
 		}
 		
-		private void MakeGroupFooter(Document document, DSLibroRemuneraciones ds, string Idcentro, string UniNombre, string idGroup)
+		private void MakeGroupFooter(Document document, DSLibroRemuneraciones ds, string Field, string FieldNombre, string idGroup)
 		{
 			PdfPTable pdfTableGroupFooter = new PdfPTable(11);	// numero de columnas
 			float[] widths = new float[] { 5f, 26f, 3f, 8f, 8f, 8f, 8f, 8f, 8f, 8f, 8f };
@@ -248,37 +248,37 @@ namespace DrateRix.Reportes
 			pdfTableGroupFooter.DefaultCell.BorderWidthBottom = 0f;
 			pdfTableGroupFooter.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
 			pdfTableGroupFooter.AddCell(new Phrase(" ", fntTblFooter));
-			pdfTableGroupFooter.AddCell(new Phrase("TOTAL " + UniNombre , fntTblFooter));
+			pdfTableGroupFooter.AddCell(new Phrase("TOTAL " + FieldNombre , fntTblFooter));
 			pdfTableGroupFooter.AddCell(new Phrase(" ", fntTblFooter));
 			pdfTableGroupFooter.DefaultCell.HorizontalAlignment = Element.ALIGN_RIGHT;
-			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(SueldoBase)" , Idcentro+" = "+idGroup)).ToString("##,0"), fntTblFooter));
-			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(TotalRenta)" , Idcentro+" = "+idGroup)).ToString("##,0"), fntTblFooter));
-			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(TotalHaberes) - SUM(TotalRenta)" , Idcentro+" = "+idGroup)).ToString("##,0"), fntTblFooter));
-			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(TopeRentaInp)" , Idcentro+" = "+idGroup)).ToString("##,0"), fntTblFooter));
-			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(CotizacionAfp)" , Idcentro+" = "+idGroup)).ToString("##,0"), fntTblFooter));
+			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(SueldoBase)" , Field+" = "+idGroup)).ToString("##,0"), fntTblFooter));
+			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(TotalRenta)" , Field+" = "+idGroup)).ToString("##,0"), fntTblFooter));
+			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(TotalHaberes) - SUM(TotalRenta)" , Field+" = "+idGroup)).ToString("##,0"), fntTblFooter));
+			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(TopeRentaInp)" , Field+" = "+idGroup)).ToString("##,0"), fntTblFooter));
+			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(CotizacionAfp)" , Field+" = "+idGroup)).ToString("##,0"), fntTblFooter));
 			pdfTableGroupFooter.AddCell(new Phrase("", fntTblDetail));
 			
 			string lComputeExpresion = "SUM(TotalDescuento) - SUM(CotizacionAfp) - SUM(CotizacionSalud) - SUM(ImpuestoUnico) - SUM(AdicionalIsapre) - SUM(Impuesto)";
-			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute(lComputeExpresion , Idcentro+" = "+idGroup)).ToString("##,0"), fntTblFooter));
+			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute(lComputeExpresion , Field+" = "+idGroup)).ToString("##,0"), fntTblFooter));
 			
-			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(SobreGiro)" , Idcentro+" = "+idGroup)).ToString("##,0"), fntTblFooter));
+			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(SobreGiro)" , Field+" = "+idGroup)).ToString("##,0"), fntTblFooter));
 			pdfTableGroupFooter.DefaultCell.BorderWidthBottom = 0.5f;
 			
 			pdfTableGroupFooter.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
 			pdfTableGroupFooter.AddCell(new Phrase(" ", fntTblFooter));
-			pdfTableGroupFooter.AddCell(new Phrase(((int)ds.LibroRemuneracion.Compute("Count(idTrabajador)" , Idcentro+" = "+idGroup)).ToString("##,0") + " Persona(s)", fntTblFooter));
+			pdfTableGroupFooter.AddCell(new Phrase(((int)ds.LibroRemuneracion.Compute("Count(idTrabajador)" , Field+" = "+idGroup)).ToString("##,0") + " Persona(s)", fntTblFooter));
 
 			pdfTableGroupFooter.AddCell(new Phrase(" ", fntTblDetail));
 			pdfTableGroupFooter.DefaultCell.HorizontalAlignment = Element.ALIGN_RIGHT;
-			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(TotalRenta) - SUM(SueldoBase)" , Idcentro+" = "+idGroup)).ToString("##,0"), fntTblFooter));
-			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(TotalCargas)" , Idcentro+" = "+idGroup)).ToString("##,0"), fntTblFooter));
-			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(TotalHaberes)" , Idcentro+" = "+idGroup)).ToString("##,0"), fntTblFooter));
-			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(TotalAfectaImpuesto)" , Idcentro+" = "+idGroup)).ToString("##,0"), fntTblFooter));
-			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(CotizacionSalud) + SUM(AdicionalIsapre)" , Idcentro+" = "+idGroup)).ToString("##,0"), fntTblFooter));
+			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(TotalRenta) - SUM(SueldoBase)" , Field+" = "+idGroup)).ToString("##,0"), fntTblFooter));
+			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(TotalCargas)" , Field+" = "+idGroup)).ToString("##,0"), fntTblFooter));
+			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(TotalHaberes)" , Field+" = "+idGroup)).ToString("##,0"), fntTblFooter));
+			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(TotalAfectaImpuesto)" , Field+" = "+idGroup)).ToString("##,0"), fntTblFooter));
+			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(CotizacionSalud) + SUM(AdicionalIsapre)" , Field+" = "+idGroup)).ToString("##,0"), fntTblFooter));
 
-			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(ImpuestoUnico) + SUM(Impuesto)" , Idcentro+" = "+idGroup)).ToString("##,0"), fntTblFooter));
-			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(TotalDescuento)" , Idcentro+" = "+idGroup)).ToString("##,0"), fntTblFooter));
-			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(Liquido)" , Idcentro+" = "+idGroup)).ToString("##,0"), fntTblFooter));
+			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(ImpuestoUnico) + SUM(Impuesto)" , Field+" = "+idGroup)).ToString("##,0"), fntTblFooter));
+			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(TotalDescuento)" , Field+" = "+idGroup)).ToString("##,0"), fntTblFooter));
+			pdfTableGroupFooter.AddCell(new Phrase(((long)ds.LibroRemuneracion.Compute("SUM(Liquido)" , Field+" = "+idGroup)).ToString("##,0"), fntTblFooter));
 
 			document.Add(pdfTableGroupFooter);
 			
