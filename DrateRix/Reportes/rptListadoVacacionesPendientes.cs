@@ -309,8 +309,8 @@ namespace DrateRix.Reportes
 
 			int counter=0;
 			//Objetos usados para totalizar
-			Totales wDRTotales = new Totales();
-			Totales wDRTotalesg= new Totales();
+			Totales wDRTotalesCen = new Totales();
+			Totales wDRTotalesUni= new Totales();
 
 			foreach(DSListadoVacacionesPendientes.ListadoVacacionesPendientesRow wDR in DataSource.Tables[0].Rows)
 			{
@@ -342,16 +342,16 @@ namespace DrateRix.Reportes
 					TrabS = wDR.IdTrabajador;
 				}
 				//Sumando totales de Centro
-				wDRTotales.Cant_dias	= wDRTotales.Cant_dias	+ (wDR.Cant_dias < 0 ? 0 : wDR.Cant_dias);
-				wDRTotales.AnoAct		= wDRTotales.AnoAct		+ wDR.AnoAct;
-				wDRTotales.AnoAnt		= wDRTotales.AnoAnt		+ wDR.AnoAnt;
-				wDRTotales.AnoAnt2		= wDRTotales.AnoAnt2	+ wDR.AnoAnt2;
+				wDRTotalesCen.Cant_dias	= wDRTotalesCen.Cant_dias	+ (wDR.Cant_dias < 0 ? 0 : wDR.Cant_dias);
+				wDRTotalesCen.AnoAct		= wDRTotalesCen.AnoAct		+ wDR.AnoAct;
+				wDRTotalesCen.AnoAnt		= wDRTotalesCen.AnoAnt		+ wDR.AnoAnt;
+				wDRTotalesCen.AnoAnt2		= wDRTotalesCen.AnoAnt2	+ wDR.AnoAnt2;
 
 				//Sumando totales de Unidad
-				wDRTotalesg.Cant_dias	= wDRTotalesg.Cant_dias	+ (wDR.Cant_dias < 0 ? 0 : wDR.Cant_dias);
-				wDRTotalesg.AnoAct		= wDRTotalesg.AnoAct	+ wDR.AnoAct;
-				wDRTotalesg.AnoAnt		= wDRTotalesg.AnoAnt	+ wDR.AnoAnt;
-				wDRTotalesg.AnoAnt2		= wDRTotalesg.AnoAnt2	+ wDR.AnoAnt2;
+				wDRTotalesUni.Cant_dias	= wDRTotalesUni.Cant_dias	+ (wDR.Cant_dias < 0 ? 0 : wDR.Cant_dias);
+				wDRTotalesUni.AnoAct		= wDRTotalesUni.AnoAct	+ wDR.AnoAct;
+				wDRTotalesUni.AnoAnt		= wDRTotalesUni.AnoAnt	+ wDR.AnoAnt;
+				wDRTotalesUni.AnoAnt2		= wDRTotalesUni.AnoAnt2	+ wDR.AnoAnt2;
 
 				//Logicas para saber si hay cambios de corte en el registro siguiente
 				if(counter< DataSource.Tables[0].Rows.Count-1)
@@ -363,14 +363,14 @@ namespace DrateRix.Reportes
 				//Finalmente, si no es el ultimo registro y el centro del siguiente cambia sin cambiar
 				//la unidad implica que debo imprimir el footer del grupo de centros de costo
 				if(counter<DataSource.Tables[0].Rows.Count-1 && Unidad==UnidadS && Centro!=CentroS)
-						this.MakeGroupFooter(documentPDF,(DSListadoVacacionesPendientes)this.DataSource,wDR.NombreCen,ref wDRTotales);
+						this.MakeGroupFooter(documentPDF,(DSListadoVacacionesPendientes)this.DataSource,wDR.NombreCen,ref wDRTotalesCen);
 
 				//Finalmente, si es el ultimo registro o si al imprimir el campo del siguiente esta
 				//cambiara implica que debo imprimir el footer del grupo de unidades de negocio
 				if(counter==DataSource.Tables[0].Rows.Count-1 || Unidad!=UnidadS)
 				{
-					this.MakeGroupFooter(documentPDF,(DSListadoVacacionesPendientes)this.DataSource,wDR.NombreCen,ref wDRTotales);
-					this.MakeGroupFooter(documentPDF,(DSListadoVacacionesPendientes)this.DataSource,wDR.NombreUni,ref wDRTotalesg);
+					this.MakeGroupFooter(documentPDF,(DSListadoVacacionesPendientes)this.DataSource,wDR.NombreCen,ref wDRTotalesCen);
+					this.MakeGroupFooter(documentPDF,(DSListadoVacacionesPendientes)this.DataSource,wDR.NombreUni,ref wDRTotalesUni);
 				}
 				//incremento el contador de filas recorridas
 				counter++;
