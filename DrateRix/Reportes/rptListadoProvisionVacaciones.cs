@@ -305,7 +305,7 @@ namespace DrateRix.Reportes
             String IdTrabajadorAnt = "";
             int J = 0;
  
-            Totales TotTrabajador = new Totales();
+            Totales TotUnidad = new Totales();
             Totales TotCentroCosto = new Totales();
 
             foreach (DSListadoProvisionVacaciones.ListadoProvisionVacacionesRow wDR in this._dataSource.Tables[0].Rows)
@@ -344,10 +344,10 @@ namespace DrateRix.Reportes
                 }
 
 
-                TotTrabajador.TotDiaDevHab = TotTrabajador.TotDiaDevHab + wDR.TotDiaDevHab;
-                TotTrabajador.TotDiasDevInh = TotTrabajador.TotDiasDevInh + wDR.TotDiasDevInh;
-                TotTrabajador.TotSueldo = TotTrabajador.TotSueldo + wDR.TotSueldo;
-                TotTrabajador.Provision = TotTrabajador.Provision + ((wDR.TotSueldo / 30) * (wDR.TotDiaDevHab + wDR.TotDiasDevInh));
+                TotUnidad.TotDiaDevHab = TotUnidad.TotDiaDevHab + wDR.TotDiaDevHab;
+                TotUnidad.TotDiasDevInh = TotUnidad.TotDiasDevInh + wDR.TotDiasDevInh;
+                TotUnidad.TotSueldo = TotUnidad.TotSueldo + wDR.TotSueldo;
+                TotUnidad.Provision = TotUnidad.Provision + ((wDR.TotSueldo / 30) * (wDR.TotDiaDevHab + wDR.TotDiasDevInh));
 
 
                 TotCentroCosto.TotDiaDevHab = TotCentroCosto.TotDiaDevHab + wDR.TotDiaDevHab;
@@ -372,8 +372,8 @@ namespace DrateRix.Reportes
                 {
                     MakeGroupFooter(_document, (DSListadoProvisionVacaciones)this._dataSource, wDR.NombreCen, TotCentroCosto);
                     TotCentroCosto = new Totales();
-                    MakeGroupFooter(_document, (DSListadoProvisionVacaciones)this._dataSource, wDR.NombreUni, TotTrabajador);
-                    TotTrabajador = new Totales();
+                    MakeGroupFooter(_document, (DSListadoProvisionVacaciones)this._dataSource, wDR.NombreUni, TotUnidad);
+                    TotUnidad = new Totales();
                 }
 
 
