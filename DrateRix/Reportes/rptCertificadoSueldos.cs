@@ -80,8 +80,8 @@ namespace DrateRix.Reportes
             PdfPTable Tabla = new PdfPTable(4);
             Tabla.DefaultCell.Padding = 1;
             Tabla.DefaultCell.Border = Rectangle.NO_BORDER;
-            float [] withs = new float[]{30.0f,50.0f,5.0f,15.0f};
-            Tabla.SetTotalWidth(withs);
+            float [] widths = new float[]{30.0f,50.0f,5.0f,15.0f};
+            Tabla.SetTotalWidth(widths);
             Tabla.WidthPercentage = 98;
        
             Tabla.AddCell(new Phrase(wDR.RazonSocial,fntTitle));
@@ -133,8 +133,8 @@ namespace DrateRix.Reportes
             Tabla = new PdfPTable(8);
             Tabla.DefaultCell.Padding = 1;
             Tabla.DefaultCell.Colspan = 0;
-            float [] withs2 = new float[]{14.0f,13.0f,13.0f,13.0f,11.0f,10.0f,13.0f,13.0f};
-            Tabla.SetTotalWidth(withs2);
+            float [] widths2 = new float[]{14.0f,13.0f,13.0f,13.0f,11.0f,10.0f,13.0f,13.0f};
+            Tabla.SetTotalWidth(widths2);
             Tabla.WidthPercentage = 98;
             Tabla.DefaultCell.BorderWidthTop = 0.5f;
             Tabla.DefaultCell.BorderWidthLeft = 0.5f;
@@ -215,8 +215,8 @@ namespace DrateRix.Reportes
             PdfPTable wPdfPTable = new PdfPTable(8);
             wPdfPTable.DefaultCell.Padding = 1;
             
-            float [] withs = new float[]{14.0f,13.0f,13.0f,13.0f,11.0f,10.0f,13.0f,13.0f} ;
-            wPdfPTable.SetTotalWidth(withs);
+            float [] widths = new float[]{14.0f,13.0f,13.0f,13.0f,11.0f,10.0f,13.0f,13.0f} ;
+            wPdfPTable.SetTotalWidth(widths);
             wPdfPTable.WidthPercentage = 98;    
             wPdfPTable.DefaultCell.BorderWidth = 0.5f;
             wPdfPTable.DefaultCell.BorderWidthBottom = 0;
@@ -242,8 +242,8 @@ namespace DrateRix.Reportes
         private void MakeGroupFooter(Document document, DSEmpresa.EmpresaRow wDR, TotalesCertificados wTotales)
         {
             PdfPTable wPdfPTable = new PdfPTable(8);
-            float [] withs = new float[]{8.0f,14.0f,13.0f,15.0f,8.0f,14.0f,13.0f,15.0f} ;
-            wPdfPTable.SetTotalWidth(withs);
+            float [] widths = new float[]{8.0f,14.0f,13.0f,15.0f,8.0f,14.0f,13.0f,15.0f} ;
+            wPdfPTable.SetTotalWidth(widths);
             wPdfPTable.WidthPercentage = 95;  
             wPdfPTable.DefaultCell.BorderWidth = 0;  
             wPdfPTable.DefaultCell.BorderWidthTop = 0;  
@@ -278,8 +278,8 @@ namespace DrateRix.Reportes
             document.Add(wPdfPTable);
             
             wPdfPTable = new PdfPTable(2);
-            float [] wits = new float[2] {70.0f, 30.0f};
-            wPdfPTable.SetTotalWidth(wits);
+            float [] widths2 = new float[2] {70.0f, 30.0f};
+            wPdfPTable.SetTotalWidth(widths2);
             wPdfPTable.WidthPercentage = 95;  
             wPdfPTable.DefaultCell.BorderWidth = 0;  
             wPdfPTable.DefaultCell.Colspan = 2;  

@@ -69,8 +69,8 @@ namespace DrateRix.Reportes
 			PdfPTable pdfTable = new PdfPTable(4);
 			pdfTable.DefaultCell.Padding = 1;
 			pdfTable.DefaultCell.Border = Rectangle.NO_BORDER;
-			float[] widthtf = new float[] { 30f, 50f, 5f, 15f };
-	        pdfTable.SetTotalWidth(widthtf);
+			float[] widthsEnc = new float[] { 30f, 50f, 5f, 15f };
+	        pdfTable.SetTotalWidth(widthsEnc);
 	        pdfTable.WidthPercentage = 98f;
 
 			pdfTable.AddCell(new Phrase(rowEmpresa.RazonSocial, fntTitle));

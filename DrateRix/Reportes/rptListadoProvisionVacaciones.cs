@@ -149,9 +149,9 @@ namespace DrateRix.Reportes
 
             PdfPTable table1 = new PdfPTable(11);
             table1.DefaultCell.Padding = 1;
-            float[] withs1 = new float[] {7, 29, 7, 6, 5, 7, 9, 7, 9, 7, 7 };
+            float[] widths1 = new float[] {7, 29, 7, 6, 5, 7, 9, 7, 9, 7, 7 };
             
-            table1.SetTotalWidth(withs1);
+            table1.SetTotalWidth(widths1);
 
             table1.WidthPercentage = 98;
          
