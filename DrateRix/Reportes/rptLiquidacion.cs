@@ -209,7 +209,7 @@ namespace DrateRix.Reportes
 
             document.Open();
 
-            string W_Rut = "";
+            string W_IdTrabajador = "";
             int W_RegPag = 0;
             double W_Liquido = 0;
 
@@ -217,7 +217,7 @@ namespace DrateRix.Reportes
                          
             foreach (Remuneraciones.DataSetFT.DSLiquidaciones.LiquidacionesRow W_LiquiRow in this.DataSource.Tables[0].Rows)
             {
-                if (W_LiquiRow.idTrabajador != W_Rut)
+                if (W_LiquiRow.idTrabajador != W_IdTrabajador)
                 {
                     if (W_RegPag > 0)
                     {
@@ -228,7 +228,7 @@ namespace DrateRix.Reportes
                     PageHeader(document);
                     MakeGroupHeader(document, W_LiquiRow);
                    
-                    W_Rut = W_LiquiRow.idTrabajador;
+                    W_IdTrabajador = W_LiquiRow.idTrabajador;
                     
                   
                 }
