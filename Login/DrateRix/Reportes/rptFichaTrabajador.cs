@@ -377,30 +377,30 @@ namespace DrateRix.Reportes
 			headertbl.DefaultCell.BackgroundColor = iTextSharp.text.Color.WHITE;
 
 			headertbl.DefaultCell.Colspan = 1;
-			string MD = "";
+			string sModoSueldo = "";
 			switch( rowTrabajador.ModoSueldo)
 			{
 				case (int) EnuModosMonedas.Pesos:
-					MD = "Pesos";
+					sModoSueldo = "Pesos";
 					break;
 				case (int) EnuModosMonedas.Liquido:
-					MD = "Líquido";
+					sModoSueldo = "Líquido";
 					break;
 				case (int) EnuModosMonedas.UF:
-					MD = "UF";
+					sModoSueldo = "UF";
 					break;
 				case (int) EnuModosMonedas.UTM:
-					MD = "UTM";
+					sModoSueldo = "UTM";
 					break;
 				case (int) EnuModosMonedas.Dolar:
-					MD = "Dólar";
+					sModoSueldo = "Dólar";
 					break;
 				case (int) EnuModosMonedas.Euro:
-					MD = "Euro";
+					sModoSueldo = "Euro";
 					break;
 			}
 			headertbl.AddCell(new Phrase("Cálculo Sueldo",fntTitle));
-			headertbl.AddCell(new Phrase(MD,fntTblDetail));
+			headertbl.AddCell(new Phrase(sModoSueldo,fntTblDetail));
 			headertbl.AddCell(new Phrase("Monto Sueldo",fntTitle));
 			headertbl.AddCell(new Phrase(rowTrabajador.MontoSueldo.ToString("##,0"),fntTblDetail));
 
@@ -409,29 +409,29 @@ namespace DrateRix.Reportes
 			headertbl.AddCell(new Phrase("Tipo Sueldo",fntTitle));
 			headertbl.AddCell(new Phrase(rowTrabajador.CalculoSueldo ? "Fijo" : "Variable",fntTblDetail));
 			
-			string MG = "";
+			string sTipoGratificacion = "";
 			switch(rowTrabajador.TipoGratificacion)
 			{
 				case (int) EnuTiposGratificacion.TopeLegal:
-					MG = "25 % Gratificación Legal";
+					sTipoGratificacion = "25 % Gratificación Legal";
 					break;
 				case (int) EnuTiposGratificacion.Porporcional34:
-					MG = "25 % Gratificación Proporcional Prop. Dias T.";
+					sTipoGratificacion = "25 % Gratificación Proporcional Prop. Dias T.";
 					break;
 				case (int) EnuTiposGratificacion.Proporcional:
-					MG = "25 % Gratificación Proporcional S/Tope";
+					sTipoGratificacion = "25 % Gratificación Proporcional S/Tope";
 					break;
 				case (int) EnuTiposGratificacion.MesCompleto:
-					MG = "Monto fijo";
+					sTipoGratificacion = "Monto fijo";
 					break;
 				case (int) EnuTiposGratificacion.SinGratificacion:
-					MG = "No tiene Gratificación";
+					sTipoGratificacion = "No tiene Gratificación";
 					break;
 				default: break;
 			}
 
 			headertbl.AddCell(new Phrase("Tipo Gratificación",fntTitle));
-			headertbl.AddCell(new Phrase(MG,fntTblDetail));
+			headertbl.AddCell(new Phrase(sTipoGratificacion,fntTblDetail));
 			headertbl.AddCell(new Phrase("Monto Gratificación",fntTitle));
 			headertbl.AddCell(new Phrase(rowTrabajador.MontoGratificacion.ToString("##,0"),fntTblDetail));
 
@@ -629,30 +629,30 @@ namespace DrateRix.Reportes
 			headertbl.DefaultCell.BorderWidthRight = 0.5f;	
 			headertbl.DefaultCell.BorderWidthBottom = 0.5f;
 
-			string MA = "";
+			string sModoAhorro = "";
 			switch( rowTrabajador.ModoAhorro)
 			{
 				case (int) EnuModosMonedas.Pesos:
-					MA = "Pesos";
+					sModoAhorro = "Pesos";
 					break;
 				case (int) EnuModosMonedas.Porcentaje:
-					MA = "Porcentaje";
+					sModoAhorro = "Porcentaje";
 					break;
 				case (int) EnuModosMonedas.UF:
-					MA = "UF";
+					sModoAhorro = "UF";
 					break;
 				case (int) EnuModosMonedas.UTM:
-					MA = "UTM";
+					sModoAhorro = "UTM";
 					break;
 				case (int) EnuModosMonedas.Dolar:
-					MA = "Dólar";
+					sModoAhorro = "Dólar";
 					break;
 				default: break;
 			}
 			
 			headertbl.DefaultCell.Colspan = 1;
 			headertbl.AddCell(new Phrase("Modo Ahorro",fntTitle));
-			headertbl.AddCell(new Phrase(MA,fntTblDetail));
+			headertbl.AddCell(new Phrase(sModoAhorro,fntTblDetail));
 			headertbl.AddCell(new Phrase("Monto Ahorro",fntTitle));
 			headertbl.AddCell(new Phrase(rowTrabajador.MontoAhorro.ToString("##,0.##"),fntTblDetail));
 			
@@ -929,69 +929,69 @@ namespace DrateRix.Reportes
 			headertbl.DefaultCell.BorderWidthRight = 0.5f;	
 			headertbl.DefaultCell.BorderWidthBottom = 0.5f;
 
-			string MP = "";
+			string sModoPactado = "";
 			switch( rowTrabajador.ModoPactado)
 			{
 				case (int) EnuModosMonedas.Pesos:
-					MP = "Pesos";
+					sModoPactado = "Pesos";
 					break;
 				case (int) EnuModosMonedas.Porcentaje:
-					MP = "Porcentaje";
+					sModoPactado = "Porcentaje";
 					break;
 				case (int) EnuModosMonedas.UF:
-					MP = "UF";
+					sModoPactado = "UF";
 					break;
 				case (int) EnuModosMonedas.UTM:
-					MP = "UTM";
+					sModoPactado = "UTM";
 					break;
 				case (int) EnuModosMonedas.Dolar:
-					MP = "Dólar";
+					sModoPactado = "Dólar";
 					break;
 				default: break;
 			}
 
 			headertbl.DefaultCell.Colspan = 1;
 			headertbl.AddCell(new Phrase("Modo Pactado",fntTitle));
-			headertbl.AddCell(new Phrase(MP,fntTblDetail));
+			headertbl.AddCell(new Phrase(sModoPactado,fntTblDetail));
 			headertbl.AddCell(new Phrase("Monto Pactado",fntTitle));
 			headertbl.AddCell(new Phrase(rowTrabajador.MontoPactado.ToString("##,0.##"),fntTblDetail));
 
-			string MPA = "";
+			string sModoPactadoAdicional = "";
 			switch(rowTrabajador.ModoCotiAdicional)
 			{
 				case (int) EnuModosMonedas.Pesos:
-					MPA = "Pesos";
+					sModoPactadoAdicional = "Pesos";
 					break;
 				case (int) EnuModosMonedas.Porcentaje:
-					MPA = "Porcentaje";
+					sModoPactadoAdicional = "Porcentaje";
 					break;
 				case (int) EnuModosMonedas.UF:
-					MPA = "UF";
+					sModoPactadoAdicional = "UF";
 					break;
 				case (int) EnuModosMonedas.UTM:
-					MPA = "UTM";
+					sModoPactadoAdicional = "UTM";
 					break;
 				case (int) EnuModosMonedas.Dolar:
-					MPA = "Dólar";
+					sModoPactadoAdicional = "Dólar";
 					break;
 				default: break;
 			}
 
 			headertbl.DefaultCell.Colspan = 1;
 			headertbl.AddCell(new Phrase("Modo Pactado Adicional",fntTitle));
-			headertbl.AddCell(new Phrase(MPA,fntTblDetail));
+			headertbl.AddCell(new Phrase(sModoPactadoAdicional,fntTblDetail));
 			headertbl.AddCell(new Phrase("Monto Pactado Adicional",fntTitle));
 			headertbl.AddCell(new Phrase(rowTrabajador.MontoCotAdicional.ToString("##,0.##"),fntTblDetail));
 
-			string MC ="";
+			string sModoLey18566 ="";
 
 			switch(rowTrabajador.ModoLey18566)
 			{
 				case (int)EnuModosMonedas.Pesos:
-					MC = "Pesos";
+					sModoLey18566 = "Pesos";
 					break;
 				case (int)EnuModosMonedas.Porcentaje:
-					MC = "Porcentaje";
+					sModoLey18566 = "Porcentaje";
 					break;
 				default: break;
 			}
@@ -999,7 +999,7 @@ namespace DrateRix.Reportes
 			
 			headertbl.DefaultCell.Colspan = 1;
 			headertbl.AddCell(new Phrase("Modo Ley 19.566",fntTitle));
-			headertbl.AddCell(new Phrase(MC,fntTblDetail));
+			headertbl.AddCell(new Phrase(sModoLey18566,fntTblDetail));
 			headertbl.AddCell(new Phrase("Monto Ley 18566",fntTitle));
 			headertbl.AddCell(new Phrase(rowTrabajador.MontoLey18566.ToString("##,0.##"),fntTblDetail));
 			
