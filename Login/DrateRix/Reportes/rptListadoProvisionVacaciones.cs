@@ -125,10 +125,10 @@ namespace DrateRix.Reportes
             DSEmpresaGeneral.EmpresaGeneralRow vWDRGeneral = (DSEmpresaGeneral.EmpresaGeneralRow)_dataSourceEmpresaGeneral.EmpresaGeneral.Rows[0];
 
 
-            Remuneraciones.EventsController.Controller _controller = Remuneraciones.EventsController.Controller.GetInstance();
+            Remuneraciones.EventsController.Controller controller = Remuneraciones.EventsController.Controller.GetInstance();
 
             // Busca Comuna
-            DSComuna ds = _controller.GetComuna(vWDR.Comuna);
+            DSComuna ds = controller.GetComuna(vWDR.Comuna);
             DSComuna.ComunaRow vWDRComuna = (DSComuna.ComunaRow)ds.Comuna.Rows[0];
 
             PdfPTable table1 = new PdfPTable(4);
@@ -243,14 +243,14 @@ namespace DrateRix.Reportes
             table2.AddCell(new Phrase(wDR.Rut.ToString() + "-" + wDR.Digito, fntTblDetail));
 
             // Nombre
-            String _Nombre = "";
+            String Nombre = "";
             if (wDR.Nombre.Length > 25)
-                _Nombre = wDR.Nombre.Substring(0, 25);
+                Nombre = wDR.Nombre.Substring(0, 25);
             else
-                _Nombre = wDR.Nombre;
+                Nombre = wDR.Nombre;
             
             table2.DefaultCell.HorizontalAlignment = Element.ALIGN_LEFT;
-            table2.AddCell(new Phrase(_Nombre, fntTblDetail));
+            table2.AddCell(new Phrase(Nombre, fntTblDetail));
 
             table2.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
             // Fecha Ingreso
