@@ -287,11 +287,11 @@ namespace DrateRix.Reportes
 
 		public void CreateReport()
 		{
-			string _PdfReportFullPath = _fileOut;
+			string PdfReportFullPath = _fileOut;
 			
 			iTextSharp.text.Document document = new Document(PageSize.A4, 0, 0, 5, 20);
 			
-			PdfWriter.GetInstance(document, new FileStream(_PdfReportFullPath , FileMode.Create));
+			PdfWriter.GetInstance(document, new FileStream(PdfReportFullPath , FileMode.Create));
 			document.Open();
 						
 			// create header columns

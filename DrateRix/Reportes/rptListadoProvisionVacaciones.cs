@@ -288,14 +288,14 @@ namespace DrateRix.Reportes
 
             string FilePDFName = _fileOut;
             // Create the document and set it's properties
-            Document _document = new Document(PageSize.A4, 0, 0, 5f, 20);
+            Document document = new Document(PageSize.A4, 0, 0, 5f, 20);
             // Create a writer that listens to this doucment and writes to the output stream
-            PdfWriter writer = PdfWriter.GetInstance(_document, new FileStream(FilePDFName, FileMode.Create));
+            PdfWriter writer = PdfWriter.GetInstance(document, new FileStream(FilePDFName, FileMode.Create));
             // Open the document for editing
-            _document.Open();
+            document.Open();
 
             //add the header
-            PageHeader(_document, Fecha);
+            PageHeader(document, Fecha);
             // Actual details
             String GrupoAntUni = "";
             String GrupoAntCentroCosto = "";
@@ -317,12 +317,12 @@ namespace DrateRix.Reportes
                     if (GrupoAntUni != "")
                     {
                         // Nueva Pagina
-                        _document.NewPage();
+                        document.NewPage();
                         RowPrinted = 0;
-                        PageHeader(_document, Fecha);
+                        PageHeader(document, Fecha);
  
                     }
-                    MakeGroupHeader(_document, "  U. N. :" + wDR.NombreUni);
+                    MakeGroupHeader(document, "  U. N. :" + wDR.NombreUni);
                     GrupoAntUni = wDR.NombreUni;
                     GrupoAntCentroCosto = "";
                 
@@ -331,7 +331,7 @@ namespace DrateRix.Reportes
 
                 if (wDR.NombreCen != GrupoAntCentroCosto)
                 {
-                    MakeGroupHeader(_document, "        C. C. :" + wDR.NombreCen);
+                    MakeGroupHeader(document, "        C. C. :" + wDR.NombreCen);
                     GrupoAntCentroCosto = wDR.NombreCen;
                    
                 }
@@ -339,7 +339,7 @@ namespace DrateRix.Reportes
 
                 if (IdTrabajadorAnt != wDR.IdTrabajador)
                 {
-                    MakeDetail(_document, (DSListadoProvisionVacaciones)this._dataSource, wDR, wDR.IdTrabajador);
+                    MakeDetail(document, (DSListadoProvisionVacaciones)this._dataSource, wDR, wDR.IdTrabajador);
                     IdTrabajadorAnt = wDR.IdTrabajador;
                 }
 
@@ -364,15 +364,15 @@ namespace DrateRix.Reportes
                 }
                 if ((J < ((DSListadoProvisionVacaciones)this._dataSource).Tables[0].Rows.Count - 1 ) && (GrupoAntUni == GrupoSigUn) && (GrupoAntCentroCosto != GrupoSigCC))
                 {
-                    MakeGroupFooter(_document, (DSListadoProvisionVacaciones)this._dataSource, wDR.NombreCen, TotCentroCosto);
+                    MakeGroupFooter(document, (DSListadoProvisionVacaciones)this._dataSource, wDR.NombreCen, TotCentroCosto);
                     TotCentroCosto = new Totales();
                 }
 
                 if ((J == ((DSListadoProvisionVacaciones)this._dataSource).Tables[0].Rows.Count - 1) || (GrupoAntUni != GrupoSigUn))
                 {
-                    MakeGroupFooter(_document, (DSListadoProvisionVacaciones)this._dataSource, wDR.NombreCen, TotCentroCosto);
+                    MakeGroupFooter(document, (DSListadoProvisionVacaciones)this._dataSource, wDR.NombreCen, TotCentroCosto);
                     TotCentroCosto = new Totales();
-                    MakeGroupFooter(_document, (DSListadoProvisionVacaciones)this._dataSource, wDR.NombreUni, TotUnidad);
+                    MakeGroupFooter(document, (DSListadoProvisionVacaciones)this._dataSource, wDR.NombreUni, TotUnidad);
                     TotUnidad = new Totales();
                 }
 
@@ -382,15 +382,15 @@ namespace DrateRix.Reportes
 
                 if (RowPrinted >= MAX_ROW_PAGE)
                 {
-                    _document.NewPage();
+                    document.NewPage();
                     RowPrinted = 0;
-                    PageHeader(_document, Fecha);
+                    PageHeader(document, Fecha);
                   
                 }
             }
 
 
-            _document.Close();
+            document.Close();
         }
 
          #endregion
