@@ -305,7 +305,7 @@ namespace DrateRix.Reportes
 			string Centro		="";
 			string CentroS	="";
 			string UnidadS	="";
-			string TrabS		="";
+			string IdTrabajadorAnt		="";
 
 			int counter=0;
 			//Objetos usados para totalizar
@@ -336,10 +336,10 @@ namespace DrateRix.Reportes
 				}
 
 				//Sumando lso datos del trabajador
-				if(TrabS!=wDR.IdTrabajador)
+				if(IdTrabajadorAnt!=wDR.IdTrabajador)
 				{
 					this.MakeDetail(documentPDF,(DSListadoVacacionesPendientes)DataSource,wDR,wDR.IdTrabajador);
-					TrabS = wDR.IdTrabajador;
+					IdTrabajadorAnt = wDR.IdTrabajador;
 				}
 				//Sumando totales de Centro
 				wDRTotalesCen.Cant_dias	= wDRTotalesCen.Cant_dias	+ (wDR.Cant_dias < 0 ? 0 : wDR.Cant_dias);
