@@ -94,8 +94,8 @@ namespace DrateRix.Reportes
 			PdfPTable headertbl = new PdfPTable(4);
 			headertbl.DefaultCell.Padding = 1;
 			headertbl.DefaultCell.Border = Rectangle.NO_BORDER;
-			float[] intWidths = {25,25,25,25};
-			headertbl.SetTotalWidth(intWidths); 
+			float[] widths = {25,25,25,25};
+			headertbl.SetTotalWidth(widths); 
 			headertbl.WidthPercentage = 90;
 			
 			headertbl.AddCell(new Phrase(" ",fntTitle));
@@ -246,8 +246,8 @@ namespace DrateRix.Reportes
 			headertbl = new PdfPTable(3);
 			headertbl.DefaultCell.Padding = 1;
 			headertbl.DefaultCell.Border = 1;
-			intWidths = new float[]{25,10,65}; 
-			headertbl.SetTotalWidth(intWidths); 
+			widths = new float[]{25,10,65}; 
+			headertbl.SetTotalWidth(widths); 
 			headertbl.WidthPercentage = 90;
 			//Datos
 			headertbl.DefaultCell.BorderWidthTop = 0.5f;
@@ -360,8 +360,8 @@ namespace DrateRix.Reportes
 			headertbl = new PdfPTable(4);
 			headertbl.DefaultCell.Padding = 1;
 			headertbl.DefaultCell.Border = 1;
-			intWidths = new float[]{25,25,25,25}; 
-			headertbl.SetTotalWidth(intWidths); 
+			widths = new float[]{25,25,25,25}; 
+			headertbl.SetTotalWidth(widths); 
 			headertbl.WidthPercentage = 90;
 			//Datos
 			headertbl.DefaultCell.BorderWidthTop = 0.5f;
@@ -447,8 +447,8 @@ namespace DrateRix.Reportes
 
 			headertbl = new PdfPTable(4);
 
-			intWidths = new float[]{25,25,25,25}; 
-			headertbl.SetTotalWidth(intWidths); 
+			widths = new float[]{25,25,25,25}; 
+			headertbl.SetTotalWidth(widths); 
 			headertbl.WidthPercentage = 90;
 			//Datos
 			headertbl.DefaultCell.BorderWidthTop = 0.5f;
@@ -491,8 +491,8 @@ namespace DrateRix.Reportes
 
 			headertbl = new PdfPTable(4);
 
-			intWidths = new float[]{25,25,25,25}; 
-			headertbl.SetTotalWidth(intWidths); 
+			widths = new float[]{25,25,25,25}; 
+			headertbl.SetTotalWidth(widths); 
 			headertbl.WidthPercentage = 90;
 			//Datos
 			headertbl.DefaultCell.BorderWidthTop = 0.5f;
@@ -543,8 +543,8 @@ namespace DrateRix.Reportes
 			{
 				headertbl = new PdfPTable(4);
             
-				intWidths = new float[]{25,25,25,25}; 
-				headertbl.SetTotalWidth(intWidths); 
+				widths = new float[]{25,25,25,25}; 
+				headertbl.SetTotalWidth(widths); 
 				headertbl.WidthPercentage = 90;
 				//Datos
 				headertbl.DefaultCell.BorderWidthTop = 0.5f;
@@ -580,8 +580,8 @@ namespace DrateRix.Reportes
 			headertbl = new PdfPTable(3);
 			headertbl.DefaultCell.Padding = 1;
 			headertbl.DefaultCell.Border = 1;
-			intWidths = new float[]{25,10,65}; 
-			headertbl.SetTotalWidth(intWidths); 
+			widths = new float[]{25,10,65}; 
+			headertbl.SetTotalWidth(widths); 
 			headertbl.WidthPercentage = 90;
 		
 			headertbl.DefaultCell.Colspan = 4;
@@ -620,8 +620,8 @@ namespace DrateRix.Reportes
 			headertbl = new PdfPTable(4);
 			headertbl.DefaultCell.Padding = 1;
 			headertbl.DefaultCell.Border = 1;
-			intWidths = new float[]{25,25,25,25}; 
-			headertbl.SetTotalWidth(intWidths); 
+			widths = new float[]{25,25,25,25}; 
+			headertbl.SetTotalWidth(widths); 
 			headertbl.WidthPercentage = 90;
 			//Datos
 			headertbl.DefaultCell.BorderWidthTop = 0.5f;
@@ -700,8 +700,8 @@ namespace DrateRix.Reportes
 			headertbl = new PdfPTable(6);
 			headertbl.DefaultCell.Padding = 1;
 			headertbl.DefaultCell.Border = 1;
-			intWidths = new float[]{17,17,17,17,17,15}; 
-			headertbl.SetTotalWidth(intWidths); 
+			widths = new float[]{17,17,17,17,17,15}; 
+			headertbl.SetTotalWidth(widths); 
 			headertbl.WidthPercentage = 90;
 
 			headertbl.DefaultCell.BorderWidthTop = 0.5f;
@@ -722,8 +722,8 @@ namespace DrateRix.Reportes
 			headertbl = new PdfPTable(3);
 			headertbl.DefaultCell.Padding = 1;
 			headertbl.DefaultCell.Border = 1;
-			intWidths = new float[]{25,10,65}; 
-			headertbl.SetTotalWidth(intWidths); 
+			widths = new float[]{25,10,65}; 
+			headertbl.SetTotalWidth(widths); 
 			headertbl.WidthPercentage = 90;
 			
 			headertbl.DefaultCell.Colspan = 3;
@@ -826,8 +826,8 @@ namespace DrateRix.Reportes
 
 				headertbl = new PdfPTable(4);
             
-				intWidths = new float[]{25,25,25,25}; 
-				headertbl.SetTotalWidth(intWidths); 
+				widths = new float[]{25,25,25,25}; 
+				headertbl.SetTotalWidth(widths); 
 				headertbl.WidthPercentage = 90;
 				//Datos
 				headertbl.DefaultCell.BorderWidthTop = 0.5f;
@@ -886,8 +886,8 @@ namespace DrateRix.Reportes
 			headertbl = new PdfPTable(3);
 			headertbl.DefaultCell.Padding = 1;
 			headertbl.DefaultCell.Border = 1;
-			intWidths = new float[]{25,10,65}; 
-			headertbl.SetTotalWidth(intWidths); 
+			widths = new float[]{25,10,65}; 
+			headertbl.SetTotalWidth(widths); 
 			headertbl.WidthPercentage = 90;
 			headertbl.DefaultCell.Colspan = 3;
 			headertbl.DefaultCell.HorizontalAlignment = Element.ALIGN_LEFT;
@@ -920,8 +920,8 @@ namespace DrateRix.Reportes
 			headertbl = new PdfPTable(4);
 			headertbl.DefaultCell.Padding = 1;
 			headertbl.DefaultCell.Border = 1;
-			intWidths = new float[]{25,25,25,25}; 
-			headertbl.SetTotalWidth(intWidths); 
+			widths = new float[]{25,25,25,25}; 
+			headertbl.SetTotalWidth(widths); 
 			headertbl.WidthPercentage = 90;
 			//Datos
 			headertbl.DefaultCell.BorderWidthTop = 0.5f;
