@@ -395,13 +395,13 @@ namespace DrateRix.Reportes
 			try
 			{				
 				document.Open();
-				string userid="";
+				string idTrabajador="";
 				int iRow=0;
 				double liq=0.0;
 				DSLiquidaciones.LiquidacionesRow wDRAnterior = null;
 				foreach (DSLiquidaciones.LiquidacionesRow wDR in this.DataSource.Tables[0].Rows)
 				{
-					if (wDR.idTrabajador != userid)
+					if (wDR.idTrabajador != idTrabajador)
 					{
 						if (iRow > 0)
 						{
@@ -410,7 +410,7 @@ namespace DrateRix.Reportes
 						}
 						PageHeader(document);
 						MakeGroupHeader(document,wDR);
-						userid = wDR.idTrabajador;
+						idTrabajador = wDR.idTrabajador;
 					}
 					wDRAnterior = wDR;
 
