@@ -208,12 +208,12 @@ namespace DrateRix.Reportes
             table.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
             table.AddCell(new Phrase(wDR.Rut.ToString() + "-" + wDR.Digito, fntTblDetail));
             
-            String Txt = "";
+            String Nombre = "";
             if (wDR.Nombre.Length > 25)
-                Txt = wDR.Nombre.Substring(0, 25);
+                Nombre = wDR.Nombre.Substring(0, 25);
             else
-                Txt = wDR.Nombre;
-            table.AddCell(new Phrase(Txt, fntTblDetail));
+                Nombre = wDR.Nombre;
+            table.AddCell(new Phrase(Nombre, fntTblDetail));
             if (!wDR.IsFechaIngNull() && wDR.FechaIng !=  DateTime.Parse("30/12/1899") )
                 table.AddCell(new Phrase(wDR.FechaIng.ToShortDateString(), fntTblDetail));
             else
